@@ -75,11 +75,11 @@ namespace InvAssetInstanceNWCCreator
                 }
                 else
                 {
-                    // The FactoryAssetInstanceNWC folder under the temp path is not created here,
-                    // so writing the list needs it to exist; otherwise the catch below logs the
-                    // error and nothing is converted.
+                    // The list goes into the FactoryAssetInstanceNWC folder under the temp path,
+                    // which is created here when missing.
                     strInputAssetInstanceStat = Path.Combine(Path.GetTempPath(), "FactoryAssetInstanceNWC", Guid.NewGuid().ToString() + ".txt");
                     bNeedDeleteFile = true;
+                    Directory.CreateDirectory(Path.GetDirectoryName(strInputAssetInstanceStat));
                     using (StreamWriter file = new StreamWriter(strInputAssetInstanceStat))
                     {
                         foreach (string path in uniqueAssetInstances)

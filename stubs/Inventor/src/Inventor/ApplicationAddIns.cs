@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: the add-ins loaded in the server.
+namespace Inventor
+{
+    public interface ApplicationAddIns
+    {
+        ApplicationAddIn get_ItemById(string ClientId);
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Inventor API: a document.
+namespace Inventor
+{
+    public interface Document
+    {
+        void SaveAs(string FileName, bool SaveCopyAs);
+        void Close(bool SkipSave = false);
+    }
+}

@@ -1,0 +1,50 @@
+// Stand-in for the Inventor API: a document held in memory, saved and read in the stand-in's own
+// plain XML file form (not the real model format).
+using System;
+using System.IO;
+using System.Xml.Linq;
+
+namespace Inventor
+{
+    internal class DocumentObject : _Document
+    {
+        private readonly DocumentsObject m_owner;
+
+        internal DocumentObject(DocumentsObject owner, DocumentTypeEnum type, string fullFileName)
+        {
+            m_owner = owner;
+            DocumentType = type;
+            FullFileName = fullFileName;
+        }
+
+        public DocumentTypeEnum DocumentType { get; }
+        public string FullFileName { get; private set; }
+
+        public void SaveAs(string FileName, bool SaveCopyAs)
+        {
+            string fullName = Path.GetFullPath(FileName);
+            ToXml().Save(fullName);
+            if (!SaveCopyAs)
+                FullFileName = fullName;
+        }
+
+        public void Close(bool SkipSave = false)
+        {
+            if (!SkipSave && FullFileName.Length != 0)
+                ToXml().Save(FullFileName);
+            m_owner.Remove(this);
+        }
+
+        /// <summary>The document in the stand-in's file form.</summary>
+        internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType));
+
+        internal static DocumentObject Read(DocumentsObject owner, string fullFileName)
+        {
+            XElement root = XElement.Load(fullFileName);
+            if (root.Name != "InventorDocument")
+                throw new InvalidDataException("Not a document in the Inventor stand-in's file form: " + fullFileName);
+            var type = (DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), (string)root.Attribute("Type"));
+            return new DocumentObject(owner, type, fullFileName);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Inventor API: the server's coclass interface, made with new InventorServerClass().
+namespace Inventor
+{
+    public interface InventorServer : InventorServerObject
+    {
+    }
+}

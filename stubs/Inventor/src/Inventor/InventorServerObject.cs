@@ -1,0 +1,12 @@
+// Stand-in for the Inventor API: the server application object (no Inventor server here).
+namespace Inventor
+{
+    public interface InventorServerObject
+    {
+        Documents Documents { get; }
+        ApplicationAddIns ApplicationAddIns { get; }
+        TransientObjects TransientObjects { get; }
+        string LicenseChallenge();
+        void LicenseResponse(string Response);
+    }
+}

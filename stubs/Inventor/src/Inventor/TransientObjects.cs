@@ -1,0 +1,10 @@
+// Stand-in for the Inventor API: factory of the small helper objects translators take.
+namespace Inventor
+{
+    public interface TransientObjects
+    {
+        DataMedium CreateDataMedium();
+        TranslationContext CreateTranslationContext();
+        NameValueMap CreateNameValueMap();
+    }
+}

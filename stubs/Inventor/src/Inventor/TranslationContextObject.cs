@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: a translation context.
+namespace Inventor
+{
+    internal class TranslationContextObject : TranslationContext
+    {
+        public IOMechanismEnum Type { get; set; }
+    }
+}

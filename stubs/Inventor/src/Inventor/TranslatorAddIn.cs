@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: an add-in that writes a document out in another file format.
+namespace Inventor
+{
+    public interface TranslatorAddIn : ApplicationAddIn
+    {
+        void SaveCopyAs(object SourceObject, TranslationContext Context, NameValueMap Options, DataMedium TargetData);
+    }
+}
