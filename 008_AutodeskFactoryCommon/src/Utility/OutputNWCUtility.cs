@@ -19,14 +19,16 @@ namespace Autodesk.Factory.Common.Utility
 
         private readonly string m_inputAssetInstancesPath;
         private readonly string m_targetFolder;
+        private readonly bool m_inputIsList;
 
         /// <summary>
-        /// One model path, or a text file listing one model path a line; each .nwc is written beside
+        /// One model path, or a .txt file listing one model path a line; each .nwc is written beside
         /// its model.
         /// </summary>
         public OutputNWCUtility(string inputAssetInstancesPath)
         {
             m_inputAssetInstancesPath = inputAssetInstancesPath;
+            m_inputIsList = string.Equals(Path.GetExtension(inputAssetInstancesPath), ".txt", StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -54,10 +56,9 @@ namespace Autodesk.Factory.Common.Utility
         /// </summary>
         public bool CreateNWCModel()
         {
-            string ext = Path.GetExtension(m_inputAssetInstancesPath);
-            IEnumerable<string> models = string.Equals(ext, ".ipt", StringComparison.OrdinalIgnoreCase) || string.Equals(ext, ".iam", StringComparison.OrdinalIgnoreCase)
-                ? new[] { m_inputAssetInstancesPath }
-                : File.ReadAllLines(m_inputAssetInstancesPath).Where(line => line.Trim().Length != 0);
+            IEnumerable<string> models = m_inputIsList
+                ? File.ReadAllLines(m_inputAssetInstancesPath).Where(line => line.Trim().Length != 0)
+                : new[] { m_inputAssetInstancesPath };
 
             InventorServer server = new InventorServerClass();
             TranslatorAddIn translator = (TranslatorAddIn)server.ApplicationAddIns.get_ItemById(NwcTranslatorClientId);
