@@ -11,7 +11,7 @@ using DDExtensions = Autodesk.Factory.Core.Misc.Extensions;
 using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.Core.Dwg;
 using Autodesk.Factory.Core.Misc;
-using Autodesk.Factory.InventorFactoryUtility;
+using InventorFactoryUtility;
 using Inventor;
 
 namespace Autodesk.Factory.DwgAssetCreator

@@ -10,8 +10,6 @@ using System.Text;
 using System.Threading;
 
 
-using Autodesk.Factory.Core.Base;
-using Autodesk.Factory.Core.Base.Context;
 using Autodesk.Factory.Core.Misc;
 using Autodesk.Factory.Common.MachineKit;
 
@@ -312,7 +310,7 @@ namespace Autodesk.Factory.InvAssetUpdater
 			Guid clsidInventorServer = 
 						 new System.Guid("3FC94EB5-AEBD-4F3F-A2A4-B6CE57113C01");   //Inventor Server Object
 			// The server is created through its CLSID, using the bitness of this process.
-			m_serverApp = (Inventor.InventorServer)Activator.CreateInstance(Type.GetTypeFromCLSID(clsidInventorServer));
+			m_serverApp = new Inventor.InventorServerClass(); // no COM here: made directly, as 015 does
 
 
 			// Solve the license challenge-response authentication and let Inventor Server know who we are

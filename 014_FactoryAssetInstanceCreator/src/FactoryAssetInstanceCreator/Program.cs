@@ -277,10 +277,8 @@ namespace FactoryAssetInstanceCreator
         private void ConnectToInventorServer()
         {
             // CLSID Class = {3FC94EB5-AEBD-4F3F-A2A4-B6CE57113C01}
-            Type invSvrAppType = Marshal.GetTypeFromCLSID(new Guid("3FC94EB5-AEBD-4F3F-A2A4-B6CE57113C01"));
-            // Creates the engine COM server from its class id. This call fails if the server is
-            // not registered.
-            m_serverApp = (Inventor.InventorServer)Activator.CreateInstance(invSvrAppType);
+            // No COM here: the server object is made directly, as 015 does.
+            m_serverApp = new Inventor.InventorServerClass();
 
             // 'Accept responsibility' step 
             string s = m_serverApp.LicenseChallenge() + "I Accept FactAssetInstanceCreator Application";

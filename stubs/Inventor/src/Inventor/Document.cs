@@ -3,6 +3,11 @@ namespace Inventor
 {
     public interface Document
     {
+        string FullFileName { get; }
+        DocumentTypeEnum DocumentType { get; }
+        PropertySets PropertySets { get; }
+        ReferencedOLEFileDescriptors ReferencedOLEFileDescriptors { get; }
+        void Save();
         void SaveAs(string FileName, bool SaveCopyAs);
         void Close(bool SkipSave = false);
     }

@@ -1,6 +1,7 @@
 // Stand-in for the Inventor API: a document held in memory, saved and read in the stand-in's own
 // plain XML file form (not the real model format).
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml.Linq;
 
@@ -19,6 +20,18 @@ namespace Inventor
 
         public DocumentTypeEnum DocumentType { get; }
         public string FullFileName { get; private set; }
+        public PropertySets PropertySets => m_propertySets;
+        public ReferencedOLEFileDescriptors ReferencedOLEFileDescriptors => m_oleLinks;
+
+        private readonly PropertySetsObject m_propertySets = new PropertySetsObject();
+        private readonly ReferencedOLEFileDescriptorsObject m_oleLinks = new ReferencedOLEFileDescriptorsObject();
+
+        public void Save()
+        {
+            if (FullFileName.Length == 0)
+                throw new InvalidOperationException("A new document is saved with SaveAs first.");
+            ToXml().Save(FullFileName);
+        }
 
         public void SaveAs(string FileName, bool SaveCopyAs)
         {
@@ -36,7 +49,10 @@ namespace Inventor
         }
 
         /// <summary>The document in the stand-in's file form.</summary>
-        internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType));
+        internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType),
+            m_propertySets.Items.ConvertAll(set => new XElement("PropertySet", new XAttribute("Name", set.Name),
+                set.Items.ConvertAll(p => new XElement("Property", new XAttribute("Name", p.Name), Convert.ToString(p.Value, CultureInfo.InvariantCulture))))),
+            m_oleLinks.Items.ConvertAll(l => new XElement("OLELink", new XAttribute("FullFileName", l.FullFileName), new XAttribute("DisplayName", l.DisplayName ?? ""))));
 
         internal static DocumentObject Read(DocumentsObject owner, string fullFileName)
         {
@@ -44,7 +60,16 @@ namespace Inventor
             if (root.Name != "InventorDocument")
                 throw new InvalidDataException("Not a document in the Inventor stand-in's file form: " + fullFileName);
             var type = (DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), (string)root.Attribute("Type"));
-            return new DocumentObject(owner, type, fullFileName);
+            var doc = new DocumentObject(owner, type, fullFileName);
+            foreach (XElement setElement in root.Elements("PropertySet"))
+            {
+                PropertySet set = doc.m_propertySets.Add((string)setElement.Attribute("Name"));
+                foreach (XElement p in setElement.Elements("Property"))
+                    set.Add(p.Value, (string)p.Attribute("Name"));
+            }
+            foreach (XElement l in root.Elements("OLELink"))
+                doc.m_oleLinks.Items.Add(new ReferencedOLEFileDescriptorObject { FullFileName = (string)l.Attribute("FullFileName"), DisplayName = (string)l.Attribute("DisplayName") });
+            return doc;
         }
     }
 }

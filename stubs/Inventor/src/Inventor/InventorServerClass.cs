@@ -14,6 +14,7 @@ namespace Inventor
         public virtual Documents Documents => m_documents;
         public virtual ApplicationAddIns ApplicationAddIns => m_addIns;
         public virtual TransientObjects TransientObjects => m_transientObjects;
+        public virtual SoftwareVersion SoftwareVersion { get; } = new SoftwareVersionObject();
 
         public virtual string LicenseChallenge()
         {

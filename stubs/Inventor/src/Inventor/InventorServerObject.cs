@@ -6,6 +6,7 @@ namespace Inventor
         Documents Documents { get; }
         ApplicationAddIns ApplicationAddIns { get; }
         TransientObjects TransientObjects { get; }
+        SoftwareVersion SoftwareVersion { get; }
         string LicenseChallenge();
         void LicenseResponse(string Response);
     }

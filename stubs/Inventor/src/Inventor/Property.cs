@@ -1,0 +1,9 @@
+// Stand-in for the Inventor API: one named value of a property set.
+namespace Inventor
+{
+    public interface Property
+    {
+        string Name { get; }
+        object Value { get; set; }
+    }
+}
