@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Xml.XPath;
 
-namespace Autodesk.Factory.Common.Utility
+namespace Autodesk.Factory.Common.Utility.Inv
 {
     public static class AttributeUtils
     {

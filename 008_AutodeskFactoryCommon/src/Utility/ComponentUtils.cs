@@ -6,7 +6,7 @@ using Inventor;
 using Autodesk.Factory.Core.AssetVariant.Utilities;
 using Autodesk.Factory.Core.Misc;
 
-namespace Autodesk.Factory.Common.Utility
+namespace Autodesk.Factory.Common.Utility.Inv
 {
     /// <summary>
     /// Helpers shared by part and assembly component definitions. Methods that get any other

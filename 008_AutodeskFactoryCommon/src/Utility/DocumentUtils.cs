@@ -8,7 +8,7 @@ using Autodesk.Factory.Common;
 
 using Attribute = Inventor.Attribute;
 
-namespace Autodesk.Factory.Common.Utility
+namespace Autodesk.Factory.Common.Utility.Inv
 {
     /// <summary>
     /// Utility class for Inventor documents

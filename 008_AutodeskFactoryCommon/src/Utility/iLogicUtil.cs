@@ -17,7 +17,7 @@ using Inventor;
 using Autodesk.Factory.Common.Properties;
 using System.Windows.Controls;
 
-namespace Autodesk.Factory.Common.Utility
+namespace Autodesk.Factory.Common.Utility.Inv
 {
     /// <summary>
     /// Runs and edits iLogic rules in whichever document is active in the host when the call is
