@@ -20,7 +20,7 @@ namespace Autodesk.Factory.Common.Preferences
         /// <summary>
         /// Keeps the causing failure as InnerException.
         /// </summary>
-        public NoInventorPreferencesException(string message, Exception innerException) : base(message, innerException)
+        public NoInventorPreferencesException(string message, System.Exception innerException) : base(message, innerException)
         {
         }
 

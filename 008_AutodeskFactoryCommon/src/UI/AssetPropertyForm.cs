@@ -1,5 +1,5 @@
 using Autodesk.Factory.Common.MachineKit;
-using Autodesk.Factory.Common.Resources;
+using Autodesk.Factory.Common.Properties;
 using Autodesk.Factory.Common.Utility;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.Misc;
@@ -152,7 +152,7 @@ namespace Autodesk.Factory.Common.UI
 
 				m_assetConnectorInformation.Save();
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				//Just close the dialog even if we throw an exception
 			}

@@ -24,7 +24,7 @@ namespace Autodesk.Factory.Common.UI
 			{
 				InitializeComponent();
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				throw;
 			}

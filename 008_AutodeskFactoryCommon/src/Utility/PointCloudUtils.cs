@@ -181,7 +181,7 @@ namespace Autodesk.Factory.Common.Utility
 							GetPointCloudFromDocument(invCompo, invCompo.Definition.Document as Inventor.Document, thisInvPointClouds);
 						}
 					}
-					catch (Exception)
+					catch (System.Exception)
 					{
 						// Degenencrated ComponentOccurrence will be aborted and
 						// its children will be ignored.

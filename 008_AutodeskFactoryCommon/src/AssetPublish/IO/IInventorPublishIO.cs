@@ -35,6 +35,7 @@ using Path = System.IO.Path;
 
 namespace Autodesk.Factory.Common.AssetPublish.IO
 {
+    using Exception = System.Exception;
     public abstract class IInventorPublishIO : IPublishIO
     {
         /// <summary>
