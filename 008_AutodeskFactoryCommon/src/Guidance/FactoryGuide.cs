@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Autodesk.Factory.Core.Guidance;
-using Autodesk.Factory.Common.Utility.FileSystem;
 
 using Inventor;
 

@@ -9,7 +9,6 @@ using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using Autodesk.Factory.Common.Configuration;
 
 namespace Autodesk.Factory.Common.UI
 {

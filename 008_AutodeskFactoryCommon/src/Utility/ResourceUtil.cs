@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Autodesk.Factory.Common.Properties;
-using Autodesk.Factory.Common.Utility.Diagnostics;
 
 namespace Autodesk.Factory.Common.Utility
 {

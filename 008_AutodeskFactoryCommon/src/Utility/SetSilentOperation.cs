@@ -1,5 +1,4 @@
 using System;
-using Autodesk.Factory.Common.Utility.Diagnostics;
 
 namespace Autodesk.Factory.Common.Utility
 {

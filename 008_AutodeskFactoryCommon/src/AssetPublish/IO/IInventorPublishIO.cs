@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using Autodesk.Factory.Common.AssetPublish.Utilities;
 using Autodesk.Factory.Common.MachineKit;
 using Autodesk.Factory.Common.Preferences;
 using Autodesk.Factory.Common.Utility;
