@@ -192,7 +192,7 @@ namespace Autodesk.Factory.Common.Dwg
         {
             // The input array is copied, so the caller's transform data is never changed by the
             // unit scaling.
-            double[] scaledTransform = new double[transformData.Length];
+            double[] scaledTransform = new double[16];
             Array.Copy((Array)transformData, scaledTransform, transformData.Length);
             double scale = DatabaseUtilities.GetUnitsConversionFactor(database);
 
@@ -204,8 +204,8 @@ namespace Autodesk.Factory.Common.Dwg
             scaledTransform[7] /= scale;
             scaledTransform[11] /= scale;
 
-            // Matrix3d expects 16 values; the 12-value 3x4 form has no bottom row, so callers must
-            // supply data of a length this constructor accepts.
+            // Matrix3d expects 16 values; the 12-value 3x4 form gets the bottom row 0 0 0 1.
+            scaledTransform[15] = 1.0;
             return new Matrix3d(scaledTransform);
         }
     }

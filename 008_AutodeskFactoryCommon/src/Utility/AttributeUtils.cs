@@ -116,7 +116,7 @@ namespace Autodesk.Factory.Common.Utility.Inv
         internal static bool IsFactoryDataObject(object InventorObject, bool fromTransientAttribute)
         {
             // Only the attribute's presence is checked; its value is not read.
-            string attribSetName = (fromTransientAttribute) ? "com.autodesk.inventor.NWMFactory" : "com.autodesk.inventor.NWMFactory.Transient";
+            string attribSetName = (fromTransientAttribute) ? "com.autodesk.inventor.NWMFactory.Transient" : "com.autodesk.inventor.NWMFactory";
             string attribName = "ObjectData";
 
             Inventor.Attribute attribute;

@@ -21,11 +21,11 @@ namespace Autodesk.Factory.Common.AppData.Component
 
       public PointCloudObject(Inventor.PointCloud pointCloud)
       {
-         // The storage object is assigned first because that triggers Read; the two defaults after
-         // it then replace whatever Stylization and IntensityGradient were read.
-         StorageObject = pointCloud;
+         // The defaults are set first, because assigning the storage object triggers Read, which
+         // then replaces them with any stored Stylization and IntensityGradient.
          Stylization = 0;
          IntensityGradient = true;
+         StorageObject = pointCloud;
       }
 
       #endregion Constructor
