@@ -144,7 +144,7 @@ namespace Autodesk.Factory.Common.UI
 				return;
 			}
 
-			var transaction = Common.Global.InventorApplication.TransactionManager.StartTransaction(Document.InventorDocument, "Key Parameter Change");
+			var transaction = Common.Global.InventorApplication.TransactionManager.StartTransaction(Document, "Key Parameter Change");
 
 			Inventor.Parameter key = parameters.Cast<Inventor.Parameter>().Where(p => p.Name == KeyParameterPropertyPalette.ViewModel.ActiveKeyParameter.ParameterName).FirstOrDefault();
 
