@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 
@@ -21,6 +22,9 @@ namespace Autodesk.Factory.Core.DataModel
         private static EntityHandlerRegistry inMemoryHandlerRegistry;
 
         private readonly Dictionary<Type, IEntityHandler> handlers = new Dictionary<Type, IEntityHandler>();
+
+        /// <summary>Makes the handler of a type on first request (the in-memory registry).</summary>
+        private Func<Type, IEntityHandler> handlerFactory;
 
         public EntityHandlerRegistry(string hostName)
         {
@@ -45,14 +49,7 @@ namespace Autodesk.Factory.Core.DataModel
             {
                 if (inMemoryHandlerRegistry == null)
                 {
-                    EntityHandlerRegistry registry = new EntityHandlerRegistry("INMEMORY");
-                    registry.RegisterHandler(typeof(FactoryLayerModel), new InMemoryEntityHandler<FactoryLayerModel>(m => m.FactoryLayerList, (m, l) => m.FactoryLayerList = l));
-                    registry.RegisterHandler(typeof(FactoryFloor), new InMemoryEntityHandler<FactoryFloor>(m => m.FactoryFloorList, (m, l) => m.FactoryFloorList = l));
-                    registry.RegisterHandler(typeof(DWGUnderlayEntity), new InMemoryEntityHandler<DWGUnderlayEntity>(m => m.DWGUnderlayInstanceList, (m, l) => m.DWGUnderlayInstanceList = l));
-                    registry.RegisterHandler(typeof(PointCloudEntity), new InMemoryEntityHandler<PointCloudEntity>(m => m.PointCloudInstanceList, (m, l) => m.PointCloudInstanceList = l));
-                    registry.RegisterHandler(typeof(FactoryAssetInstanceModel), new InMemoryEntityHandler<FactoryAssetInstanceModel>(m => m.AssetInstanceList, (m, l) => m.AssetInstanceList = l));
-                    registry.RegisterHandler(typeof(FactorySublayoutInstanceModel), new InMemoryEntityHandler<FactorySublayoutInstanceModel>(m => m.SublayoutInstanceList, (m, l) => m.SublayoutInstanceList = l));
-                    inMemoryHandlerRegistry = registry;
+                    inMemoryHandlerRegistry = new EntityHandlerRegistry("INMEMORY") { handlerFactory = CreateInMemoryHandler };
                 }
                 return inMemoryHandlerRegistry;
             }
@@ -76,7 +73,68 @@ namespace Autodesk.Factory.Core.DataModel
         public IEntityHandler GetHandler(Type entityType)
         {
             IEntityHandler handler;
-            return entityType != null && handlers.TryGetValue(entityType, out handler) ? handler : null;
+            if (entityType == null)
+            {
+                return null;
+            }
+            if (!handlers.TryGetValue(entityType, out handler) && handlerFactory != null)
+            {
+                handler = handlerFactory(entityType);
+                if (handler != null)
+                {
+                    handlers[entityType] = handler;
+                }
+            }
+            return handler;
+        }
+
+        // One method per entity type, so that only the handlers asked for are made, layers and
+        // floors first (under Mono the types with WPF members cannot load; see EntityTypes).
+        private static IEntityHandler CreateInMemoryHandler(Type entityType)
+        {
+            if (entityType == EntityTypes.Layer()) return CreateLayerHandler();
+            if (entityType == EntityTypes.Floor()) return CreateFloorHandler();
+            if (entityType == EntityTypes.DWGUnderlay()) return CreateDWGUnderlayHandler();
+            if (entityType == EntityTypes.PointCloud()) return CreatePointCloudHandler();
+            if (entityType == EntityTypes.AssetInstance()) return CreateAssetInstanceHandler();
+            if (entityType == EntityTypes.SublayoutInstance()) return CreateSublayoutInstanceHandler();
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static IEntityHandler CreateLayerHandler()
+        {
+            return new InMemoryEntityHandler<FactoryLayerModel>(m => m.FactoryLayerList, (m, l) => m.FactoryLayerList = l);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static IEntityHandler CreateFloorHandler()
+        {
+            return new InMemoryEntityHandler<FactoryFloor>(m => m.FactoryFloorList, (m, l) => m.FactoryFloorList = l);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static IEntityHandler CreateDWGUnderlayHandler()
+        {
+            return new InMemoryEntityHandler<DWGUnderlayEntity>(m => m.DWGUnderlayInstanceList, (m, l) => m.DWGUnderlayInstanceList = l);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static IEntityHandler CreatePointCloudHandler()
+        {
+            return new InMemoryEntityHandler<PointCloudEntity>(m => m.PointCloudInstanceList, (m, l) => m.PointCloudInstanceList = l);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static IEntityHandler CreateAssetInstanceHandler()
+        {
+            return new InMemoryEntityHandler<FactoryAssetInstanceModel>(m => m.AssetInstanceList, (m, l) => m.AssetInstanceList = l);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static IEntityHandler CreateSublayoutInstanceHandler()
+        {
+            return new InMemoryEntityHandler<FactorySublayoutInstanceModel>(m => m.SublayoutInstanceList, (m, l) => m.SublayoutInstanceList = l);
         }
 
         private static Dictionary<string, EntityHandlerRegistry> CreateCache()

@@ -9,6 +9,10 @@ namespace Autodesk.Factory.Core.DataModel
     /// </summary>
     public interface IEntityStorage<TRuntimeEntityType> where TRuntimeEntityType : FactoryEntity
     {
+        /// <summary>The entities stored in the document (an empty list when none).</summary>
+        IList<TRuntimeEntityType> GetStoredEntities(object nativeDocument);
+
+        /// <summary>Stores the entities in the document.</summary>
         void StoreEntities(object nativeDocument, IList<TRuntimeEntityType> entitiesToStore);
     }
 }

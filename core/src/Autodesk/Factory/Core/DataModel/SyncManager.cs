@@ -16,20 +16,10 @@ namespace Autodesk.Factory.Core.DataModel
     /// </summary>
     public class SyncManager
     {
-        private static readonly Type[] SyncOrder = new Type[]
-        {
-            typeof(FactoryLayerModel),
-            typeof(FactoryFloor),
-            typeof(DWGUnderlayEntity),
-            typeof(PointCloudEntity),
-            typeof(FactorySublayoutInstanceModel),
-            typeof(FactoryAssetInstanceModel)
-        };
-
         /// <summary>True when SyncEntities would change the document.</summary>
         public bool NeedToUpdateDocument(FactoryLayoutModel layoutModel, EntityHandlerRegistry sourceRegistry, object documentEntity, EntityHandlerRegistry targetRegistry)
         {
-            foreach (Type entityType in SyncOrder)
+            foreach (Type entityType in TypesToSync(layoutModel))
             {
                 Difference difference = FindDifference(entityType, layoutModel, sourceRegistry, documentEntity, targetRegistry);
                 if (difference != null && !difference.IsEmpty)
@@ -42,7 +32,7 @@ namespace Autodesk.Factory.Core.DataModel
 
         public void SyncEntities(FactoryLayoutModel layoutModel, EntityHandlerRegistry sourceRegistry, object documentEntity, EntityHandlerRegistry targetRegistry)
         {
-            foreach (Type entityType in SyncOrder)
+            foreach (Type entityType in TypesToSync(layoutModel))
             {
                 Difference difference = FindDifference(entityType, layoutModel, sourceRegistry, documentEntity, targetRegistry);
                 if (difference == null || difference.IsEmpty)
@@ -67,13 +57,9 @@ namespace Autodesk.Factory.Core.DataModel
 
         private static Difference FindDifference(Type entityType, FactoryLayoutModel layoutModel, EntityHandlerRegistry sourceRegistry, object documentEntity, EntityHandlerRegistry targetRegistry)
         {
-            if (layoutModel == null)
-            {
-                throw new ArgumentNullException("layoutModel");
-            }
             IEntityHandler source = sourceRegistry == null ? null : sourceRegistry.GetHandler(entityType);
             IEntityHandler target = targetRegistry == null ? null : targetRegistry.GetHandler(entityType);
-            if (source == null || target == null || !IsListProvided(layoutModel, entityType))
+            if (source == null || target == null)
             {
                 return null;
             }
@@ -104,16 +90,24 @@ namespace Autodesk.Factory.Core.DataModel
             return difference;
         }
 
-        private static bool IsListProvided(FactoryLayoutModel layoutModel, Type entityType)
+        /// <summary>
+        /// The entity types whose list the model holds, in sync order. (A type is named only when
+        /// its list is there: under Mono, the types with WPF members cannot load.)
+        /// </summary>
+        private static IEnumerable<Type> TypesToSync(FactoryLayoutModel layoutModel)
         {
-            if (entityType == typeof(FactoryLayerModel)) return layoutModel.FactoryLayerList != null;
-            if (entityType == typeof(FactoryFloor)) return layoutModel.FactoryFloorList != null;
-            if (entityType == typeof(DWGUnderlayEntity)) return layoutModel.DWGUnderlayInstanceList != null;
-            if (entityType == typeof(PointCloudEntity)) return layoutModel.PointCloudInstanceList != null;
-            if (entityType == typeof(FactorySublayoutInstanceModel)) return layoutModel.SublayoutInstanceList != null;
-            if (entityType == typeof(FactoryAssetInstanceModel)) return layoutModel.AssetInstanceList != null;
-            return false;
+            if (layoutModel == null)
+            {
+                throw new ArgumentNullException("layoutModel");
+            }
+            if (layoutModel.FactoryLayerList != null) yield return EntityTypes.Layer();
+            if (layoutModel.FactoryFloorList != null) yield return EntityTypes.Floor();
+            if (layoutModel.DWGUnderlayInstanceList != null) yield return EntityTypes.DWGUnderlay();
+            if (layoutModel.PointCloudInstanceList != null) yield return EntityTypes.PointCloud();
+            if (layoutModel.SublayoutInstanceList != null) yield return EntityTypes.SublayoutInstance();
+            if (layoutModel.AssetInstanceList != null) yield return EntityTypes.AssetInstance();
         }
+
 
         private class Difference
         {

@@ -22,6 +22,8 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
 
         public string Id { get; set; }
 
+        public string Name { get; set; }
+
         public long HandleOfFactOperation { get; set; }
 
         public int OperationSequenceNumber { get; set; }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
+using System.Xml.Serialization;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Core.Utilities;
 
@@ -61,5 +62,13 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
         public Color FlowItemColor { get; set; }
 
         public List<Point3D> VerticesOfPolyline { get; set; }
+
+        /// <summary>Same value as EntityId (operations list their connections by it).</summary>
+        [XmlIgnore]
+        public string Id
+        {
+            get { return EntityId; }
+            set { EntityId = value; }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Serialization;
 using Autodesk.Factory.Utils;
 
 namespace Autodesk.Factory.Core.Data.FactoryDataModel
@@ -11,9 +12,16 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
     /// </summary>
     public class FactoryAssetInstancePropertyModel
     {
-        public const string AssetTagGroupName = "Asset Tag";
+        public const string AssetTagGroupName = "AssetTag";
         public const string DescriptorGroupName = "Descriptor";
         public const string ProcessGroupName = "Process";
+        public const string SummaryGroupName = "Summary";
+        public const string ProjectGroupName = "Project";
+
+        public const string AssetTagPropertyName = "Asset Tag";
+        public const string AssetTagExtPropertyName = "Extended Asset Tag";
+        public const string DescriptorPropertyName = "Descriptor";
+        public const string DescriptorExtPropertyName = "DescriptorExt";
 
         public FactoryAssetInstancePropertyModel()
         {
@@ -21,6 +29,34 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
         }
 
         public List<PropertyGroup> InstancePropertyGroups { get; set; }
+
+        /// <summary>The "Asset Tag" value of the AssetTag group, or null.</summary>
+        [XmlIgnore]
+        public string AssetTag
+        {
+            get { return GetValue(AssetTagGroupName, AssetTagPropertyName); }
+        }
+
+        /// <summary>The "Extended Asset Tag" value of the AssetTag group, or null.</summary>
+        [XmlIgnore]
+        public string AssetTagExt
+        {
+            get { return GetValue(AssetTagGroupName, AssetTagExtPropertyName); }
+        }
+
+        /// <summary>The "Descriptor" value of the Descriptor group, or null.</summary>
+        [XmlIgnore]
+        public string Descriptor
+        {
+            get { return GetValue(DescriptorGroupName, DescriptorPropertyName); }
+        }
+
+        /// <summary>The "DescriptorExt" value of the Descriptor group, or null.</summary>
+        [XmlIgnore]
+        public string DescriptorExt
+        {
+            get { return GetValue(DescriptorGroupName, DescriptorExtPropertyName); }
+        }
 
         /// <summary>A new, empty property model.</summary>
         public static FactoryAssetInstancePropertyModel Create()
@@ -53,6 +89,23 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
         public PropertyGroup ProcessPropertiesGroup(bool createIfNotFound)
         {
             return GetOrCreateGroup(ProcessGroupName, createIfNotFound);
+        }
+
+        public PropertyGroup SummaryPropertiesGroup(bool createIfNotFound)
+        {
+            return GetOrCreateGroup(SummaryGroupName, createIfNotFound);
+        }
+
+        public PropertyGroup ProjectPropertiesGroup(bool createIfNotFound)
+        {
+            return GetOrCreateGroup(ProjectGroupName, createIfNotFound);
+        }
+
+        /// <summary>The property of that name in the group of that name, or null.</summary>
+        public Property GetPropertyByName(string groupName, string propertyName)
+        {
+            PropertyGroup group = GetGroup(groupName);
+            return group == null ? null : group.GetProperty(propertyName);
         }
 
         /// <summary>
@@ -90,6 +143,12 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
         {
             // The same serializer reads it back (SerializableUtil.DeserializeFromString).
             return SerializableUtil.SerializeToString(this);
+        }
+
+        private string GetValue(string groupName, string propertyName)
+        {
+            Property property = GetPropertyByName(groupName, propertyName);
+            return property == null ? null : property.Value;
         }
 
         private PropertyGroup GetOrCreateGroup(string groupName, bool createIfNotFound)

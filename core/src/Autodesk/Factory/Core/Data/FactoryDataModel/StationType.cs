@@ -13,6 +13,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
         ManualStation,
         StorageStation,
         SubNetworkStation,
+        Operator,
         Move,
         Parent
     }

@@ -3,8 +3,8 @@ using System;
 namespace Autodesk.Factory.Core.Data.FactoryDataModel.Entities
 {
     /// <summary>
-    /// Colour of a factory layer: either an AutoCAD colour index (ByACI with ColorIndex) or an RGB
-    /// value.
+    /// Colour of a factory layer: an AutoCAD colour index (ByACI with ColorIndex), a named colour
+    /// of a colour book (ByName) or an RGB value.
     /// </summary>
     public class FactoryLayerColor
     {
@@ -29,5 +29,12 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel.Entities
         public bool ByACI { get; set; }
 
         public short ColorIndex { get; set; }
+
+        /// <summary>True when the colour is given by name (ColorName in the colour book BookName).</summary>
+        public bool ByName { get; set; }
+
+        public string ColorName { get; set; }
+
+        public string BookName { get; set; }
     }
 }

@@ -63,7 +63,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel.Entities
 
         public int Stylization { get; set; }
 
-        public string IntensityGradient { get; set; }
+        public bool IntensityGradient { get; set; }
 
         /// <summary>Visibility of each region or scan, by name.</summary>
         public SerializableDictionary<string, bool> RegionScanVisibility { get; set; }
