@@ -12,12 +12,6 @@ namespace Autodesk.Factory.Core.DataModel
     /// </summary>
     public abstract class EntityHandlerBase<TRuntimeEntityType> : IEntityHandler where TRuntimeEntityType : FactoryEntity
     {
-        /// <summary>The entity type this handler reads and writes.</summary>
-        public Type EntityType
-        {
-            get { return typeof(TRuntimeEntityType); }
-        }
-
         public List<FactoryEntity> GetAllEntities(object nativeDocument)
         {
             return ToBase(GetAllEntitiesMethod(nativeDocument));

@@ -26,13 +26,6 @@ namespace Autodesk.Factory.Core.DataModel
         /// <summary>Makes the handler of a type on first request (the in-memory registry).</summary>
         private Func<Type, IEntityHandler> handlerFactory;
 
-        public EntityHandlerRegistry(string hostName)
-        {
-            HostName = hostName;
-        }
-
-        public string HostName { get; private set; }
-
         /// <summary>The registry of each host, by host name (case ignored).</summary>
         public static Dictionary<string, EntityHandlerRegistry> RegistryCache
         {
@@ -49,7 +42,7 @@ namespace Autodesk.Factory.Core.DataModel
             {
                 if (inMemoryHandlerRegistry == null)
                 {
-                    inMemoryHandlerRegistry = new EntityHandlerRegistry("INMEMORY") { handlerFactory = CreateInMemoryHandler };
+                    inMemoryHandlerRegistry = new EntityHandlerRegistry() { handlerFactory = CreateInMemoryHandler };
                 }
                 return inMemoryHandlerRegistry;
             }
@@ -140,8 +133,8 @@ namespace Autodesk.Factory.Core.DataModel
         private static Dictionary<string, EntityHandlerRegistry> CreateCache()
         {
             Dictionary<string, EntityHandlerRegistry> cache = new Dictionary<string, EntityHandlerRegistry>(StringComparer.OrdinalIgnoreCase);
-            cache[AutoCADHostName] = new EntityHandlerRegistry(AutoCADHostName);
-            cache[InventorHostName] = new EntityHandlerRegistry(InventorHostName);
+            cache[AutoCADHostName] = new EntityHandlerRegistry();
+            cache[InventorHostName] = new EntityHandlerRegistry();
             return cache;
         }
     }
