@@ -1,0 +1,6 @@
+// Stand-in for the AutoCAD colour API (Autodesk.AutoCAD.Colors).
+using System.Collections.Generic;
+namespace Autodesk.AutoCAD.Colors
+{
+    public class EntityColorCollection : List<EntityColor> { }
+}

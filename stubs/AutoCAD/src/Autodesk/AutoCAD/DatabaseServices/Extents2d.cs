@@ -1,0 +1,14 @@
+// Stand-in for the AutoCAD drawing database API (Autodesk.AutoCAD.DatabaseServices): in-memory database.
+using System;
+using Autodesk.AutoCAD.Geometry;
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    [Serializable]
+    public struct Extents2d
+    {
+        public Extents2d(Point2d min, Point2d max) { MinPoint = min; MaxPoint = max; }
+        public Extents2d(double minX, double minY, double maxX, double maxY) : this(new Point2d(minX, minY), new Point2d(maxX, maxY)) { }
+        public Point2d MinPoint { get; }
+        public Point2d MaxPoint { get; }
+    }
+}

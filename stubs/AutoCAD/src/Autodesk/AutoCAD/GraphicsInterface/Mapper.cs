@@ -1,0 +1,8 @@
+// Stand-in for the AutoCAD graphics interface (Autodesk.AutoCAD.GraphicsInterface).
+using System;
+using Autodesk.AutoCAD.Geometry;
+namespace Autodesk.AutoCAD.GraphicsInterface
+{
+    [System.Serializable]
+    public class Mapper { }
+}

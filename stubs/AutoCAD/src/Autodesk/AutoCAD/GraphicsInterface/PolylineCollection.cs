@@ -1,0 +1,7 @@
+// Stand-in for the AutoCAD graphics interface (Autodesk.AutoCAD.GraphicsInterface).
+using System;
+using Autodesk.AutoCAD.Geometry;
+namespace Autodesk.AutoCAD.GraphicsInterface
+{
+    public class PolylineCollection : System.Collections.Generic.List<Polyline> { }
+}
