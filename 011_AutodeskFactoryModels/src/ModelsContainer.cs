@@ -15,6 +15,7 @@ using Container = Autodesk.Factory.AutoCAD.Models.Container;
 using OperationPreferences = Autodesk.Factory.Models.RealDWG.Core.OperationPreferences;
 using ResourcePreferences = Autodesk.Factory.Models.RealDWG.Core.ResourcePreferences;
 using Resource = Autodesk.Factory.AutoCAD.Models.Resource;
+using Operation = Autodesk.Factory.AutoCAD.Models.Operation;
 
 namespace Autodesk.Factory.Models
 {

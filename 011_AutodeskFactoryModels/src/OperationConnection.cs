@@ -1,6 +1,7 @@
 using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.AutoCAD.Models;
 using Autodesk.Factory.Models.RealDWG.Core;
+using Operation = Autodesk.Factory.AutoCAD.Models.Operation;
 using System;
 using System.Linq;
 using System.Runtime.Serialization;

@@ -6,7 +6,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
-using Autodesk.Factory.AutoCAD.Events;
 using Autodesk.Factory.AutoCAD.Models;
 using Autodesk.Factory.Models.API;
 using Product = Autodesk.Factory.AutoCAD.Models.Product;

@@ -5,7 +5,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
-using Autodesk.Factory.Models.RealDWG.GraphicsInterface;
 using Exception = Autodesk.AutoCAD.Runtime.Exception;
 
 namespace Autodesk.Factory.Models

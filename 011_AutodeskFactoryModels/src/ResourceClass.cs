@@ -6,7 +6,6 @@ using Autodesk.Factory.AutoCAD.Models;
 using Autodesk.Factory.Models;
 using Autodesk.Factory.Models.API;
 using Autodesk.Factory.Models.RealDWG.Core;
-using Autodesk.Factory.Models.RealDWG.GraphicsInterface;
 
 namespace Autodesk.Factory.Models
 {

@@ -96,11 +96,11 @@ namespace Autodesk.Factory.Models
         /// </summary>
         public static Boolean RemoveProcessStationConnection(ObjectId<Container> parentContainerId, ObjectId<ProcessStationConnection> connectionId)
         {
-            // No Commit is called here. The removal is made inside this transaction, and its
-            // outcome rests on how the transaction is ended when disposed.
-            using (parentContainerId.Database.TransactionManager.StartTransaction())
+            // The removal is made inside this transaction and kept by its Commit.
+            using (var tm = parentContainerId.Database.TransactionManager.StartTransaction())
             {
                 var wasRemoved = parentContainerId.UseForWrite(c => c.RemoveProcessStationConnectionRoot(connectionId));
+                tm.Commit();
                 return wasRemoved;
             }
         }

@@ -486,7 +486,7 @@ namespace Autodesk.Factory.Models.DwgGraphics
                 Point2d endVertex = new Point2d();
 
                 // Get next line segment (might be arc)
-                int maxSegments = (nClosureAdj == 0) ? nSegIndexMax : nSegIndexMax - 1;
+                int maxSegments = nSegIndexMax;
                 for (int i = fromIndex + 1; i <= maxSegments; i++)
                 {
                     ptEndWCS = value.GetPoint3dAt(i);

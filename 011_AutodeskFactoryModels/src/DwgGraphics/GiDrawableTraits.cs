@@ -209,7 +209,7 @@ namespace Autodesk.Factory.Models.DwgGraphics
 
             // if it is ByColor, it's automatically rgb
 
-            return new AcGi.ColorRGBA((double)entColor.Red, (double)entColor.Green, (double)entColor.Blue, transparencyValue);
+            return new AcGi.ColorRGBA(entColor.Red, entColor.Green, entColor.Blue, transparencyValue);
         }
 
 		internal AcGi.Linetype Linetype

@@ -177,7 +177,7 @@ namespace Autodesk.Factory.Models.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Duplicate of {0} ({1}).
+        ///   Looks up a localized string similar to Duplicate of {0}.
         /// </summary>
         public static string Duplicate_Process_StaionOperation_Display_Name_Format {
             get {

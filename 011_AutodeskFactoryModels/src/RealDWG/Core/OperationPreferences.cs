@@ -9,8 +9,8 @@ namespace Autodesk.Factory.Models.RealDWG.Core
 {
     /// <summary>
     /// Holds the operation, transportation and distribution presets plus production settings. The
-    /// three lists are exposed as settable properties and get no initializer here, so they stay
-    /// null until deserialization or a caller assigns them.
+    /// three lists are exposed as settable properties and start empty, so a fresh instance can be
+    /// edited before anything is deserialized into it.
     /// </summary>
     [Serializable]
     [FactoryPreferences(SubdictionaryName = OperationPreferencesDicName,
@@ -88,10 +88,10 @@ namespace Autodesk.Factory.Models.RealDWG.Core
         #endregion
 
         #region Operation List
-        public List<Operation> Operations { get; set; }
+        public List<Operation> Operations { get; set; } = new List<Operation>();
         public int CurrentOperationIndex { get; set; }
         /// <summary>
-        /// Throws if the index is outside the list or the list is null. Nothing here checks that
+        /// Throws if the index is outside the list. Nothing here checks that
         /// the index still holds after a remove.
         /// </summary>
         public Operation CurrentOperation
@@ -145,7 +145,7 @@ namespace Autodesk.Factory.Models.RealDWG.Core
         #endregion
 
         #region Transportation List
-        public List<Transportation> Transportations { get; set; }
+        public List<Transportation> Transportations { get; set; } = new List<Transportation>();
         public Transportation CurrentTransportation
         {
             get
@@ -193,7 +193,7 @@ namespace Autodesk.Factory.Models.RealDWG.Core
         #endregion
 
         #region distribution List
-        public List<Distribution> ConnectionDistributions { get; set; }
+        public List<Distribution> ConnectionDistributions { get; set; } = new List<Distribution>();
         public Distribution CurrentDistribution
         {
             get

@@ -12,10 +12,15 @@ namespace Autodesk.Factory.AutoCAD.Runtime
     public static class GeometryUtils
     {
         /// <summary>
-        /// Returned only for an empty sequence. A non-empty sequence is folded from new
-        /// Extents3d(), so it never yields this value even if every object is skipped.
+        /// Returned only for an empty sequence. A non-empty sequence is folded from
+        /// EmptyExtents3d, so it never yields this value even if every object is skipped.
         /// </summary>
         static readonly Extents3d ZeroExtents3d = new Extents3d(Point3d.Origin, Point3d.Origin);
+        /// <summary>
+        /// Seed of the folds: adding extents to it gives exactly those extents (a zero seed would
+        /// pull the origin into every result).
+        /// </summary>
+        static readonly Extents3d EmptyExtents3d = new Extents3d(new Point3d(double.MaxValue, double.MaxValue, double.MaxValue), new Point3d(double.MinValue, double.MinValue, double.MinValue));
         /// <summary>
         /// Widens extent by the entity's geometric extents. Returns null for non-entities,
         /// dimensions and objects reporting InvalidExtents or status 312; any other AutoCAD error
@@ -76,7 +81,7 @@ namespace Autodesk.Factory.AutoCAD.Runtime
                 // it.
                 using (var transaction = ids.First().Database.TransactionManager.StartTransaction())
                 {
-                    return ids.Aggregate(new Extents3d(), AddExtents);
+                    return ids.Aggregate(EmptyExtents3d, AddExtents);
                 }
             }
         }
@@ -87,15 +92,15 @@ namespace Autodesk.Factory.AutoCAD.Runtime
         }
 
         /// <summary>
-        /// Folds the extents of every entity in the record. The out value stays new Extents3d()
-        /// when no entity contributes.
+        /// Folds the extents of every entity in the record. The out value stays EmptyExtents3d
+        /// (minimum above maximum) when no entity contributes.
         /// </summary>
         public static void CalcBlockTableRecordExtent(BlockTableRecord blockTableRecord, out Extents3d extent)
         {
             if (blockTableRecord == null)
                 throw new ArgumentNullException("blockTableRecord");
             using (var transaction = blockTableRecord.Database.TransactionManager.StartTransaction())
-                extent = blockTableRecord.AsEnumerable().Aggregate(new Extents3d(), AddExtents);
+                extent = blockTableRecord.AsEnumerable().Aggregate(EmptyExtents3d, AddExtents);
         }
 
         /// <summary>

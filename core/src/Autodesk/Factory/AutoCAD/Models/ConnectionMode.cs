@@ -1,0 +1,5 @@
+
+namespace Autodesk.Factory.AutoCAD.Models
+{
+    public enum ConnectionMode { Autodefined = 0, Explicit = 1 }
+}

@@ -1,0 +1,5 @@
+
+namespace Autodesk.Factory.AutoCAD.Models
+{
+    public enum ProductVisibility { Definition = 0, Usage = 1 }
+}

@@ -1,0 +1,5 @@
+
+namespace Autodesk.Factory.Core.Utilities
+{
+    public enum EnergyConsumptionRateUnit { Watts = 0, Kilowatts = 1 }
+}

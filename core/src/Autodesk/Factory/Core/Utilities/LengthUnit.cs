@@ -1,0 +1,5 @@
+
+namespace Autodesk.Factory.Core.Utilities
+{
+    public enum LengthUnit { Millimeters = 0, Centimeters = 1, Meters = 2, Inches = 3, Feet = 4 }
+}
