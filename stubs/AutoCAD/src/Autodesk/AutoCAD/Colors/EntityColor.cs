@@ -9,7 +9,12 @@ namespace Autodesk.AutoCAD.Colors
         private readonly ColorMethod m_method;
         private readonly short m_index;
         private readonly byte m_r, m_g, m_b;
-        public EntityColor(ColorMethod method, short index) { m_method = method; m_index = index; m_r = m_g = m_b = 0; }
+        /// <summary>An ACI index of 256 means ByLayer and 0 ByBlock, whatever the method given.</summary>
+        public EntityColor(ColorMethod method, short index)
+        {
+            m_method = method == ColorMethod.ByAci && index == 256 ? ColorMethod.ByLayer : method == ColorMethod.ByAci && index == 0 ? ColorMethod.ByBlock : method;
+            m_index = index; m_r = m_g = m_b = 0;
+        }
         public EntityColor(ColorMethod method) : this(method, method == ColorMethod.ByLayer ? (short)256 : (short)0) { }
         public EntityColor(byte red, byte green, byte blue) { m_method = ColorMethod.ByColor; m_index = 0; m_r = red; m_g = green; m_b = blue; }
         public ColorMethod ColorMethod => m_method;
