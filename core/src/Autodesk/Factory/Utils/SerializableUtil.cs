@@ -1,5 +1,5 @@
-using System.Globalization;
 using System.IO;
+using System.Text;
 using System.Xml.Serialization;
 
 namespace Autodesk.Factory.Utils
@@ -13,10 +13,13 @@ namespace Autodesk.Factory.Utils
         public static string SerializeToString<T>(T obj, XmlSettings settings)
         {
             var type = settings == XmlSettings.SpecificObjectType && obj != null ? obj.GetType() : typeof(T);
-            using (var writer = new StringWriter(CultureInfo.InvariantCulture))
+            // Written as UTF-8 (no byte order mark), so the text's declaration matches the bytes
+            // it is read back from.
+            using (var stream = new MemoryStream())
             {
-                new XmlSerializer(type).Serialize(writer, obj);
-                return writer.ToString();
+                using (var writer = new StreamWriter(stream, new UTF8Encoding(false)))
+                    new XmlSerializer(type).Serialize(writer, obj);
+                return Encoding.UTF8.GetString(stream.ToArray());
             }
         }
 

@@ -73,8 +73,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int identifier)
         {
             if (m_objects.ContainsKey(objHandle.Value)) return new ObjectId(this, objHandle.Value);
-            if (createIfNotFound) return new ObjectId(this, objHandle.Value);
-            throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.UnknownHandle);
+            // An unknown handle gives a null id unless asked to create one (callers drop null ids).
+            return createIfNotFound ? new ObjectId(this, objHandle.Value) : ObjectId.Null;
         }
         public void SaveAs(string fileName, DwgVersion version)
         {
