@@ -51,6 +51,26 @@ namespace Factory.Tests.Part011
         }
 
         [Fact]
+        public void SavedDrawing_OpensWithItsModel()
+        {
+            var model = Drawing.NewModel(out var db);
+            Drawing.Routing(model.ModelsContainer, out var cut, out _);
+            cut.ProcessingTime = 12;
+            var file = Path.GetTempFileName();
+            try
+            {
+                db.SaveAs(file, DwgVersion.Current);
+                var opened = new Database(false, true);
+                opened.ReadDwgFile(file, FileShare.Read, true, null);
+                Assert.True(FactoryDWGModel.HasModelsContainer(opened));
+                var ops = new FactoryDWGModel(opened, null).ModelsContainer.OperationInstanceList.ToList();
+                Assert.Equal(new[] { "Routing", "Cut", "Weld" }, ops.Select(o => o.DisplayName));
+                Assert.Equal(12, ops[1].ProcessingTime);
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
         public void ModelsContainer_IsFoundAgain_AndRecreatedWhenErased()
         {
             var model = Drawing.NewModel(out var db);
