@@ -6,7 +6,6 @@ using Autodesk.Factory.Core.AssetPublish.ViewModels;
 using Autodesk.Factory.Core.AssetService.Adapters;
 using Autodesk.Factory.Core.AssetService.Utility;
 using Autodesk.Factory.Core.Main;
-using Autodesk.Factory.Common.Global;
 using Autodesk.Factory.Common.Utility.Inv;
 using Autodesk.Factory.ContentBuilder.Publish.IO;
 using Autodesk.Factory.ContentBuilder.Publish.ViewModels;
@@ -64,8 +63,8 @@ namespace Autodesk.Factory.ContentBuilder.Publish
                 var searchedFamily =
                     FactoryCore.AssetDataService.SearchResult(localFamily.Id);
                 // A family found on a server keeps its server target, category and sharing state.
-                // Any other result is treated as local, and its category is the parent of its
-                // component folder.
+                // Any other result, or none, is treated as local, and its category is the parent of
+                // its component folder (the document's own family when the search finds nothing).
                 if (searchedFamily is ServerFamily info)
                 {
                     m_context.PublishInput.PublishTargetType = info.ServerTargetType;
@@ -76,7 +75,7 @@ namespace Autodesk.Factory.ContentBuilder.Publish
                 else
                 {
                     m_context.PublishInput.PublishTargetType = PublishTargetType.Local;
-                    m_context.PublishInput.TargetCategoryPath = Path.GetDirectoryName(searchedFamily.ComponentDirectoryPath);
+                    m_context.PublishInput.TargetCategoryPath = Path.GetDirectoryName((searchedFamily ?? localFamily).ComponentDirectoryPath);
                 }
             }
 
@@ -237,6 +236,8 @@ namespace Autodesk.Factory.ContentBuilder.Publish
             {
                 //App crashed before publish did. Don't want this exc to overwrite orig 
                 //exception in Worker catch block.
+                // The dialog never shows, so the waiting callers are released here.
+                m_dialogReadyEvent.Set();
                 return;
             }
         }
@@ -252,10 +253,12 @@ namespace Autodesk.Factory.ContentBuilder.Publish
         private void InvokeToProgressDialog(Action func)
         {
             // Blocks the publish thread until the progress dialog has been shown, so Invoke never
-            // targets a form without a window handle. If the dialog never reaches Shown, this wait
-            // does not return.
+            // targets a form without a window handle. If showing the dialog fails, the wait is released
+            // and nothing is marshalled.
             m_dialogReadyEvent.Wait();
-            m_progressDialog.Invoke(func);
+            var dialog = m_progressDialog;
+            if (dialog != null && dialog.IsHandleCreated)
+                dialog.Invoke(func);
         }
 
         private void UpdateProgressDialogStepLabel(string label)
