@@ -1,5 +1,3 @@
-using Autodesk.Factory.Core.Diagnostics;
-using FactoryCommonClr;
 using System.Windows.Controls;
 
 namespace Autodesk.Factory.ContentBuilder.Publish.Views

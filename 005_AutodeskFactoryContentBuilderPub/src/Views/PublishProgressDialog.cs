@@ -1,7 +1,5 @@
 using Autodesk.Factory.Common.UI;
 using Autodesk.Factory.Core.AssetPublish.Views;
-using Autodesk.Factory.Core.Diagnostics;
-using FactoryCommonClr;
 using System.ComponentModel;
 using System.Resources;
 using System.Windows.Forms;
