@@ -23,9 +23,16 @@ namespace Autodesk.Factory.ContentBuilder.Publish.ViewModels
 
         public string AssetName { get; set; }
 
+        /// <summary>
+        /// Writes the asset name and the chosen destination into the publish context.
+        /// </summary>
         public void ApplyChanges()
         {
             PublishContext.PublishInput.AssetName = AssetName;
+            PublishContext.PublishInput.PublishTargetType = PublishDestinationViewModel.PublishTarget;
+            PublishContext.PublishInput.TargetDataSource = PublishDestinationViewModel.TargetDataSource;
+            PublishContext.PublishInput.TargetCategoryPath = PublishDestinationViewModel.TargetCategoryPath;
+            PublishContext.PublishInput.Shared = PublishDestinationViewModel.Shared;
         }
 
         public void Dispose()

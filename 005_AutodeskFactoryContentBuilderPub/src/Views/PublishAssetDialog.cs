@@ -5,17 +5,19 @@ using Autodesk.Factory.Common.Utility.Inv;
 using Autodesk.Factory.ContentBuilder.Properties;
 using Autodesk.Factory.ContentBuilder.Publish.ViewModels;
 using Autodesk.Factory.Core.AssetPublish.Objects;
+using Autodesk.Factory.Core.Wpf.Dialogs;
 
 namespace Autodesk.Factory.ContentBuilder.Publish.Views
 {
     /// <summary>
-    /// The publish dialog: General (asset name), 3D and 2D option tabs. OK writes the choices
-    /// into the publish context; the command then runs the publish.
+    /// The publish dialog: General (asset name, target), 3D and 2D option tabs. OK writes the
+    /// choices into the publish context; the command then runs the publish.
     /// </summary>
     public sealed class PublishAssetDialog : CommonModalDialog
     {
         private readonly PublishDialogViewModel m_viewModel;
         private readonly TextBox m_assetNameTextBox;
+        private readonly Label m_targetLabel;
 
         public PublishAssetDialog(PublishDialogViewModel viewModel)
         {
@@ -26,8 +28,16 @@ namespace Autodesk.Factory.ContentBuilder.Publish.Views
             var generalTab = new TabPage(Resources.PublishTabGeneral) { Name = "m_generalTab" };
             var nameLabel = new Label { Text = Resources.PublishAssetName, AutoSize = true, Left = 12, Top = 15 };
             m_assetNameTextBox = new TextBox { Name = "m_assetNameTextBox", Left = 120, Top = 12, Width = 300, Text = viewModel.PublishGeneralViewModel.AssetName };
+            var targetCaption = new Label { Text = Resources.PublishTargetFolder, AutoSize = true, Left = 12, Top = 47 };
+            m_targetLabel = new Label { Name = "m_targetLabel", AutoEllipsis = true, Left = 120, Top = 47, Width = 210 };
+            var browseButton = new Button { Name = "m_browseButton", Text = Resources.PublishBrowse, Left = 340, Top = 42, Width = 80 };
+            browseButton.Click += (sender, e) => BrowseTarget();
             generalTab.Controls.Add(nameLabel);
             generalTab.Controls.Add(m_assetNameTextBox);
+            generalTab.Controls.Add(targetCaption);
+            generalTab.Controls.Add(m_targetLabel);
+            generalTab.Controls.Add(browseButton);
+            m_targetLabel.Text = viewModel.PublishGeneralViewModel.PublishDestinationViewModel.TargetCategoryRelativePath;
 
             var tab3D = new TabPage(Resources.PublishTab3D) { Name = "m_3DTab" };
             tab3D.Controls.Add(new ElementHost
@@ -57,6 +67,21 @@ namespace Autodesk.Factory.ContentBuilder.Publish.Views
             Controls.SetChildIndex(tabs, 0);
             ResumeLayout(false);
             PerformLayout();
+        }
+
+        /// <summary>
+        /// Lets the user pick the target library and category (the destination dialog also asks
+        /// for the cloud login through the injected LogUserIn).
+        /// </summary>
+        private void BrowseTarget()
+        {
+            var destination = m_viewModel.PublishGeneralViewModel.PublishDestinationViewModel;
+            var dialog = new PublishDestinationDlg(destination);
+            new System.Windows.Interop.WindowInteropHelper(dialog) { Owner = Handle };
+            if (dialog.ShowDialog() == true)
+            {
+                m_targetLabel.Text = destination.TargetCategoryRelativePath;
+            }
         }
 
         protected override void OnOkButton()
