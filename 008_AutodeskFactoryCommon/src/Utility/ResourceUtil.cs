@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using Autodesk.Factory.Common.Resources;
-using Autodesk.Factory.Common.Utility.Diagnostics;
+using Autodesk.Factory.Common.Properties;
 
 namespace Autodesk.Factory.Common.Utility
 {

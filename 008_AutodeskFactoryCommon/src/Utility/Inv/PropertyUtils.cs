@@ -1,15 +1,24 @@
-using Inventor;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Core.Data.FactoryDataModel;
 
 namespace Autodesk.Factory.Common.Utility.Inv
 {
-    /// <summary>Finds, creates and fills the property sets of documents.</summary>
+    /// <summary>
+    /// Reads and writes the iProperties (property sets) of an Inventor document.
+    /// </summary>
     public static class PropertyUtils
     {
-        public static bool TryGetPropertySet(Document document, string setName, out PropertySet propertySet)
+        const string USER_DEFINED_PROPERTY_SET = "Inventor User Defined Properties";
+        const string CUSTOM_GROUP_NAME = "Custom";
+
+        public static bool TryGetPropertySet(Inventor.Document doc, string propertySetName, out Inventor.PropertySet propertySet)
         {
-            foreach (PropertySet set in document.PropertySets)
+            foreach (Inventor.PropertySet set in doc.PropertySets)
             {
-                if (set.Name == setName)
+                if (set.Name == propertySetName)
                 {
                     propertySet = set;
                     return true;
@@ -19,13 +28,13 @@ namespace Autodesk.Factory.Common.Utility.Inv
             return false;
         }
 
-        public static bool TryGetProperty(PropertySet propertySet, string propertyName, out Property property)
+        public static bool TryGetProperty(Inventor.PropertySet propertySet, string propertyName, out Inventor.Property property)
         {
-            foreach (Property p in propertySet)
+            foreach (Inventor.Property prop in propertySet)
             {
-                if (p.Name == propertyName)
+                if (prop.Name == propertyName)
                 {
-                    property = p;
+                    property = prop;
                     return true;
                 }
             }
@@ -33,20 +42,68 @@ namespace Autodesk.Factory.Common.Utility.Inv
             return false;
         }
 
-        public static PropertySet GetOrCreatePropertySet(Document document, string setName)
+        public static bool TryGetProperty(Inventor.Document doc, string propertySetName, string propertyName, out Inventor.Property property)
         {
-            PropertySet set;
-            return TryGetPropertySet(document, setName, out set) ? set : document.PropertySets.Add(setName);
+            property = null;
+            return TryGetPropertySet(doc, propertySetName, out var propertySet) && TryGetProperty(propertySet, propertyName, out property);
         }
 
-        /// <summary>Sets the value, adding the property when the set has none of that name.</summary>
-        public static void SetPropertyValue(PropertySet propertySet, string propertyName, object value)
+        public static Inventor.PropertySet GetOrCreatePropertySet(Inventor.Document doc, string propertySetName)
         {
-            Property property;
-            if (TryGetProperty(propertySet, propertyName, out property))
+            if (TryGetPropertySet(doc, propertySetName, out var propertySet))
+                return propertySet;
+            return doc.PropertySets.Add(propertySetName, Type.Missing);
+        }
+
+        /// <summary>Sets the value of the named property, adding the property when the set lacks it.</summary>
+        public static void SetPropertyValue(Inventor.PropertySet propertySet, string propertyName, object value)
+        {
+            if (TryGetProperty(propertySet, propertyName, out var property))
                 property.Value = value;
             else
-                propertySet.Add(value, propertyName);
+                propertySet.Add(value, propertyName, Type.Missing);
+        }
+
+        /// <summary>Deletes every property of the named set; a missing set is left alone.</summary>
+        public static void ClearPropertySet(Inventor.Document doc, string propertySetName)
+        {
+            if (!TryGetPropertySet(doc, propertySetName, out var propertySet))
+                return;
+            var properties = new List<Inventor.Property>();
+            foreach (Inventor.Property prop in propertySet)
+                properties.Add(prop);
+            foreach (var prop in properties)
+                prop.Delete();
+        }
+
+        /// <summary>Fills the custom instance property group from the document's user defined iProperties.</summary>
+        public static void LoadInstanceProperties(PropertyGroup group, Inventor.Document doc)
+        {
+            group.InvariantName = CUSTOM_GROUP_NAME;
+            group.PropertySetEditable = true;
+            if (!TryGetPropertySet(doc, USER_DEFINED_PROPERTY_SET, out var propertySet))
+                return;
+            foreach (Inventor.Property prop in propertySet)
+            {
+                group.AddProperty(new Property
+                {
+                    InvariantName = prop.Name,
+                    Value = Convert.ToString(prop.Value, CultureInfo.InvariantCulture)
+                });
+            }
+        }
+
+        /// <summary>Copies every iProperty of the document (name to invariant text) as the definition property defaults.</summary>
+        public static void LoadDefintionProperties(SerializableStringDictionary data, Inventor.Document doc)
+        {
+            foreach (Inventor.PropertySet set in doc.PropertySets)
+            {
+                foreach (Inventor.Property prop in set)
+                {
+                    if (prop.Value != null)
+                        data[prop.Name] = Convert.ToString(prop.Value, CultureInfo.InvariantCulture);
+                }
+            }
         }
     }
 }

@@ -3,13 +3,18 @@ namespace Inventor
 {
     internal class PropertyObject : Property
     {
-        internal PropertyObject(string name, object value)
+        private readonly PropertySetObject m_owner;
+
+        internal PropertyObject(PropertySetObject owner, string name, object value)
         {
+            m_owner = owner;
             Name = name;
             Value = value;
         }
 
         public string Name { get; }
         public object Value { get; set; }
+
+        public void Delete() => m_owner.Items.Remove(this);
     }
 }

@@ -38,7 +38,7 @@ namespace Inventor
             string name = (string)Name;
             if (Items.Exists(p => p.Name == name))
                 throw new ArgumentException("Property " + name + " already exists in set " + this.Name + ".");
-            var property = new PropertyObject(name, PropertyValue);
+            var property = new PropertyObject(this, name, PropertyValue);
             Items.Add(property);
             return property;
         }
