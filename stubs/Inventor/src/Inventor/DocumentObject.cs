@@ -23,6 +23,20 @@ namespace Inventor
         public PropertySets PropertySets => m_propertySets;
         public ReferencedOLEFileDescriptors ReferencedOLEFileDescriptors => m_oleLinks;
 
+        /// <summary>The parameters of a part or assembly (kept for every kind, written only when there are some).</summary>
+        internal readonly ComponentDefinitionObject Definition = new ComponentDefinitionObject();
+
+        /// <summary>Makes the document object of the kind: parts and assemblies get their own interfaces.</summary>
+        internal static DocumentObject Create(DocumentsObject owner, DocumentTypeEnum type, string fullFileName)
+        {
+            switch (type)
+            {
+                case DocumentTypeEnum.kPartDocumentObject: return new PartDocumentObject(owner, fullFileName);
+                case DocumentTypeEnum.kAssemblyDocumentObject: return new AssemblyDocumentObject(owner, fullFileName);
+                default: return new DocumentObject(owner, type, fullFileName);
+            }
+        }
+
         private readonly PropertySetsObject m_propertySets = new PropertySetsObject();
         private readonly ReferencedOLEFileDescriptorsObject m_oleLinks = new ReferencedOLEFileDescriptorsObject();
 
@@ -52,6 +66,7 @@ namespace Inventor
         internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType),
             m_propertySets.Items.ConvertAll(set => new XElement("PropertySet", new XAttribute("Name", set.Name),
                 set.Items.ConvertAll(p => new XElement("Property", new XAttribute("Name", p.Name), Convert.ToString(p.Value, CultureInfo.InvariantCulture))))),
+            Definition.ParametersHeld.Items.ConvertAll(p => new XElement("Parameter", new XAttribute("Name", p.Name), new XAttribute("Units", Convert.ToString(p.Units, CultureInfo.InvariantCulture) ?? ""), p.Expression)),
             m_oleLinks.Items.ConvertAll(l => new XElement("OLELink", new XAttribute("FullFileName", l.FullFileName), new XAttribute("DisplayName", l.DisplayName ?? ""))));
 
         internal static DocumentObject Read(DocumentsObject owner, string fullFileName)
@@ -60,7 +75,9 @@ namespace Inventor
             if (root.Name != "InventorDocument")
                 throw new InvalidDataException("Not a document in the Inventor stand-in's file form: " + fullFileName);
             var type = (DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), (string)root.Attribute("Type"));
-            var doc = new DocumentObject(owner, type, fullFileName);
+            var doc = Create(owner, type, fullFileName);
+            foreach (XElement p in root.Elements("Parameter"))
+                doc.Definition.ParametersHeld.AddByExpression((string)p.Attribute("Name"), p.Value, (string)p.Attribute("Units"));
             foreach (XElement setElement in root.Elements("PropertySet"))
             {
                 PropertySet set = doc.m_propertySets.Add((string)setElement.Attribute("Name"));

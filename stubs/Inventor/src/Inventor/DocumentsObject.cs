@@ -11,7 +11,7 @@ namespace Inventor
 
         public _Document Add(DocumentTypeEnum DocumentType, string TemplateFileName = "", bool CreateVisible = true)
         {
-            var doc = new DocumentObject(this, DocumentType, "");
+            var doc = DocumentObject.Create(this, DocumentType, "");
             m_open.Add(doc);
             return doc;
         }

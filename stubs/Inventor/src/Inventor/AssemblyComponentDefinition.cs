@@ -1,0 +1,7 @@
+// Stand-in for the Inventor API: the definition of an assembly.
+namespace Inventor
+{
+    public interface AssemblyComponentDefinition : ComponentDefinition
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Inventor API: a parameter the user added to a model.
+namespace Inventor
+{
+    public interface UserParameter : Parameter
+    {
+    }
+}
