@@ -67,6 +67,7 @@ namespace Inventor
             m_propertySets.Items.ConvertAll(set => new XElement("PropertySet", new XAttribute("Name", set.Name),
                 set.Items.ConvertAll(p => new XElement("Property", new XAttribute("Name", p.Name), Convert.ToString(p.Value, CultureInfo.InvariantCulture))))),
             Definition.ParametersHeld.Items.ConvertAll(p => new XElement("Parameter", new XAttribute("Name", p.Name), new XAttribute("Units", Convert.ToString(p.Units, CultureInfo.InvariantCulture) ?? ""), p.Expression)),
+            Definition.SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))),
             m_oleLinks.Items.ConvertAll(l => new XElement("OLELink", new XAttribute("FullFileName", l.FullFileName), new XAttribute("DisplayName", l.DisplayName ?? ""))));
 
         internal static DocumentObject Read(DocumentsObject owner, string fullFileName)
@@ -84,6 +85,8 @@ namespace Inventor
                 foreach (XElement p in setElement.Elements("Property"))
                     set.Add(p.Value, (string)p.Attribute("Name"));
             }
+            foreach (XElement k in root.Elements("Sketch"))
+                doc.Definition.SketchesHeld.Items.Add(new PlanarSketchObject { Name = (string)k.Attribute("Name") });
             foreach (XElement l in root.Elements("OLELink"))
                 doc.m_oleLinks.Items.Add(new ReferencedOLEFileDescriptorObject { FullFileName = (string)l.Attribute("FullFileName"), DisplayName = (string)l.Attribute("DisplayName") });
             return doc;

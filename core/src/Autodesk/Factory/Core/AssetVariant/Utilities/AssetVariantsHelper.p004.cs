@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Autodesk.Factory.Core.AssetService.Objects;
+
+namespace Autodesk.Factory.Core.AssetVariant.Utilities
+{
+    /// <summary>The variant helper part 004 uses.</summary>
+    public static partial class AssetVariantsHelper
+    {
+        /// <summary>
+        /// Adds the document's renamed parameters (those not under a generated name d0, d1, ...) to
+        /// <paramref name="parameters"/>; true when there is at least one.
+        /// </summary>
+        public static bool GetInventorDocumentRenamedParameters(Inventor.Document document, ICollection<InventorParameter> parameters)
+        {
+            Inventor.ComponentDefinition definition = document is Inventor.PartDocument part ? (Inventor.ComponentDefinition)part.ComponentDefinition
+                : document is Inventor.AssemblyDocument assembly ? assembly.ComponentDefinition : null;
+            if (definition == null)
+                return false;
+            bool found = false;
+            foreach (Inventor.Parameter parameter in definition.Parameters)
+            {
+                if (Regex.IsMatch(parameter.Name, @"^d\d+$"))
+                    continue;
+                parameters.Add(new InventorParameter { Name = parameter.Name, Expression = parameter.Expression, Units = parameter.Units as string });
+                found = true;
+            }
+            return found;
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using Autodesk.Factory.Core.AssetPublish.Utilities;
+using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Core.Main;
+using Inventor;
+using Xunit;
+
+namespace Factory.Tests.Programs
+{
+    public class MgdUtilitiesTests : IDisposable
+    {
+        private readonly string m_dir = ProgramRunner.TempDir();
+        public void Dispose() { FactoryCore.InventorServerObject = null; Directory.Delete(m_dir, true); }
+
+        private string Pump() => ProgramRunner.Model(Path.Combine(m_dir, "Pump.ipt"), fill: doc =>
+        {
+            var parameters = ((PartDocument)doc).ComponentDefinition.Parameters.UserParameters;
+            parameters.AddByExpression("d0", "10 mm", "mm");
+            parameters.AddByExpression("Length", "120 mm", "mm");
+            ((PartDocument)doc).ComponentDefinition.Sketches.Add(null).Name = "PlanView";
+            doc.PropertySets.Add("autodesk.factory.inventor.asset.connector").Add(@"Conveyors\Belt", "ConnectorClass");
+        });
+
+        [Fact]
+        public void PublishSteps_CopyTheModelIntoTheFamilyWithItsRenamedParametersVariantsAndInfo()
+        {
+            var server = new InventorServerClass();
+            Document document = server.Documents.Open(Pump());
+            new MgdPublishUtility();
+            IPublishUtilities utilities = PublishUtilitiesWrapper.Implementation;
+            utilities.AddInventorServerObject(server);
+            var variants = new Collection<Variant> { new Variant { Name = "Long", Parameters = { new InventorParameter { Name = "Length", Expression = "200 mm" } } } };
+            utilities.SetVariants(document, variants);
+            var family = new Family();
+
+            string copy = utilities.CopyAssetFiles(document, "BeltPump", Path.Combine(m_dir, "family"));
+            utilities.AddVariantDataToFamily(document, family);
+            utilities.AddRenamedParameterDataToFamily(document, family);
+            utilities.WriteDocumentInfo(document, copy, true, 3);
+
+            Assert.Equal(Path.Combine(m_dir, "family", "BeltPump.ipt"), copy);
+            Assert.Equal("Long", Assert.Single(family.Variants).Name);
+            Assert.Equal("200 mm", family.Variants[0].Parameters[0].Expression);
+            Assert.Equal("Length", Assert.Single(family.FamilyParameters).Name);   // d0 is a generated name
+            Document published = new InventorServerClass().Documents.Open(copy);
+            Assert.Equal(3, utilities.GetComponentType(published));
+            Assert.True(utilities.HasVariants(published));
+        }
+
+        [Fact]
+        public void SimplificationSteps_DeriveAPartCarryingTheAssetDataAndSketchAndDropTheOriginals()
+        {
+            var server = new InventorServerClass();
+            FactoryCore.InventorServerObject = server;
+            string temp = Directory.CreateDirectory(Path.Combine(m_dir, "temp")).FullName;
+            File.Copy(Pump(), Path.Combine(temp, "Pump.iam"));
+            Document original = server.Documents.Open(Path.Combine(m_dir, "Pump.ipt"));
+            var simplification = new MgdSimplificationUtility();
+            string derivedFile = Path.Combine(temp, "Pump_simplified.ipt");
+
+            Assert.True(simplification.CreateDerivedPartForContentBuilderDocument(original, derivedFile, null));
+            Document derived = server.Documents.Open(derivedFile);
+            Assert.True(simplification.CopyAssetData(original, derived, true));
+            Assert.True(simplification.CopySketch(original, derived, "PlanView"));
+            Assert.False(simplification.CopySketch(original, derived, "Elevation"));
+            simplification.DeleteOriginalFilesInTempPublishDirectory(derivedFile);
+
+            derived.Close(true);
+            var reread = (PartDocument)new InventorServerClass().Documents.Open(derivedFile);
+            Assert.Equal("120 mm", reread.ComponentDefinition.Parameters["Length"].Expression);
+            Assert.Equal("PlanView", reread.ComponentDefinition.Sketches[1].Name);
+            Assert.Equal(@"Conveyors\Belt", reread.PropertySets["autodesk.factory.inventor.asset.connector"]["ConnectorClass"].Value);
+            Assert.Equal(new[] { derivedFile }, Directory.GetFiles(temp));
+        }
+    }
+}
