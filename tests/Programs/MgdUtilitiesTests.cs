@@ -31,7 +31,7 @@ namespace Factory.Tests.Programs
             new MgdPublishUtility();
             IPublishUtilities utilities = PublishUtilitiesWrapper.Implementation;
             utilities.AddInventorServerObject(server);
-            var variants = new Collection<Variant> { new Variant { Name = "Long", Parameters = { new InventorParameter { Name = "Length", Expression = "200 mm" } } } };
+            var variants = new Collection<Variant> { new Variant { VariantName = "Long", Parameters = { ["Length"] = "200 mm" } } };
             utilities.SetVariants(document, variants);
             var family = new Family();
 
@@ -41,8 +41,8 @@ namespace Factory.Tests.Programs
             utilities.WriteDocumentInfo(document, copy, true, 3);
 
             Assert.Equal(Path.Combine(m_dir, "family", "BeltPump.ipt"), copy);
-            Assert.Equal("Long", Assert.Single(family.Variants).Name);
-            Assert.Equal("200 mm", family.Variants[0].Parameters[0].Expression);
+            Assert.Equal("Long", Assert.Single(family.Variants).VariantName);
+            Assert.Equal("200 mm", family.Variants[0].Parameters["Length"]);
             Assert.Equal("Length", Assert.Single(family.FamilyParameters).Name);   // d0 is a generated name
             Document published = new InventorServerClass().Documents.Open(copy);
             Assert.Equal(3, utilities.GetComponentType(published));

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 
 namespace Autodesk.Factory.Common.Utility
 {
@@ -46,6 +47,12 @@ namespace Autodesk.Factory.Common.Utility
                 process.WaitForExit();
                 return process.ExitCode;
             }
+        }
+
+        /// <summary>Runs the creator program in the background.</summary>
+        public Task<int> CreateNWCModelAsync()
+        {
+            return Task.Run(() => CreateNWCModel());
         }
     }
 }

@@ -16,6 +16,12 @@ namespace InventorFactoryUtility
         /// <summary>Name of the property set the parameter values of an instance are written to.</summary>
         public const string InstanceParameterSetName = "Inventor User Defined Properties";
 
+        /// <summary>Makes the instance in the host's own server (in-process use).</summary>
+        public string GenerateAssetInstance(AssetInstanceOptions options, ref List<string> otherFiles)
+        {
+            return GenerateAssetInstance(options, Autodesk.Factory.Core.Main.FactoryCore.InventorServerObject, ref otherFiles);
+        }
+
         /// <summary>
         /// Writes the instance of the asset model for these parameter values into the target folder
         /// (the same values give the same file, which is then reused) and gives its path;

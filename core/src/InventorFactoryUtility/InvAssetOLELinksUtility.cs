@@ -8,11 +8,17 @@ namespace InventorFactoryUtility
     public class InvAssetOLELinksUtility
     {
         /// <summary>
-        /// Replace the block OLE links to the new block file name, referencing a renamed block: each
+        /// Replace the block OLE links to the new block file name, referencing a renamed block (in the host's own server): each
         /// link whose file name holds <paramref name="oldAssetName"/> is pointed at the file whose name
         /// holds the component's name instead, and the component is saved.
         /// </summary>
-        public void UpdateOLELinks(InventorServerObject server, string componentFilePath, string oldAssetName)
+        public bool UpdateOLELinks(string componentFilePath, string oldAssetName)
+        {
+            return UpdateOLELinks(Autodesk.Factory.Core.Main.FactoryCore.InventorServerObject, componentFilePath, oldAssetName);
+        }
+
+        /// <summary>As above, in the given server; true when a link changed.</summary>
+        public bool UpdateOLELinks(InventorServerObject server, string componentFilePath, string oldAssetName)
         {
             string newAssetName = Path.GetFileNameWithoutExtension(componentFilePath);
             _Document document = server.Documents.Open(componentFilePath, false);
@@ -31,6 +37,7 @@ namespace InventorFactoryUtility
                 }
                 if (changed)
                     document.Save();
+                return changed;
             }
             finally
             {

@@ -4,5 +4,11 @@ namespace Autodesk.Factory.Core.AssetInstance
     public class AssetInstanceNWCOption
     {
         public bool GenerateNWC { get; set; }
+
+        /// <summary>Wait for the model (else it is made in the background).</summary>
+        public bool IsSynchronous { get; set; }
+
+        /// <summary>Make the model even when one already exists.</summary>
+        public bool ForceRegenerate { get; set; }
     }
 }

@@ -1,11 +1,9 @@
-using System.Collections.ObjectModel;
-
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
-    /// <summary>A named variant of an asset: a set of parameter values.</summary>
+    /// <summary>A named variant of an asset: parameter name to expression.</summary>
     public class Variant
     {
-        public string Name { get; set; }
-        public Collection<InventorParameter> Parameters { get; set; } = new Collection<InventorParameter>();
+        public string VariantName { get; set; }
+        public SerializableStringDictionary Parameters { get; set; } = new SerializableStringDictionary();
     }
 }
