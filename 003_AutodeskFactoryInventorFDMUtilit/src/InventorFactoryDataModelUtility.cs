@@ -68,7 +68,7 @@ namespace Autodesk.Factory.InventorFDMUtility
         {
             var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
             if (nativeCADInstAsWorkingPointObject == null)
-                throw new FactoryDataModelException("Object passed into UpgradeNativeObjectToFactoryInstance routine is not an Inventor ComponentOccurrence. Is it '{nativeCADInstanceEntity.GetType().FullName}'");
+                throw new FactoryDataModelException($"Object passed into UpgradeNativeObjectToFactoryInstance routine is not an Inventor ComponentOccurrence. Is it '{nativeCADInstanceEntity.GetType().FullName}'");
 
             FactoryAssetInstanceModel factoryInst = CreateInstanceModelForNativeInstance(nativeCADInstAsWorkingPointObject, familyId);
 
@@ -83,7 +83,7 @@ namespace Autodesk.Factory.InventorFDMUtility
         {
             var inventorDocument = entity as Document;
             if (inventorDocument == null)
-                throw new FactoryDataModelException("Object passed into EnsureLayoutDocumentFactoryDataModelSchemaIsUpToDate routine is not an Inventor Document. Is it '{entity.GetType().FullName}'");
+                throw new FactoryDataModelException($"Object passed into EnsureLayoutDocumentFactoryDataModelSchemaIsUpToDate routine is not an Inventor Document. Is it '{entity.GetType().FullName}'");
 
             // Non-assembly documents are reported as not needing a save, not as errors.
             if (inventorDocument.DocumentType != DocumentTypeEnum.kAssemblyDocumentObject)
@@ -160,7 +160,7 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (nativeCADInstanceEntity == null) throw new ArgumentNullException("nativeCADInstanceEntity");
             var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
             if (nativeCADInstAsWorkingPointObject == null)
-                throw new FactoryDataModelException("Object passed into GetAssetInstanceProperties routine is not an Inventor ComponentOccurrence. Is it '{nativeCADInstanceEntity.GetType().FullName}'");
+                throw new FactoryDataModelException($"Object passed into GetAssetInstanceProperties routine is not an Inventor ComponentOccurrence. Is it '{nativeCADInstanceEntity.GetType().FullName}'");
 
             FactoryAssetInstancePropertyModel instancePropertiesModel = FDM_InventorAPI.FactoryData.GetAssetInstancePropertyModel(nativeCADInstAsWorkingPointObject);
             return instancePropertiesModel;
@@ -179,7 +179,7 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (string.IsNullOrEmpty(groupName)) throw new ArgumentNullException("groupName");
             if (property == null) throw new ArgumentNullException("property");
             var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstanceEntity == null) throw new FactoryDataModelException("Object passed into AddAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
+            if (nativeCADInstAsWorkingPointObject == null) throw new FactoryDataModelException("Object passed into AddAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
 
             bool bSuccess = false;
 
@@ -225,7 +225,7 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (string.IsNullOrEmpty(groupName)) throw new ArgumentNullException("groupName");
             if (property == null) throw new ArgumentNullException("property");
             var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstanceEntity == null) throw new FactoryDataModelException("Object passed into UpdateAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
+            if (nativeCADInstAsWorkingPointObject == null) throw new FactoryDataModelException("Object passed into UpdateAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
 
             Dictionary<string, List<Property>> groupsAndProperties = new Dictionary<string, List<Property>>();
             // A single-property update is wrapped into the batch form, so both paths share the
@@ -247,7 +247,7 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (groupsAndProperties == null) throw new ArgumentNullException("groupsAndProperties");
 
             var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstanceEntity == null)
+            if (nativeCADInstAsWorkingPointObject == null)
                 throw new FactoryDataModelException("Object passed into UpdateAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
 
             bool bSuccess = false;
@@ -293,7 +293,7 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (string.IsNullOrEmpty(groupName)) throw new ArgumentNullException("groupName");
             if (string.IsNullOrEmpty(propertyName)) throw new ArgumentNullException("propertyName");
             var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstanceEntity == null) throw new FactoryDataModelException("Object passed into DeleteAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
+            if (nativeCADInstAsWorkingPointObject == null) throw new FactoryDataModelException("Object passed into DeleteAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
 
             bool bSuccess = false;
 

@@ -318,12 +318,11 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
                 if (dwgUnderlay.Crop != null)
                 {
                     // remove existing crop, if crop is changed
-                    DWGUnderlayEntity curUnderlayEntity = CreateDWGUnderlayEntity(dwgUnderlay);
+                    Box2d curCrop = dwgUnderlay.Crop;
                     // Exact floating point comparison: the box is reapplied unless each value
-                    // matches exactly. This compares assembly-space values with the local box
-                    // values.
-                    if (curUnderlayEntity.MaxCrop.X == crop.MaxPoint.X && curUnderlayEntity.MaxCrop.Y == crop.MaxPoint.Y &&
-                        curUnderlayEntity.MinCrop.X == crop.MinPoint.X && curUnderlayEntity.MinCrop.Y == crop.MinPoint.Y)
+                    // matches exactly. Both boxes are in the underlay's local space.
+                    if (curCrop.MaxPoint.X == crop.MaxPoint.X && curCrop.MaxPoint.Y == crop.MaxPoint.Y &&
+                        curCrop.MinPoint.X == crop.MinPoint.X && curCrop.MinPoint.Y == crop.MinPoint.Y)
                         return;
 
                     // The old crop is cleared before the new box is assigned.

@@ -8,6 +8,9 @@ using Autodesk.Factory.Core.Misc;
 using Autodesk.Factory.FactoryHost;
 using System.Collections.Generic;
 using Inventor;
+using FactoryCommonUtility = Autodesk.Factory.Core.Utilities.Common;
+using File = System.IO.File;
+using Path = System.IO.Path;
 
 namespace Autodesk.Factory.InventorFDMUtility.DataModel
 {
