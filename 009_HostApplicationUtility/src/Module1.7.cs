@@ -715,7 +715,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void ResetStdIterator(std.Block94Size24* iterator) {
-        ClearStdIterator(iterator);
+        ClearStdIterator((Block93Size24*)iterator);
     }
 
     /// <summary>
