@@ -43,13 +43,11 @@ internal struct Block18Size8 { }
 internal struct Block19Size8 { }
 internal struct Block22Size8 { }
 internal struct Block28Size8 { }
-internal struct Block34Size16 { }
 internal struct Block36Size16 { }
 internal struct Block85Size8 { }
 internal struct Block88Size8 { }
 internal struct Block89Size8 { }
 internal struct Block93Size24 { }
-internal struct Block96Size24 { }
 internal struct Block97Size24 { }
 internal struct ButtonDefinitionObject { }
 [StructLayout(LayoutKind.Sequential, Size = 272)] internal struct CAddDWGUnderlayCmd { }
@@ -266,7 +264,6 @@ internal struct CSnapToVertexEdgeSettingCmd { }
 internal struct CUICommandDialog { }
 internal struct CUIDialog { }
 internal struct CUITab { }
-internal struct CUITabCommandDialog { }
 internal struct CWhatsNewCmd { }
 internal struct CWnd { }
 internal struct CWriteFDMCmd { }
@@ -298,10 +295,8 @@ internal struct ConnectorNodeVectorBase { }
 internal struct ConstraintOptionsType { }
 internal struct ControlDefinition { }
 internal struct ControlDefinitions { }
-internal enum ControlsEnum { eNew, eOpenTemplate, eSaveAs }
 internal struct CurveEvaluator { }
 internal struct CurveGraphics { }
-internal enum DataObjectTypeEnum { }
 internal struct DesignProject { }
 internal struct DesignViewRepresentation { }
 internal struct Document { }
@@ -346,7 +341,7 @@ namespace ITS
 	namespace UI
 	{
 		internal struct CUITabCommandDialog { }
-		internal enum ControlsEnum { AlignDialog }
+		internal enum ControlsEnum { AlignDialog, eNew, eOpenTemplate, eSaveAs }
 	}
 }
 internal struct IUtilApplicationEventsHandler { }
@@ -451,7 +446,6 @@ internal struct NodeArrayBase { }
 internal struct ObjectCollection { }
 internal struct ObjectsEnumerator { }
 internal enum OperationModeEnum { }
-internal struct PageRef { }
 internal struct Parameter { }
 internal struct PartFeature { }
 internal struct Plane { }
@@ -474,7 +468,6 @@ internal struct SnapConnectionNode { }
 internal struct SnapConnectionNodeAllocator { }
 internal struct SnapInfo { }
 internal struct StringBase { }
-internal struct StringHandle { }
 internal struct SurfaceInfoAllocator { }
 internal struct SurfaceInfoConstructor { }
 internal struct SurfaceInfoVectorBase { }
@@ -658,7 +651,7 @@ internal sealed partial class Module1
 	internal static int AddDwgUnderlayCommandKey;
 	internal static int AddDwgUnderlayFromVaultCommandKey;
 	internal static int AlignDataId;
-	internal static DataObjectTypeEnum AlignDataType;
+	internal static Factory.DataObjectTypeEnum AlignDataType;
 	internal static int AnnotationsSearchCommandKey;
 	internal static int AssetBrowserCmdResult;
 	internal static int AssetChainBuilderCommandKey;
@@ -675,9 +668,9 @@ internal sealed partial class Module1
 	internal static int CreateSubLayoutCommandKey;
 	internal static ConstraintOptionsType DefaultConstraintOptions;
 	internal static int DragConnPointDataId;
-	internal static DataObjectTypeEnum DragConnPointDataType;
+	internal static Factory.DataObjectTypeEnum DragConnPointDataType;
 	internal static int EditFloorDataId;
-	internal static DataObjectTypeEnum EditFloorDataType;
+	internal static Factory.DataObjectTypeEnum EditFloorDataType;
 	internal static int ElevateFloorResult;
 	internal static int ExportLayoutCommandKey;
 	internal static int ExportLayoutDataId;
@@ -689,7 +682,7 @@ internal sealed partial class Module1
 	internal static int FactoryOptionsCommandKey;
 	internal static int FindInLibraryCommandKey;
 	internal static int GridSettingDataId;
-	internal static DataObjectTypeEnum GridSettingDataType;
+	internal static Factory.DataObjectTypeEnum GridSettingDataType;
 	internal static int HelpCmdResult;
 	internal static int ImportAssetPropertiesCommandKey;
 	internal static int ImportAssetPropertiesDataId;
@@ -706,7 +699,7 @@ internal sealed partial class Module1
 	internal static Factory.DataObjectTypeEnum InferConnectionsDataType;
 	internal static int InsertModelFromVaultResult;
 	internal static int LandingSurfaceDataId;
-	internal static DataObjectTypeEnum LandingSurfaceDataType;
+	internal static Factory.DataObjectTypeEnum LandingSurfaceDataType;
 	internal static int LaunchPaCmdResult;
 	internal static int LayerManagerCommandKey;
 	internal static int LayoutBrowserCmdResult;
@@ -717,17 +710,17 @@ internal sealed partial class Module1
 	internal static int MoveOnFloorSettingResult;
 	internal static int MoveOnSurfaceSettingResult;
 	internal static int MultipleDragDataId;
-	internal static DataObjectTypeEnum MultipleDragDataType;
+	internal static Factory.DataObjectTypeEnum MultipleDragDataType;
 	internal static int NewLayoutCmdResult;
 	internal static int OpenNoDirtyDataId;
 	internal static Factory.DataObjectTypeEnum OpenNoDirtyDataType;
 	internal static int PlaceAssetChainDataId;
 	internal static Factory.DataObjectTypeEnum PlaceAssetChainDataType;
 	internal static int PlaceDataId;
-	internal static DataObjectTypeEnum PlaceDataType;
+	internal static Factory.DataObjectTypeEnum PlaceDataType;
 	internal static int PreferencesCmdResult;
 	internal static int PreferencesDataId;
-	internal static DataObjectTypeEnum PreferencesDataType;
+	internal static Factory.DataObjectTypeEnum PreferencesDataType;
 	internal static int PropertiesCmdResult;
 	internal static int PropertiesMeasureCmdResult;
 	internal static int RePublishCmdResult;
@@ -1225,7 +1218,7 @@ internal sealed partial class Module1
 	[DllImport("  ", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DisposeSharedNode(ITS.CG.CGiSharedNode* p0);
 	[DllImport("  ", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void DoTabCommandDataExchange(CUITabCommandDialog* p0, CDataExchange* p1);
+	internal unsafe static extern void DoTabCommandDataExchange(ITS.UI.CUITabCommandDialog* p0, CDataExchange* p1);
 	[DllImport("  ", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void EnableDialogItem(void* p0, int p1);
 	[DllImport("  ", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity]
