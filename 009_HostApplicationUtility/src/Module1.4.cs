@@ -424,7 +424,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static int HideAnnotationPopup(CFactoryDesignApplication* self, Point* ModelPosition, Point2d* ViewPosition, View* pView)
 	{
-		Misc.AnnotationPopupUtil.HidePopup();
+		Autodesk.Factory.Core.Misc.AnnotationPopupUtil.HidePopup();
 		return 0;
 	}
 

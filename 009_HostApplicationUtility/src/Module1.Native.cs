@@ -1234,6 +1234,8 @@ internal sealed partial class Module1
 	[DllImport("  ", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ExposeConnectorsOf(void* p0);
 	[DllImport("  ", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int FactorySelectHelper(CFactorySelectCmdBase* p0, bool p1);
+	[DllImport("  ", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Document* GetActiveDocumentCore();
 	[DllImport("  ", CallingConvention = CallingConvention.Cdecl, SetLastError = true), SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* GetAddInApplicationCore();
