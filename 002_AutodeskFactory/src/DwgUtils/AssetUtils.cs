@@ -532,7 +532,7 @@ namespace Autodesk.Factory.DwgUtils
         /// <param name="database">target database</param>
         /// <param name="textHeight">given textheight, best taken from AnnotationSettings.CurrentSettings</param>
         /// <returns>Calculated real text height/scale</returns>
-        public static double GetTextHeightInDatabaseInsunits(Database database, double textHeight)
+        public static double GetTextHeightInDatabaseInsunits(this Database database, double textHeight)
         {
             // Text heights in settings are in centimetres. For example, with a factor of 10
             // (millimetre units), 0.25 cm becomes 2.5 drawing units.

@@ -31,7 +31,7 @@ namespace Autodesk.Factory.DwgUtils
                     return null;
                 }
 
-                ((BlockReference)tr.GetObject(instanceObjectId, OpenMode.ForRead)).EnsureAssetInstanceFactoryDataModelSchemaIsUpToDate();
+                AutoCADFactoryDataModelUtility.EnsureAssetInstanceFactoryDataModelSchemaIsUpToDate((BlockReference)tr.GetObject(instanceObjectId, OpenMode.ForRead));
 
                 // The schema upgrade runs before this read, so the stored property text is read in
                 // the current schema form.
@@ -82,7 +82,7 @@ namespace Autodesk.Factory.DwgUtils
                         return success;
                     }
 
-                    ((BlockReference)tr.GetObject(instanceObjectId, OpenMode.ForRead)).EnsureAssetInstanceFactoryDataModelSchemaIsUpToDate();
+                    AutoCADFactoryDataModelUtility.EnsureAssetInstanceFactoryDataModelSchemaIsUpToDate((BlockReference)tr.GetObject(instanceObjectId, OpenMode.ForRead));
 
                     // The whole model is written back as one string, replacing the stored property
                     // text.

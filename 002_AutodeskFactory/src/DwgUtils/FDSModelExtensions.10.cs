@@ -6,6 +6,8 @@ using Autodesk.Factory.Core.Data.FactoryDataModel;
 
 namespace Autodesk.Factory.DwgUtils
 {
+    using Models = Autodesk.Factory.AutoCAD.Models;
+
     /// <summary>
     /// Factory AutoCAD Data Model Extensions
     /// </summary>

@@ -246,7 +246,7 @@ namespace Autodesk.Factory.DwgUtils
         /// This is the inverse of ConvertOperationCategoryToStationType for the five paired values.
         /// Any other station type, such as SubNetworkStation, maps to Generic.
         /// </summary>
-        private static OperationCategory ConvertToOperationCategory(StationType stationType)
+        private static OperationCategory ConvertToOperationCategory(this StationType stationType)
         {
             switch (stationType)
             {

@@ -7,6 +7,7 @@ using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.AutoCAD.Models;
 using Autodesk.Factory.Core.Data;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
+using FactoryDataModel = Autodesk.Factory.Core.Data.FactoryDataModel;
 
 namespace Autodesk.Factory.DwgUtils
 {

@@ -284,7 +284,7 @@ namespace Autodesk.Factory.DwgUtils
                     var productName = sourceOperation.InputConnectionPartNames[i];
                     // A new product is created for every input, even when the name repeats, so two
                     // inputs named the same give two distinct products.
-                    var product = ResourceInstance.CreateProcessProduct(op.Database.Use(c => c.ObjectId), productName);
+                    var product = new ObjectId<ProcessProduct>(ProductInstance.CreateProcessProduct(op.Database.Use(c => c.ObjectId), ObjectId<ProcessProduct>.Null, productName, sourceOperation.InputConnectionPartIds[i]));
 
                     // Set Product Color
                     var pd = sourceStation.ProductDefinitions
@@ -314,7 +314,7 @@ namespace Autodesk.Factory.DwgUtils
                 paOperationId.UseForWrite(op =>
                 {
                     var productName = sourceOperation.OutputConnectionPartNames[i];
-                    var product = ResourceInstance.CreateProcessProduct(op.Database.Use(c => c.ObjectId), productName);
+                    var product = new ObjectId<ProcessProduct>(ProductInstance.CreateProcessProduct(op.Database.Use(c => c.ObjectId), ObjectId<ProcessProduct>.Null, productName, sourceOperation.OutputConnectionPartIds[i]));
 
                     // Set Product Color
                     var pd = sourceStation.ProductDefinitions

@@ -375,7 +375,7 @@ namespace Autodesk.Factory.DwgUtils
         }
         #endregion
        
-        internal static double[,] GetPositionMatrix(Matrix3d transform, double unitsConversion)
+        internal static double[,] GetPositionMatrix(this Matrix3d transform, double unitsConversion)
    {
             var scale = transform.GetScale();
             var cs = transform.CoordinateSystem3d;
@@ -414,7 +414,7 @@ namespace Autodesk.Factory.DwgUtils
         /// Strips the xref prefix: "Plan|Walls" gives "Walls". Without a '|', or with '|' in the
         /// first position, the name is returned unchanged.
         /// </summary>
-        public static string GetOriginalLayerName(string name)
+        public static string GetOriginalLayerName(this string name)
         {
             int index = name.LastIndexOf('|');
             if (index <= 0)

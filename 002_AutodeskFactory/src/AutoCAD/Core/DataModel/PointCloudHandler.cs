@@ -7,7 +7,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.Core.Utilities;
-using Autodesk.Factory.AutoCAD.Database.Root;
 using Autodesk.Factory.Collections;
 using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.Core.Data.AssetService.Objects;

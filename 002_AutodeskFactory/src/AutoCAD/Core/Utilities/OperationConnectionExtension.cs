@@ -32,24 +32,20 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
             // twice, not from the EndOperation of the connection.
             ObjectId<Operation> startOperationId = operationConn.StartOperation;
 
-            Point3d? maybeStartPt = startOperationId.Use(op => op.PrimaryResource)
+            Point3d? maybeStartPt = ResourceInstance.GetNullableBasePoint(startOperationId.Use(op => op.PrimaryResource)
 
-                                                   .Use(res => res.BasePointId)
-
-                                                   .GetNullableBasePoint();
+                                                   .Use(res => res.BasePointId));
 
             if (maybeStartPt.HasValue)
 
                 startPoint = maybeStartPt.Value;
 
             // Any null link in the chain yields no value, so endPoint stays at the origin.
-            Point3d? maybeEndPt = startOperationId.Use(op => op.NextOperation.NextOperation)
+            Point3d? maybeEndPt = ResourceInstance.GetNullableBasePoint(startOperationId.Use(op => op.NextOperation.NextOperation)
 
                                                   .Use(op => op.PrimaryResource)
 
-                                                  .Use(res => res.BasePointId)
-
-                                                  .GetNullableBasePoint();
+                                                  .Use(res => res.BasePointId));
 
 
 

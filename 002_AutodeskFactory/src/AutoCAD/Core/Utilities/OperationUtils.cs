@@ -527,7 +527,7 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
 
                 operationInstance.ParentContainer.FireOperationInstanceContainerModified(
 
-                    operationToReposition, Autodesk.Factory.Models.API.ModifyCode.Update);
+                    operationToReposition, Autodesk.Factory.Models.API.ModifyCode.Reposition);
 
             }
 
