@@ -1020,12 +1020,13 @@ namespace Autodesk.Factory.DwgUtils
                     if (ex.ErrorStatus == AutoCad.Runtime.ErrorStatus.InvalidMatrix)
                     {
                         // This path runs only when AutoCAD rejects the matrix as invalid. It keeps
-                        // the matrix's translation as the position. Any other error leaves the
+                        // the matrix's translation as the position and the angle of its X axis in
+                        // the XY plane, in radians, as the rotation. Any other error leaves the
                         // reference unchanged.
                         blkRef.Position = new Point3d(transform.Translation.ToArray());
 
-                        var rot = transform.Translation.AngleOnPlane(new Plane());
-                        blkRef.Rotation = (rot / kPi) * 360;
+                        var rot = transform.CoordinateSystem3d.Xaxis.AngleOnPlane(new Plane());
+                        blkRef.Rotation = rot;
                     }
                 }
 

@@ -214,12 +214,19 @@ namespace Autodesk.Factory.DwgUtils
 
             using (new UnlockDatabaseLayersUtility(instanceId.Database))
             {
+                // As in GetAssetInstanceModel, only a transaction started here is committed here.
+                bool hasActiveTransactionInThread = (instanceId.Database.TransactionManager.TopTransaction != null);
                 using (Transaction transaction = DatabaseUtilities.GetOrStartTransaction(instanceId))
                 {
                     BlockReference blockReference = (BlockReference)transaction.GetObject((ObjectId)instance.NativeObject, OpenMode.ForWrite);
                     if (blockReference != null)
                     {
                         blockReference.Layer = instance.LayerName;
+                    }
+
+                    if (!hasActiveTransactionInThread)
+                    {
+                        transaction.Commit();
                     }
                 }
             }
@@ -407,18 +414,19 @@ namespace Autodesk.Factory.DwgUtils
                     if (!layerTable.Has(layer.LayerName))
                     {
                         //nothing to purge
-                        break;
+                        continue;
                     }
                     objsToPuge.Add(layerTable[layer.LayerName]);
                 }
             }
 
-            // Layers are purged and removed from the model only when every requested layer was
-            // found. Otherwise an exception is thrown and nothing is removed.
-            if (objsToPuge.Count == layers.Count)
-                db.Purge(objsToPuge);
+            // Purge keeps in the collection only the layers that nothing references. Layers are
+            // removed only when every layer found is unreferenced; otherwise an exception is
+            // thrown and nothing is removed.
+            int layersFound = objsToPuge.Count;
+            db.Purge(objsToPuge);
 
-            if (objsToPuge.Count == layers.Count)
+            if (objsToPuge.Count == layersFound)
                 EntityHandlerRegistry.RegistryCache["ACAD"].GetHandler(typeof(FactoryLayerModel)).DeleteEntities(targetDocumentEntity, layers.Cast<FactoryEntity>().ToList<FactoryEntity>());
             else
                 throw new FactoryDataModelException("DeleteLayers - Cannot delete layers that are in use.");

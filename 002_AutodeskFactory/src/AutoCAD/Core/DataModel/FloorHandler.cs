@@ -83,11 +83,13 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                     throw new FactoryDataModelException("FloorHandler.UpdateEntitiesMethod() - no floor data stored on layout.");
                 }
 
-                // Only the first stored floor is replaced, using the first updated floor; further
-                // entries in the lists are not written back.
-                floors[0] = updatedEntities[0];
-                // The whole floor list is stored again so floors after the first keep their stored
-                // values.
+                // Each updated floor replaces the stored floor with the same EntityId, in place.
+                for (int i = 0; i < floors.Count; i++)
+                {
+                    floors[i] = updatedEntities.FirstOrDefault(f => f.EntityId == floors[i].EntityId) ?? floors[i];
+                }
+                // The whole floor list is stored again so floors that are not updated keep their
+                // stored values.
                 StoreEntities(nativeDocument, floors);
             }
 
