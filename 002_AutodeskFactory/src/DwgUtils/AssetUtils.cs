@@ -2341,7 +2341,7 @@ namespace Autodesk.Factory.DwgUtils
         /// </summary>
         /// <param name="familyParam">The family parameter</param>
         /// <returns>The instance parameter</returns>
-        private static AssetKeyParameter FamilyParameterToInstanceParameter(InventorParameter familyParam)
+        internal static AssetKeyParameter FamilyParameterToInstanceParameter(InventorParameter familyParam)
         {
             PropertyDataType dataType;
             if (familyParam.ParameterType == "Boolean")
