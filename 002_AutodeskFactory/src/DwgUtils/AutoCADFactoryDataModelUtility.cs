@@ -49,11 +49,25 @@ using Autodesk.Factory.Core.AssetInstance.Property.XmlSerialization;
 using Autodesk.Factory.Core.AssetInstance;
 using Autodesk.Factory.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
+using Autodesk.Factory.AutoCAD.Core.DataModel;
 
 namespace Autodesk.Factory.DwgUtils
 {
     public class AutoCADFactoryDataModelUtility : IFactoryModelUtility
     {
+        // The ACAD entity handlers are registered before this class is first used, since every
+        // entity operation below reaches them through EntityHandlerRegistry.RegistryCache["ACAD"].
+        static AutoCADFactoryDataModelUtility()
+        {
+            var registry = new EntityHandlerRegistry();
+            registry.RegisterHandler(typeof(FactoryAssetInstanceModel), new AssetInstanceHandler());
+            registry.RegisterHandler(typeof(FactorySublayoutInstanceModel), new SublayoutInstanceHandler());
+            registry.RegisterHandler(typeof(FactoryLayerModel), new LayerHandler());
+            registry.RegisterHandler(typeof(FactoryFloor), new FloorHandler());
+            registry.RegisterHandler(typeof(DWGUnderlayEntity), new DWGUnderlayHandler());
+            registry.RegisterHandler(typeof(PointCloudEntity), new PointCloudHandler());
+            EntityHandlerRegistry.RegistryCache["ACAD"] = registry;
+        }
 
 
 
