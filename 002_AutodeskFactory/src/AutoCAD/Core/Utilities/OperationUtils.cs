@@ -165,7 +165,7 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
 
 
 
-                    if (currentOperationConn.ConnectionPathMode == ConnectionMode.ExplicitPath)
+                    if ((ConnectionMode)currentOperationConn.ConnectionPathMode == ConnectionMode.ExplicitPath)
 
                     {
 
@@ -343,7 +343,7 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
 
 
 
-                    if (currentOperationConn.ConnectionPathMode == ConnectionMode.ExplicitPath &&
+                    if ((ConnectionMode)currentOperationConn.ConnectionPathMode == ConnectionMode.ExplicitPath &&
 
                         currentOperationConn.ExplicitPath == pathLineId)
 
