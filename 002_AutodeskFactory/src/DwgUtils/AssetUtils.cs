@@ -532,7 +532,7 @@ namespace Autodesk.Factory.DwgUtils
         /// <param name="database">target database</param>
         /// <param name="textHeight">given textheight, best taken from AnnotationSettings.CurrentSettings</param>
         /// <returns>Calculated real text height/scale</returns>
-        public static double GetTextHeightInDatabaseInsunits(Database database, double textHeight)
+        public static double GetTextHeightInDatabaseInsunits(this Database database, double textHeight)
         {
             // Text heights in settings are in centimetres. For example, with a factor of 10
             // (millimetre units), 0.25 cm becomes 2.5 drawing units.
@@ -1020,12 +1020,13 @@ namespace Autodesk.Factory.DwgUtils
                     if (ex.ErrorStatus == AutoCad.Runtime.ErrorStatus.InvalidMatrix)
                     {
                         // This path runs only when AutoCAD rejects the matrix as invalid. It keeps
-                        // the matrix's translation as the position. Any other error leaves the
+                        // the matrix's translation as the position and the angle of its X axis in
+                        // the XY plane, in radians, as the rotation. Any other error leaves the
                         // reference unchanged.
                         blkRef.Position = new Point3d(transform.Translation.ToArray());
 
-                        var rot = transform.Translation.AngleOnPlane(new Plane());
-                        blkRef.Rotation = (rot / kPi) * 360;
+                        var rot = transform.CoordinateSystem3d.Xaxis.AngleOnPlane(new Plane());
+                        blkRef.Rotation = rot;
                     }
                 }
 
@@ -2340,7 +2341,7 @@ namespace Autodesk.Factory.DwgUtils
         /// </summary>
         /// <param name="familyParam">The family parameter</param>
         /// <returns>The instance parameter</returns>
-        private static AssetKeyParameter FamilyParameterToInstanceParameter(InventorParameter familyParam)
+        internal static AssetKeyParameter FamilyParameterToInstanceParameter(InventorParameter familyParam)
         {
             PropertyDataType dataType;
             if (familyParam.ParameterType == "Boolean")
