@@ -8,6 +8,14 @@ using Xunit;
 
 namespace Factory.Tests.Programs
 {
+    /// <summary>The program sets Console.OutputEncoding (a new Console.Out on Mono) and its lines are
+    /// caught at the standard output descriptor: no other test may run meanwhile.</summary>
+    [CollectionDefinition("Standard output", DisableParallelization = true)]
+    public class StandardOutputCollection
+    {
+    }
+
+    [Collection("Standard output")]
     public class FactoryAssetInstanceCreatorTests : IDisposable
     {
         private readonly string m_dir = ProgramRunner.TempDir();
