@@ -4,7 +4,6 @@ using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.AutoCAD.Core.DwgResources;
 using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.Core.Data;
-using Autodesk.Factory.Core.Data.AssetService.Objects;
 using Autodesk.Factory.Core.Data.Exceptions;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;

@@ -1,4 +1,3 @@
-using Autodesk.AutoCAD.BoundaryRepresentation;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.DatabaseServices;

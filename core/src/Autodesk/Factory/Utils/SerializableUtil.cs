@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace Autodesk.Factory.Utils
 {
     /// <summary>XML (de)serialisation helpers.</summary>
-    public static class SerializableUtil
+    public static partial class SerializableUtil
     {
         /// <summary>SpecificObjectType: serialise with the object's own runtime type.</summary>
         public enum XmlSettings { DeclaredType = 0, SpecificObjectType = 1 }

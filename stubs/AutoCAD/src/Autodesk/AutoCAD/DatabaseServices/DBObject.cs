@@ -7,7 +7,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// object's state so that an aborted transaction puts it back.
     /// </summary>
     [Serializable]
-    public abstract class DBObject : Autodesk.AutoCAD.GraphicsInterface.Drawable, IDisposable
+    public abstract partial class DBObject : Autodesk.AutoCAD.GraphicsInterface.Drawable, IDisposable
     {
         internal Database m_database;
         internal long m_handle;

@@ -11,7 +11,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// graph), not the real DWG format.
     /// </summary>
     [Serializable]
-    public sealed class Database : IDisposable
+    public sealed partial class Database : IDisposable
     {
         private Dictionary<long, DBObject> m_objects = new Dictionary<long, DBObject>();
         private long m_nextHandle = 1;

@@ -7,7 +7,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>A drawable object of a block: layer, linetype, colour, weight and its geometry.</summary>
     [Serializable]
-    public abstract class Entity : DBObject
+    public abstract partial class Entity : DBObject
     {
         private ObjectId m_layerId, m_linetypeId;
         private Color m_color = Color.FromColorIndex(ColorMethod.ByLayer, 256);
