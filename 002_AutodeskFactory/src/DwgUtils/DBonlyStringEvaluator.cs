@@ -1,6 +1,7 @@
 using System;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.Interfaces;
+using Autodesk.Factory.Core.FDMUtils;
 namespace Autodesk.Factory.DwgUtils 
 {
 	/// <summary>

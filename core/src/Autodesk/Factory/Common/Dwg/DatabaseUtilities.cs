@@ -2,7 +2,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Factory.Common.Dwg
 {
-    public static class DatabaseUtilities
+    public static partial class DatabaseUtilities
     {
         /// <summary>
         /// The id of the sub-dictionary of that name in a dictionary; when there is none it is

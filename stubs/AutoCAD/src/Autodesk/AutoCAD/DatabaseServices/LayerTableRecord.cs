@@ -4,7 +4,7 @@ using Autodesk.AutoCAD.Colors;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     [Serializable]
-    public sealed class LayerTableRecord : SymbolTableRecord
+    public sealed partial class LayerTableRecord : SymbolTableRecord
     {
         private bool m_isOff, m_isHidden;
         private Color m_color = Color.FromColorIndex(ColorMethod.ByAci, 7);
