@@ -9,7 +9,7 @@ namespace Autodesk.Factory.AutoCAD.DatabaseServices
     /// in a transaction of their own, run the function, and commit.
     /// </summary>
     [Serializable]
-    public struct ObjectId<T> : IEquatable<ObjectId<T>> where T : AcDb.DBObject
+    public partial struct ObjectId<T> : IEquatable<ObjectId<T>> where T : AcDb.DBObject
     {
         private readonly AcDb.ObjectId m_id;
         public ObjectId(AcDb.ObjectId id) { m_id = id; }

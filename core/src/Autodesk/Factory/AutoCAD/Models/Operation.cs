@@ -8,7 +8,7 @@ namespace Autodesk.Factory.AutoCAD.Models
 {
     /// <summary>A step of a routing chart: a linked list through NextOperation, children under RootOperation.</summary>
     [Serializable]
-    public class Operation : Object
+    public partial class Operation : Object
     {
         public ObjectId<Operation> Parent { get; set; }
         public ObjectId<Operation> RootOperation { get; set; }

@@ -8,7 +8,7 @@ namespace Autodesk.Factory.AutoCAD.Models
 {
     /// <summary>The outgoing transport link of an operation: the next operation and the transport values.</summary>
     [Serializable]
-    public class OperationLink : System.Object
+    public partial class OperationLink : System.Object
     {
         public ObjectId<Operation> NextOperation { get; set; }
         public double Speed { get; set; }
