@@ -81,7 +81,7 @@ namespace Autodesk.Factory.Common.Utility
                         doc.Close(true);
                     }
                 }
-                catch (Exception e)
+                catch (System.Exception e)
                 {
                     Trace.WriteLine("CreateNWCModel failed for " + model + ": " + e.Message);
                     allDone = false;

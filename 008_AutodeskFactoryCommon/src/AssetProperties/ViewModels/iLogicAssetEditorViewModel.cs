@@ -1,11 +1,8 @@
-using Autodesk.Factory.Core.CAD.Contracts.MappingObject;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Main;
 using Autodesk.Factory.Core.Properties;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.FileManagementSystem.Common;
-using Autodesk.Factory.Utils.Misc;
-using Autodesk.Factory.Utils.Wpf.Converters;
 using Autodesk.Factory.Utils.Wpf.MvvmFoundation;
 using Autodesk.iLogic;
 using Autodesk.iLogic.Core;

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: one loaded add-in.
 namespace Inventor
 {
-    public interface ApplicationAddIn
+    public partial interface ApplicationAddIn
     {
         string ClientId { get; }
     }

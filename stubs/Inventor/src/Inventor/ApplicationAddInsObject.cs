@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Inventor
 {
-    internal class ApplicationAddInsObject : ApplicationAddIns
+    internal partial class ApplicationAddInsObject : ApplicationAddIns
     {
         private readonly List<ApplicationAddIn> m_addIns = new List<ApplicationAddIn> { new NwcTranslatorAddIn() };
 

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 
 namespace Inventor
 {
-    internal class DocumentObject : _Document
+    internal partial class DocumentObject : _Document
     {
         private readonly DocumentsObject m_owner;
 
@@ -36,7 +36,7 @@ namespace Inventor
         }
 
         /// <summary>The document in the stand-in's file form.</summary>
-        internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType));
+        internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType), ContentXml());
 
         internal static DocumentObject Read(DocumentsObject owner, string fullFileName)
         {
@@ -44,7 +44,9 @@ namespace Inventor
             if (root.Name != "InventorDocument")
                 throw new InvalidDataException("Not a document in the Inventor stand-in's file form: " + fullFileName);
             var type = (DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), (string)root.Attribute("Type"));
-            return new DocumentObject(owner, type, fullFileName);
+            var doc = New(owner, type, fullFileName);
+            doc.ReadContent(root);
+            return doc;
         }
     }
 }

@@ -5,13 +5,13 @@ using System.IO;
 
 namespace Inventor
 {
-    internal class DocumentsObject : Documents
+    internal partial class DocumentsObject : Documents
     {
         private readonly List<DocumentObject> m_open = new List<DocumentObject>();
 
         public _Document Add(DocumentTypeEnum DocumentType, string TemplateFileName = "", bool CreateVisible = true)
         {
-            var doc = new DocumentObject(this, DocumentType, "");
+            var doc = DocumentObject.New(this, DocumentType, "");
             m_open.Add(doc);
             return doc;
         }

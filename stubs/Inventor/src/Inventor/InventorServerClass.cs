@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Inventor
 {
-    public class InventorServerClass : InventorServer
+    public partial class InventorServerClass : InventorServer
     {
         private readonly DocumentsObject m_documents = new DocumentsObject();
         private readonly ApplicationAddInsObject m_addIns = new ApplicationAddInsObject();

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: translator options (none are read yet).
 namespace Inventor
 {
-    public interface NameValueMap
+    public partial interface NameValueMap
     {
     }
 }

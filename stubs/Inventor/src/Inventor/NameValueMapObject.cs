@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: an (empty) option map.
 namespace Inventor
 {
-    internal class NameValueMapObject : NameValueMap
+    internal partial class NameValueMapObject : NameValueMap
     {
     }
 }

@@ -5,7 +5,7 @@ using System.IO;
 
 namespace Inventor
 {
-    internal class NwcTranslatorAddIn : TranslatorAddIn
+    internal partial class NwcTranslatorAddIn : TranslatorAddIn
     {
         /// <summary>The id this stand-in registers under (made up for the stand-in).</summary>
         internal const string Id = "{29415E95-C03F-4974-BCB3-C12821DBB04D}";

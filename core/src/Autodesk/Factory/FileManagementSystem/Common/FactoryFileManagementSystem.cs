@@ -5,7 +5,7 @@ namespace Autodesk.Factory.FileManagementSystem.Common
     /// <summary>
     /// Entry point of the file-management system (local files or a vault) for the host add-ins.
     /// </summary>
-    public static class FactoryFileManagementSystem
+    public static partial class FactoryFileManagementSystem
     {
         /// <summary>
         /// Raised by PreWorkflowAction; the file-management system in use (a vault connection)

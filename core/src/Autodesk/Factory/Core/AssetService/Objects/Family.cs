@@ -3,7 +3,7 @@ using Autodesk.Factory.Core.Data.FactoryDataModel;
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
     /// <summary>An asset family of the asset library.</summary>
-    public class Family
+    public partial class Family
     {
         public FactoryAssetInstancePropertyModel InstanceProperties { get; set; } = new FactoryAssetInstancePropertyModel();
 

@@ -12,7 +12,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
     /// variant, its key and non-key parameters, its instance properties, its placement, bounding
     /// box and pivot.
     /// </summary>
-    public class FactoryAssetInstanceModel : FactoryInstance
+    public partial class FactoryAssetInstanceModel : FactoryInstance
     {
         private IStringValueConverter propertiesEvaluator;
 

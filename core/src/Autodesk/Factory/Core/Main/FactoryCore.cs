@@ -1,0 +1,23 @@
+// The product's own core entry point (missing from the sources), written from its callers: the host
+// (the add-in, or a program) hands it the Inventor application when it starts; the rest read it here.
+using Autodesk.Factory.Core.AssetService.Objects;
+
+namespace Autodesk.Factory.Core.Main
+{
+    public static partial class FactoryCore
+    {
+        public static Inventor.Application InventorApplication { get; set; }
+
+        /// <summary>The server object of the host; the application when none was set apart.</summary>
+        public static Inventor.InventorServerObject InventorServerObject
+        {
+            get => s_serverObject ?? InventorApplication;
+            set => s_serverObject = value;
+        }
+        private static Inventor.InventorServerObject s_serverObject;
+
+        public static AssetDataService AssetDataService { get; set; } = new AssetDataService();
+
+        public static IDialogService DialogService { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// The product's own core settings (missing from the sources), written from their callers.
+namespace Autodesk.Factory.Core.Main
+{
+    public static partial class FactoryCoreSettings
+    {
+        /// <summary>The HKLM key under which the installation keeps its settings.</summary>
+        public static string FactorySuiteRegistryKeyPath => @"SOFTWARE\Autodesk\Factory";
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Inventor API: the application object (the in-memory server stands for it).
+namespace Inventor
+{
+    public interface Application : InventorServerObject
+    {
+        _Document ActiveDocument { get; }
+        _Document ActiveEditDocument { get; }
+        bool SilentOperation { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for the Inventor API: the definition of a part or assembly document, held in memory.
+using System.Xml.Linq;
+
+namespace Inventor
+{
+    internal class ComponentDefinitionObject : PartComponentDefinition, AssemblyComponentDefinition
+    {
+        internal ComponentDefinitionObject(DocumentObject document) { Document = document; }
+
+        internal readonly ParametersObject ParameterList = new ParametersObject();
+        internal readonly FeaturesObject FeatureList = new FeaturesObject();
+        internal readonly ComponentOccurrencesObject OccurrenceList = new ComponentOccurrencesObject();
+
+        public Parameters Parameters => ParameterList;
+        public AttributeSets AttributeSets { get; } = new AttributeSetsObject();
+        public BIMComponent BIMComponent { get; } = new BIMComponentObject();
+        public PointClouds PointClouds { get; } = new PointCloudsObject();
+        public ComponentOccurrences Occurrences => OccurrenceList;
+        public object Document { get; }
+        PartFeatures PartComponentDefinition.Features => FeatureList;
+        AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
+
+        internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml());
+
+        internal void ReadXml(XElement e)
+        {
+            if (e == null) return;
+            ParameterList.ReadXml(e.Element("Parameters"));
+            FeatureList.ReadXml(e.Element("ClientFeatures"));
+            ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
+        }
+    }
+}

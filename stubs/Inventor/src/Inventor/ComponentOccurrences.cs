@@ -1,0 +1,11 @@
+// Stand-in for the Inventor API: the occurrences of an assembly.
+using System.Collections;
+
+namespace Inventor
+{
+    public interface ComponentOccurrences : IEnumerable
+    {
+        int Count { get; }
+        ComponentOccurrence this[int Index] { get; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Inventor API: document members used by part 008.
+namespace Inventor
+{
+    public partial interface Document
+    {
+        string FullFileName { get; }
+        DocumentTypeEnum DocumentType { get; }
+        PropertySets PropertySets { get; }
+        AttributeSets AttributeSets { get; }
+        UnitsOfMeasure UnitsOfMeasure { get; }
+        bool Dirty { get; set; }
+        void Save();
+        void Save2(bool SaveDependents = true, object DocumentsToSave = null);
+    }
+}

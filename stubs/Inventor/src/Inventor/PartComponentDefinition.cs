@@ -1,0 +1,9 @@
+// Stand-in for the Inventor API: a part's component definition.
+
+namespace Inventor
+{
+    public interface PartComponentDefinition : ComponentDefinition
+    {
+        PartFeatures Features { get; }
+    }
+}

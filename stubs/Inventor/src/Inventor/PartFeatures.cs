@@ -1,0 +1,9 @@
+// Stand-in for the Inventor API: a part's features (only the client features are held).
+
+namespace Inventor
+{
+    public interface PartFeatures
+    {
+        ClientFeatures ClientFeatures { get; }
+    }
+}
