@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Autodesk.Factory.Core.Misc;
 
 using Inventor;
-using Autodesk.Factory.PublicAPI.BaseEntity;
 
 namespace Autodesk.Factory.Common.Automation
 {

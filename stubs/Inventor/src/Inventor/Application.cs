@@ -6,5 +6,6 @@ namespace Inventor
         _Document ActiveDocument { get; }
         _Document ActiveEditDocument { get; }
         bool SilentOperation { get; set; }
+        CommandManager CommandManager { get; }
     }
 }

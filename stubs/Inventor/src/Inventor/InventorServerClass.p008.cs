@@ -7,5 +7,6 @@ namespace Inventor
         public virtual _Document ActiveDocument => m_documents.Active;
         public virtual _Document ActiveEditDocument => m_documents.Active;
         public virtual bool SilentOperation { get; set; }
+        public virtual CommandManager CommandManager { get; } = new CommandManagerObject();
     }
 }

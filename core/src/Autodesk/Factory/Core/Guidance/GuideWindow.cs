@@ -1,0 +1,44 @@
+// The product's own guide window (missing from the sources), in its plainest form: a window showing
+// the guide's current page address. Links whose scheme is a registered host name go to that host's
+// handler (with the link's path); others become the current page.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Autodesk.Factory.Core.Guidance
+{
+    public class GuideWindow : Form
+    {
+        private readonly Dictionary<string, IGuideLinkHandler> m_handlers = new Dictionary<string, IGuideLinkHandler>(StringComparer.OrdinalIgnoreCase);
+        private readonly Label m_page = new Label { Dock = DockStyle.Fill };
+        private Uri m_homePage;
+
+        public GuideWindow()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            Controls.Add(m_page);
+        }
+
+        public Uri HomePage
+        {
+            get => m_homePage;
+            set { m_homePage = value; Navigate(value); }
+        }
+
+        public Uri CurrentPage { get; private set; }
+        public bool AllowRefresh { get; set; }
+
+        public void RegisterExternalLinkHandler(string hostName, IGuideLinkHandler handler) => m_handlers[hostName] = handler;
+
+        public void Navigate(Uri link)
+        {
+            if (link != null && link.IsAbsoluteUri && m_handlers.TryGetValue(link.Scheme, out var handler))
+            {
+                handler.ExternalLinkClicked(link.AbsolutePath);
+                return;
+            }
+            CurrentPage = link;
+            m_page.Text = link?.ToString() ?? string.Empty;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: the host's command manager.
+namespace Inventor
+{
+    public interface CommandManager
+    {
+        ControlDefinitions ControlDefinitions { get; }
+    }
+}

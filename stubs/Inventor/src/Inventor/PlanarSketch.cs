@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: a planar sketch (part 008 only passes it on).
+namespace Inventor
+{
+    public interface PlanarSketch
+    {
+        string Name { get; set; }
+    }
+}
