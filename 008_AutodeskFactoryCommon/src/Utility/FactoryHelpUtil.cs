@@ -3,8 +3,6 @@ using System.Windows.Media.Media3D;
 using Autodesk.Factory.Core;
 using Autodesk.Factory.Core.LogFile;
 using Autodesk.Factory.Core.Main;
-using Autodesk.Factory.Core.Settings;
-using Autodesk.Factory.FileManagementSystem.ViewModels;
 using Autodesk.Factory.Utils;
 using Autodesk.Factory.Utils.Help;
 

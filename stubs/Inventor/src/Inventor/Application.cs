@@ -7,5 +7,6 @@ namespace Inventor
         _Document ActiveEditDocument { get; }
         bool SilentOperation { get; set; }
         CommandManager CommandManager { get; }
+        TransactionManager TransactionManager { get; }
     }
 }

@@ -8,5 +8,6 @@ namespace Inventor
         public virtual _Document ActiveEditDocument => m_documents.Active;
         public virtual bool SilentOperation { get; set; }
         public virtual CommandManager CommandManager { get; } = new CommandManagerObject();
+        public virtual TransactionManager TransactionManager { get; } = new TransactionManagerObject();
     }
 }

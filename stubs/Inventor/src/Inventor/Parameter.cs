@@ -10,6 +10,7 @@ namespace Inventor
         string Expression { get; set; }
         string Units { get; }
         bool IsKey { get; set; }
+        ParameterTypeEnum ParameterType { get; }
         AttributeSets AttributeSets { get; }
     }
 }

@@ -18,6 +18,7 @@ namespace Inventor
         public string Expression { get => Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture); set => Value = value; }
         public string Units { get; }
         public bool IsKey { get; set; }
+        public ParameterTypeEnum ParameterType => IsUser ? ParameterTypeEnum.kUserParameter : ParameterTypeEnum.kModelParameter;
         public AttributeSets AttributeSets { get; } = new AttributeSetsObject();
     }
 }

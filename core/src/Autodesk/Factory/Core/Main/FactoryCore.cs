@@ -19,5 +19,7 @@ namespace Autodesk.Factory.Core.Main
         public static AssetDataService AssetDataService { get; set; } = new AssetDataService();
 
         public static IDialogService DialogService { get; set; }
+
+        public static Messenger Messenger { get; } = new Messenger();
     }
 }

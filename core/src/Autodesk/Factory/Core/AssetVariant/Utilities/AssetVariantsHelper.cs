@@ -8,5 +8,15 @@ namespace Autodesk.Factory.Core.AssetVariant.Utilities
         {
             return parameter != null && parameter.IsKey;
         }
+
+        /// <summary>The parameters of the document's part or assembly definition; null for other documents.</summary>
+        public static Inventor.Parameters GetActiveDocumentKeyParameters(Inventor.Document document)
+        {
+            if (document is Inventor.PartDocument part)
+                return part.ComponentDefinition.Parameters;
+            if (document is Inventor.AssemblyDocument assembly)
+                return assembly.ComponentDefinition.Parameters;
+            return null;
+        }
     }
 }

@@ -1,0 +1,20 @@
+// The product's own asset browser view model (missing from the sources), in its plainest form: the
+// data service it browses, its tree and its state.
+using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Utils.Wpf.MvvmFoundation;
+
+namespace Autodesk.Factory.Core.AssetService.Browser.ViewModels
+{
+    public class AssetBrowserViewModel : ObservableObject
+    {
+        public AssetBrowserViewModel(AssetDataService dataService)
+        {
+            DataService = dataService;
+            AssetBrowserContext = new AssetBrowserContext(this);
+        }
+
+        public AssetDataService DataService { get; }
+        public AssetBrowserContext AssetBrowserContext { get; }
+        public object TreeViewModel { get; set; } = new BrowserViewModel();
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the AutoCAD COM interop: a drawing database (only named by part 008's interop declarations).
+namespace Autodesk.AutoCAD.Interop.Common
+{
+    public interface IAcadDatabase
+    {
+    }
+}
