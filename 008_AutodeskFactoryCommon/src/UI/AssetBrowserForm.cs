@@ -5,7 +5,6 @@ using Autodesk.Factory.Core.Browser;
 using Autodesk.Factory.Core.Main;
 using Autodesk.Factory.Core.Misc;
 using Autodesk.Factory.Utils.Misc;
-using Autodesk.Factory.Utils.ModalLessDialog;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;

@@ -4,7 +4,6 @@ using Autodesk.Factory.Common.Utility;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.Misc;
 using Autodesk.Factory.Linq;
-using Autodesk.Factory.Utils.ModalLessDialog;
 using System;
 using System.Globalization;
 using System.Linq;

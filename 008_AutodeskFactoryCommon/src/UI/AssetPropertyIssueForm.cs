@@ -1,5 +1,4 @@
 using Autodesk.Factory.Common.MachineKit;
-using Autodesk.Factory.Utils.ModalLessDialog;
 
 namespace Autodesk.Factory.Common.UI
 {

@@ -8,5 +8,7 @@ namespace Autodesk.Factory.FactoryHost
         public static IFactoryModelUtility FactoryDataModelHandler { get; set; }
 
         public static IHostApplicationUtility HostApplicationUtility { get; set; }
+
+        public static IStringValueConverter StringValueConverter { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace Autodesk.Factory.Core.Main
     {
         /// <summary>The HKLM key under which the installation keeps its settings.</summary>
         public static string FactorySuiteRegistryKeyPath => @"SOFTWARE\Autodesk\Factory";
+
+        /// <summary>Whether the simulation properties are offered (off unless the installation turns it on).</summary>
+        public static bool EnableProcessSimulationIntegration { get; set; }
     }
 }

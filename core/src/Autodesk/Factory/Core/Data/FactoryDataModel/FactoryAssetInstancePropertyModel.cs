@@ -10,7 +10,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
     /// The instance properties of an asset instance, as named property groups. Some groups have a
     /// fixed role: the asset tag, the descriptor and the process data.
     /// </summary>
-    public class FactoryAssetInstancePropertyModel
+    public partial class FactoryAssetInstancePropertyModel
     {
         public const string AssetTagGroupName = "AssetTag";
         public const string DescriptorGroupName = "Descriptor";

@@ -1,12 +1,12 @@
-// The product's own modal dialog base (missing from the sources), written from its subclasses: their
+// Modal dialog base of the dialogs (missing from the sources; 005 uses it too), written from its subclasses: their
 // designers lay out only the content, so the base supplies the OK, Cancel and Help buttons; OK calls
 // OnOkButton, which by default closes with DialogResult.OK.
 using System;
 using System.Windows.Forms;
 
-namespace Autodesk.Factory.Utils.ModalLessDialog
+namespace Autodesk.Factory.Common.UI
 {
-    public class CommonModalDialog : Form
+    public class CommonModalDialog : CommonForm
     {
         private readonly FlowLayoutPanel m_buttonPanel;
         private readonly Button m_helpButton;

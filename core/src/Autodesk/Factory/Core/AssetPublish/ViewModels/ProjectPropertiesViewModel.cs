@@ -1,0 +1,10 @@
+// The product's own asset property tab view model (missing from the sources), in its plainest form.
+using Autodesk.Factory.Core.Data.FactoryDataModel;
+
+namespace Autodesk.Factory.Core.AssetPublish.ViewModels
+{
+    public class ProjectPropertiesViewModel : PropertyGroupViewModel
+    {
+        public ProjectPropertiesViewModel() : base(FactoryAssetInstancePropertyModel.ProjectGroupName) { }
+    }
+}

@@ -1,0 +1,11 @@
+// The product's own record of an Inventor parameter handed to the asset properties dialog (missing from the sources).
+namespace Autodesk.Factory.Core.AssetService.Objects
+{
+    public class InventorParameter
+    {
+        public string ParameterName { get; set; }
+        public string ParameterValue { get; set; }
+        public string ParameterUnitsType { get; set; }
+        public string FactoryName { get; set; }
+    }
+}
