@@ -28,7 +28,6 @@ using Autodesk.Factory.Core.Settings;
 using Autodesk.Factory.Utils.Misc;
 
 using Inventor;
-using Autodesk.Factory.Web.Storage.IO;
 using File = System.IO.File;
 using Path = System.IO.Path;
 

@@ -10,5 +10,7 @@ namespace Inventor
         PointClouds PointClouds { get; }
         ComponentOccurrences Occurrences { get; }
         object Document { get; }
+        RepresentationsManager RepresentationsManager { get; }
+        PlanarSketches Sketches { get; }
     }
 }

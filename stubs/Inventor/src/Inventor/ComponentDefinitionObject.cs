@@ -17,6 +17,8 @@ namespace Inventor
         public PointClouds PointClouds { get; } = new PointCloudsObject();
         public ComponentOccurrences Occurrences => OccurrenceList;
         public object Document { get; }
+        public RepresentationsManager RepresentationsManager { get; } = new RepresentationsManagerObject();
+        public PlanarSketches Sketches { get; } = new PlanarSketchesObject();
         PartFeatures PartComponentDefinition.Features => FeatureList;
         AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
 

@@ -11,6 +11,7 @@ namespace Inventor
         string Units { get; }
         bool IsKey { get; set; }
         ParameterTypeEnum ParameterType { get; }
+        ExpressionList ExpressionList { get; }
         AttributeSets AttributeSets { get; }
     }
 }

@@ -20,5 +20,7 @@ namespace Inventor
         public bool IsKey { get; set; }
         public ParameterTypeEnum ParameterType => IsUser ? ParameterTypeEnum.kUserParameter : ParameterTypeEnum.kModelParameter;
         public AttributeSets AttributeSets { get; } = new AttributeSetsObject();
+        /// <summary>The stand-in's parameters have no value lists.</summary>
+        public ExpressionList ExpressionList => null;
     }
 }

@@ -21,5 +21,11 @@ namespace Autodesk.Factory.Core.Main
         public static IDialogService DialogService { get; set; }
 
         public static Messenger Messenger { get; } = new Messenger();
+
+        /// <summary>The version of this code, written into the families it publishes.</summary>
+        public static int CurrentCodeVersion => 1;
+
+        /// <summary>The oldest code version that can read the files this code writes.</summary>
+        public static int CurrentFileFormatVersion => 1;
     }
 }

@@ -1,10 +1,19 @@
 // The product's own string helpers (missing from the sources), written from their callers.
 using System;
+using System.Globalization;
 
 namespace Autodesk.Factory.Core.Misc
 {
     public static class StringExtensions
     {
+        /// <summary>A number written in the current culture, rewritten in the invariant one; other text unchanged.</summary>
+        public static string ConvertDoubleStringToInvariantCulture(this string value)
+        {
+            return double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out double d)
+                ? d.ToString("R", CultureInfo.InvariantCulture)
+                : value;
+        }
+
         /// <summary>
         /// Natural ("logical") order, as Explorer sorts names: runs of digits compare by value, so
         /// "Tube:2" comes before "Tube:10"; the rest compares ignoring case.

@@ -7,5 +7,7 @@ namespace Autodesk.Factory.Core.AssetService.Objects
         public string ParameterValue { get; set; }
         public string ParameterUnitsType { get; set; }
         public string FactoryName { get; set; }
+        /// <summary>The parameter's unit kind as text (for example "Length"), or a column kind name.</summary>
+        public string ParameterType { get; set; }
     }
 }

@@ -21,6 +21,16 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
             Converter = converter;
         }
 
+        /// <summary>Copies the groups into the instance properties (a group of the same name is replaced).</summary>
+        public void CopyInstancePropertiesFrom(List<PropertyGroup> groups)
+        {
+            foreach (PropertyGroup group in groups)
+            {
+                InstancePropertiesDataModel.DeleteGroup(group.InvariantName);
+                InstancePropertiesDataModel.InstancePropertyGroups.Add(new PropertyGroup(group));
+            }
+        }
+
         /// <summary>The value a property text stands for: "=<name>" gives the parameter's value, other text itself.</summary>
         public string Evaluate(string value)
         {

@@ -8,5 +8,6 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
         public bool HasSimulationProperties { get; set; }
         public SimulationProperties SimulationPropeties { get; set; } = new SimulationProperties();
         public FactoryLayer LayerProperty { get; set; }
+        public bool HasLayerProperty => LayerProperty != null;
     }
 }

@@ -1,0 +1,27 @@
+// The product's own publish settings file (missing from the sources), written from its callers.
+using System.IO;
+using System.Xml.Serialization;
+using Autodesk.Factory.Core.AssetPublish.Objects;
+
+namespace Autodesk.Factory.Core.AssetPublish.IO
+{
+    /// <summary>Writes the publish settings to the context's settings file (XML), and reads them back.</summary>
+    public class PublishSettingIO : IPublishIO
+    {
+        public override void Write(PublishContext context)
+        {
+            var serializer = new XmlSerializer(typeof(PublishSettings));
+            using (var stream = File.Create(context.PublishOutput.PublishSettingsFilePath))
+                serializer.Serialize(stream, context.PublishSettings);
+        }
+
+        public override void Read(PublishContext context)
+        {
+            if (!File.Exists(context.PublishOutput.PublishSettingsFilePath))
+                return;
+            var serializer = new XmlSerializer(typeof(PublishSettings));
+            using (var stream = File.OpenRead(context.PublishOutput.PublishSettingsFilePath))
+                context.PublishSettings = (PublishSettings)serializer.Deserialize(stream);
+        }
+    }
+}

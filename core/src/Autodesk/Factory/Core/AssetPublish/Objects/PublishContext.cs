@@ -1,0 +1,70 @@
+// The product's own publish context (missing from the sources), written from its callers.
+using System;
+using System.IO;
+using System.Threading;
+using Autodesk.Factory.Core.AssetService.Objects;
+
+namespace Autodesk.Factory.Core.AssetPublish.Objects
+{
+    /// <summary>
+    /// One publish run: its input, settings and output names, a temporary folder the asset is built
+    /// in, progress reporting, cancellation, and the final copy into the target library folder.
+    /// </summary>
+    public class PublishContext
+    {
+        public PublishContext(string targetLibraryDirectory)
+        {
+            TargetLibraryDirectory = targetLibraryDirectory;
+            TemporaryPublishDirectory = Path.Combine(Path.GetTempPath(), "FactoryPublish", Guid.NewGuid().ToString("N"));
+        }
+
+        public string TargetLibraryDirectory { get; }
+        public string TemporaryPublishDirectory { get; }
+        public PublishInput PublishInput { get; } = new PublishInput();
+        public PublishSettings PublishSettings { get; set; } = new PublishSettings();
+        public PublishOutput PublishOutput { get; } = new PublishOutput();
+        public CancellationTokenSource CancelSource { get; } = new CancellationTokenSource();
+        public CancellationToken CancelToken => CancelSource.Token;
+        public bool CanCancel { get; private set; } = true;
+        public double Progress { get; private set; }
+        public string ProgressStepLabel { get; private set; }
+
+        public event EventHandler ProgressChanged;
+
+        public void UpdateProgressStepLabel(string label) { ProgressStepLabel = label; ProgressChanged?.Invoke(this, EventArgs.Empty); }
+
+        public void StepForwardProgress(double fraction, string message)
+        {
+            Progress = Math.Min(1.0, Progress + fraction);
+            if (message != null) ProgressStepLabel = message;
+            ProgressChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void EnablePublishCancel(bool enable) => CanCancel = enable;
+
+        /// <summary>Throws when the target library folder can't be written.</summary>
+        public void CheckPublishDirectoryAccess()
+        {
+            Directory.CreateDirectory(TargetLibraryDirectory);
+            string probe = Path.Combine(TargetLibraryDirectory, ".publish-access-" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(probe, string.Empty);
+            File.Delete(probe);
+        }
+
+        /// <summary>Copies the built asset folder into the library (folder named after the asset); true when done.</summary>
+        public bool PublishAsset(string sourceDirectory, PublishProcessArg arg, Family family)
+        {
+            string target = Path.Combine(TargetLibraryDirectory, family.Name ?? PublishInput.AssetName);
+            Directory.CreateDirectory(target);
+            foreach (string file in Directory.GetFiles(sourceDirectory, "*", SearchOption.AllDirectories))
+            {
+                string dest = Path.Combine(target, file.Substring(sourceDirectory.Length).TrimStart(Path.DirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(dest));
+                File.Copy(file, dest, true);
+            }
+            PublishOutput.FamilyDirectory = target;
+            arg?.StepForwardProgressHandler?.Invoke(arg.CurrentFraction, null);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// The product's own asset builder preference values (missing from the sources), written from its callers.
+
+namespace Autodesk.Factory.Core.AssetPublish.Utilities
+{
+    public enum MachineControl_Create2DRepresentation
+    {
+        No,
+        Yes
+    }
+}

@@ -1,0 +1,37 @@
+// The product's own file helpers (missing from the sources), written from its callers.
+using System;
+using System.IO;
+
+namespace Autodesk.Factory.Core.Misc
+{
+    public static class FileUtil
+    {
+        /// <summary>Deletes the directory (or, for a file path, the file); read-only files too when asked. Errors only when not ignoring them.</summary>
+        public static void DeleteDirectory(string path, bool recursive, bool ignoreErrors)
+        {
+            try
+            {
+                if (File.Exists(path))
+                {
+                    File.SetAttributes(path, FileAttributes.Normal);
+                    File.Delete(path);
+                }
+                else if (Directory.Exists(path))
+                {
+                    RemoveReadOnlyForDirectory(path);
+                    Directory.Delete(path, true);
+                }
+            }
+            catch (Exception) when (ignoreErrors)
+            {
+            }
+        }
+
+        /// <summary>Clears the read-only flag of every file under the directory.</summary>
+        public static void RemoveReadOnlyForDirectory(string path)
+        {
+            foreach (string file in Directory.GetFiles(path, "*", SearchOption.AllDirectories))
+                File.SetAttributes(file, File.GetAttributes(file) & ~FileAttributes.ReadOnly);
+        }
+    }
+}

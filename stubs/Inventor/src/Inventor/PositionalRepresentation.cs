@@ -1,0 +1,10 @@
+// Stand-in for the Inventor API: a positional representation.
+
+namespace Inventor
+{
+    public interface PositionalRepresentation
+    {
+        string Name { get; }
+        bool Master { get; }
+    }
+}
