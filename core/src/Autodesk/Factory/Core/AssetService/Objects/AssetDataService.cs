@@ -65,5 +65,20 @@ namespace Autodesk.Factory.Core.AssetService.Objects
             }
             return new ConnectorClassInfo(connectorClassName, string.Empty, string.Empty, false);
         }
+
+        /// <summary>Which assets the browsers show.</summary>
+        public static AssetDataFilter AssetFilter { get; set; }
+
+        public void LoadDataSources(DataSourceType dataSourceType, bool refresh = false, bool wait = false)
+        {
+            foreach (DataSourceType kind in Enum.GetValues(typeof(DataSourceType)))
+            {
+                if (kind != DataSourceType.None && (dataSourceType & kind) == kind)
+                    AssetDataSource.Load(kind);
+            }
+        }
+
+        public void Refresh(DataSourceType dataSourceType) => LoadDataSources(dataSourceType, true);
+    
     }
 }

@@ -1,9 +1,38 @@
 // The product's own asset family: members part 008 uses (missing from the sources).
+using System;
+using System.Collections.Generic;
+using Autodesk.Factory.Core.Data.AssetService.Objects;
+using Autodesk.Factory.Core.Data.FactoryDataModel;
+using Autodesk.Factory.Core.Data.FactoryDataModel.Models;
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
     public partial class Family
     {
         /// <summary>The family's published version; a placed instance with another version needs an update.</summary>
         public string Version { get; set; }
+
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+        public string DisplayName { get; set; }
+        public string Thumbnail { get; set; }
+        public string Component { get; set; }
+        public string DirectoryPath { get; set; }
+        public string FilePath { get; set; }
+        public int SavedByVersionEnum { get; set; }
+        public int ConsumableByVersionEnum { get; set; }
+        public string InstanceEditor { get; set; }
+        public UnitType Unit { get; set; }
+        public SimulationProperties SimulationProperty { get; set; }
+        public FactoryLayer LayerProperty { get; set; }
+        public List<Variant> Variants { get; set; } = new List<Variant>();
+        public bool HasVariants => Variants.Count > 0;
+
+        /// <summary>Names each variant's 2D block "<family name>_<variant name>" (spaces become underscores).</summary>
+        public void GenerateVariantBlockNames()
+        {
+            foreach (Variant v in Variants)
+                v.BlockName = ((Name ?? string.Empty) + "_" + v.VariantName).Replace(' ', '_');
+        }
+    
     }
 }
