@@ -28,6 +28,5 @@ namespace Autodesk.Factory.Core.Properties
         public static string PublishAsset_WriteInfoError => "The document information could not be written.";
         public static string PublishAsset_CloseSimplifiedDocumentError => "The simplified document could not be closed.";
         public static string PublishAsset_PublishError => "The asset could not be published.";
-    
     }
 }

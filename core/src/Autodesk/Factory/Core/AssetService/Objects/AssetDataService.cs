@@ -79,6 +79,5 @@ namespace Autodesk.Factory.Core.AssetService.Objects
         }
 
         public void Refresh(DataSourceType dataSourceType) => LoadDataSources(dataSourceType, true);
-    
     }
 }

@@ -33,6 +33,5 @@ namespace Autodesk.Factory.Core.AssetService.Objects
             foreach (Variant v in Variants)
                 v.BlockName = ((Name ?? string.Empty) + "_" + v.VariantName).Replace(' ', '_');
         }
-    
     }
 }
