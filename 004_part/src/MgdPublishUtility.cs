@@ -11,7 +11,7 @@ using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.AssetVariant.Utilities;
 using Autodesk.Factory.FileManagementSystem.Common;
 
-public sealed class MgdPublishUtility: IPublishUtilities, IDisposable
+public sealed partial class MgdPublishUtility: IPublishUtilities, IDisposable
 {
     public MgdPublishUtility()
     {

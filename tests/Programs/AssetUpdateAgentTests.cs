@@ -43,8 +43,8 @@ namespace Factory.Tests.Programs
             Family metric = FamilySerializer.LoadFromFamilyXml(Path.Combine(m_dir, "Metric", "family.unit.metric.xml"));
             Family imperial = FamilySerializer.LoadFromFamilyXml(Path.Combine(m_dir, "Imperial", "family.unit.imperial.xml"));
             Family both = FamilySerializer.LoadFromFamilyXml(familyXml);
-            Assert.Equal((UnitType.Metric, "100 mm", false), (metric.Unit, metric.FamilyParameters[0].Expression, metric.LoadUnitSpecificParameters));
-            Assert.Equal((UnitType.Imperial, "4 in"), (imperial.Unit, imperial.FamilyParameters[0].Expression));
+            Assert.Equal((UnitType.Metric, "100 mm", false), (metric.Unit, metric.FamilyParameters[0].ParameterExpression, metric.LoadUnitSpecificParameters));
+            Assert.Equal((UnitType.Imperial, "4 in"), (imperial.Unit, imperial.FamilyParameters[0].ParameterExpression));
             Assert.Equal(metric.Id, imperial.Id);
             Assert.Equal(UnitType.Both, both.Unit);
             Assert.Empty(both.FamilyParameters);
@@ -61,7 +61,7 @@ namespace Factory.Tests.Programs
             Update();
 
             Family family = FamilySerializer.LoadFromFamilyXml(familyXml);
-            Assert.Equal((UnitType.Metric, "250 mm"), (family.Unit, family.FamilyParameters[0].Expression));
+            Assert.Equal((UnitType.Metric, "250 mm"), (family.Unit, family.FamilyParameters[0].ParameterExpression));
             Assert.False(File.Exists(Path.Combine(m_dir, "Metric", "family.unit.metric.xml")));
         }
 

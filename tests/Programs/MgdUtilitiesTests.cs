@@ -43,7 +43,7 @@ namespace Factory.Tests.Programs
             Assert.Equal(Path.Combine(m_dir, "family", "BeltPump.ipt"), copy);
             Assert.Equal("Long", Assert.Single(family.Variants).VariantName);
             Assert.Equal("200 mm", family.Variants[0].Parameters["Length"]);
-            Assert.Equal("Length", Assert.Single(family.FamilyParameters).Name);   // d0 is a generated name
+            Assert.Equal("Length", Assert.Single(family.FamilyParameters).ParameterName);   // d0 is a generated name
             Document published = new InventorServerClass().Documents.Open(copy);
             Assert.Equal(3, utilities.GetComponentType(published));
             Assert.True(utilities.HasVariants(published));

@@ -28,7 +28,6 @@ using Autodesk.Factory.Core.Settings;
 using Autodesk.Factory.Utils.Misc;
 
 using Inventor;
-using Autodesk.Factory.Web.Storage.IO;
 using File = System.IO.File;
 using Path = System.IO.Path;
 
@@ -312,7 +311,7 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
                                 InstanceEditor = context.PublishInput.InstanceEditor
                             };
 
-            family.Unit = DocumentUtils.GetAssetUnitType(Document);
+            family.Unit = (UnitType)DocumentUtils.GetAssetUnitType(Document);
 
             string tempFullFileName = string.Empty;
             string thumbnailFileName = string.Empty;

@@ -1,4 +1,5 @@
 // Stand-in for the Inventor API: an assembly document.
+
 namespace Inventor
 {
     public interface AssemblyDocument : _Document

@@ -3,10 +3,13 @@ namespace Inventor
 {
     internal class AssemblyDocumentObject : DocumentObject, AssemblyDocument
     {
-        internal AssemblyDocumentObject(DocumentsObject owner, string fullFileName) : base(owner, DocumentTypeEnum.kAssemblyDocumentObject, fullFileName)
+        private readonly ComponentDefinitionObject m_definition;
+        internal AssemblyDocumentObject(DocumentsObject owner, string fullFileName)
+            : base(owner, DocumentTypeEnum.kAssemblyDocumentObject, fullFileName)
         {
+            m_definition = new ComponentDefinitionObject(this);
         }
-
-        public AssemblyComponentDefinition ComponentDefinition => Definition;
+        internal override ComponentDefinitionObject Definition => m_definition;
+        public AssemblyComponentDefinition ComponentDefinition => m_definition;
     }
 }

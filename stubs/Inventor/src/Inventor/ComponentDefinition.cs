@@ -1,9 +1,16 @@
-// Stand-in for the Inventor API: what a part or assembly is made of (its parameters and sketches here).
+// Stand-in for the Inventor API: the component definition of a part or assembly.
+
 namespace Inventor
 {
     public interface ComponentDefinition
     {
         Parameters Parameters { get; }
+        AttributeSets AttributeSets { get; }
+        BIMComponent BIMComponent { get; }
+        PointClouds PointClouds { get; }
+        ComponentOccurrences Occurrences { get; }
+        object Document { get; }
+        RepresentationsManager RepresentationsManager { get; }
         PlanarSketches Sketches { get; }
     }
 }

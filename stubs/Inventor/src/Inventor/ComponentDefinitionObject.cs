@@ -1,13 +1,39 @@
-// Stand-in for the Inventor API: a part's or assembly's definition, holding its parameters and sketches.
+// Stand-in for the Inventor API: the definition of a part or assembly document, held in memory.
+using System.Xml.Linq;
+
 namespace Inventor
 {
     internal class ComponentDefinitionObject : PartComponentDefinition, AssemblyComponentDefinition
     {
-        internal readonly ParametersObject ParametersHeld = new ParametersObject();
+        internal ComponentDefinitionObject(DocumentObject document) { Document = document; }
 
+        internal readonly ParametersObject ParameterList = new ParametersObject();
+        internal readonly FeaturesObject FeatureList = new FeaturesObject();
+        internal readonly ComponentOccurrencesObject OccurrenceList = new ComponentOccurrencesObject();
+
+        public Parameters Parameters => ParameterList;
+        public AttributeSets AttributeSets { get; } = new AttributeSetsObject();
+        public BIMComponent BIMComponent { get; } = new BIMComponentObject();
+        public PointClouds PointClouds { get; } = new PointCloudsObject();
+        public ComponentOccurrences Occurrences => OccurrenceList;
+        public object Document { get; }
+        public RepresentationsManager RepresentationsManager { get; } = new RepresentationsManagerObject();
         internal readonly PlanarSketchesObject SketchesHeld = new PlanarSketchesObject();
-
-        public Parameters Parameters => ParametersHeld;
         public PlanarSketches Sketches => SketchesHeld;
+        PartFeatures PartComponentDefinition.Features => FeatureList;
+        AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
+
+        internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
+            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))));
+
+        internal void ReadXml(XElement e)
+        {
+            if (e == null) return;
+            ParameterList.ReadXml(e.Element("Parameters"));
+            FeatureList.ReadXml(e.Element("ClientFeatures"));
+            ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
+            foreach (XElement k in e.Elements("Sketch"))
+                SketchesHeld.Items.Add(new PlanarSketchObject { Name = (string)k.Attribute("Name") });
+        }
     }
 }

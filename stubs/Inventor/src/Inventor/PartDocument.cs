@@ -1,4 +1,5 @@
 // Stand-in for the Inventor API: a part document.
+
 namespace Inventor
 {
     public interface PartDocument : _Document

@@ -3,10 +3,13 @@ namespace Inventor
 {
     internal class PartDocumentObject : DocumentObject, PartDocument
     {
-        internal PartDocumentObject(DocumentsObject owner, string fullFileName) : base(owner, DocumentTypeEnum.kPartDocumentObject, fullFileName)
+        private readonly ComponentDefinitionObject m_definition;
+        internal PartDocumentObject(DocumentsObject owner, string fullFileName)
+            : base(owner, DocumentTypeEnum.kPartDocumentObject, fullFileName)
         {
+            m_definition = new ComponentDefinitionObject(this);
         }
-
-        public PartComponentDefinition ComponentDefinition => Definition;
+        internal override ComponentDefinitionObject Definition => m_definition;
+        public PartComponentDefinition ComponentDefinition => m_definition;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: a 2D sketch of a part or assembly (only its name is kept here).
+// Stand-in for the Inventor API: a planar sketch (part 008 only passes it on).
 namespace Inventor
 {
     public interface PlanarSketch

@@ -1,4 +1,5 @@
-// Stand-in for the Inventor API: one named value of a property set.
+// Stand-in for the Inventor API: one property of a property set.
+
 namespace Inventor
 {
     public interface Property

@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: a named set of properties of a document.
+// Stand-in for the Inventor API: a property set.
 using System.Collections;
 
 namespace Inventor
@@ -6,9 +6,10 @@ namespace Inventor
     public interface PropertySet : IEnumerable
     {
         string Name { get; }
+        string InternalName { get; }
         int Count { get; }
         Property this[object Index] { get; }
-        Property Add(object PropertyValue, object Name = null, object PropId = null);
+        Property Add(object PropValue, object Name = null, object PropId = null);
         void Delete();
     }
 }

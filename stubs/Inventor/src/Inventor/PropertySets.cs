@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: the property sets of a document.
+// Stand-in for the Inventor API: the property sets (iProperties) of a document.
 using System.Collections;
 
 namespace Inventor

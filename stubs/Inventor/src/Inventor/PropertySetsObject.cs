@@ -1,40 +1,41 @@
-// Stand-in for the Inventor API: a document's property sets, kept in memory and in the document's
-// stand-in file form.
+// Stand-in for the Inventor API: a document's property sets, held in memory.
 using System;
 using System.Collections;
-using System.Collections.Generic;
+using System.Xml.Linq;
 
 namespace Inventor
 {
     internal class PropertySetsObject : PropertySets
     {
-        internal readonly List<PropertySetObject> Items = new List<PropertySetObject>();
+        internal readonly NamedItems<PropertySetObject> Items = new NamedItems<PropertySetObject>(s => s.Name);
 
         public int Count => Items.Count;
-
-        /// <summary>By 1-based index or by name; a missing one throws as the API does.</summary>
-        public PropertySet this[object Index]
-        {
-            get
-            {
-                if (Index is int i)
-                    return Items[i - 1];
-                var found = Items.Find(s => s.Name == (string)Index);
-                if (found == null)
-                    throw new ArgumentException("No property set named " + Index + ".");
-                return found;
-            }
-        }
+        public PropertySet this[object Index] => Items.Get(Index);
 
         public PropertySet Add(string Name, object InternalName = null)
         {
-            if (Items.Exists(s => s.Name == Name))
-                throw new ArgumentException("Property set " + Name + " already exists.");
-            var set = new PropertySetObject(this, Name);
-            Items.Add(set);
-            return set;
+            if (Items.Find(Name) != null)
+                throw new ArgumentException("Property set " + Name + " already exists");
+            var s = new PropertySetObject(this, Name, InternalName as string ?? Guid.NewGuid().ToString("B"));
+            Items.Items.Add(s);
+            return s;
         }
 
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
+
+        internal XElement ToXml()
+        {
+            var e = new XElement("PropertySets");
+            foreach (var s in Items.Items)
+                e.Add(s.ToXml());
+            return e;
+        }
+
+        internal void ReadXml(XElement e)
+        {
+            if (e == null) return;
+            foreach (var x in e.Elements("PropertySet"))
+                ((PropertySetObject)Add((string)x.Attribute("Name"), (string)x.Attribute("InternalName"))).ReadXml(x);
+        }
     }
 }

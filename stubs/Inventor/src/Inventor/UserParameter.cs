@@ -1,4 +1,5 @@
-// Stand-in for the Inventor API: a parameter the user added to a model.
+// Stand-in for the Inventor API: a user parameter.
+
 namespace Inventor
 {
     public interface UserParameter : Parameter

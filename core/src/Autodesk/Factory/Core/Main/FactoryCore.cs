@@ -1,7 +1,11 @@
+// The product's own core entry point (missing from the sources), written from its callers: the host
+// (the add-in, or a program) hands it the Inventor application when it starts; the rest read it here.
+using Autodesk.Factory.Core.AssetService.Objects;
+
 namespace Autodesk.Factory.Core.Main
 {
     /// <summary>The product's shared services.</summary>
-    public static class FactoryCore
+    public static partial class FactoryCore
     {
         private static IDialogService s_dialogService;
 
@@ -13,7 +17,24 @@ namespace Autodesk.Factory.Core.Main
             set { s_dialogService = value; }
         }
 
-        /// <summary>The Inventor server the host runs in (null outside one).</summary>
-        public static Inventor.InventorServerObject InventorServerObject { get; set; }
+        public static Inventor.Application InventorApplication { get; set; }
+
+        /// <summary>The server object of the host (null outside one); the application when none was set apart.</summary>
+        public static Inventor.InventorServerObject InventorServerObject
+        {
+            get => s_serverObject ?? InventorApplication;
+            set => s_serverObject = value;
+        }
+        private static Inventor.InventorServerObject s_serverObject;
+
+        public static AssetDataService AssetDataService { get; set; } = new AssetDataService();
+
+        public static Messenger Messenger { get; } = new Messenger();
+
+        /// <summary>The version of this code, written into the families it publishes.</summary>
+        public static int CurrentCodeVersion => 1;
+
+        /// <summary>The oldest code version that can read the files this code writes.</summary>
+        public static int CurrentFileFormatVersion => 1;
     }
 }

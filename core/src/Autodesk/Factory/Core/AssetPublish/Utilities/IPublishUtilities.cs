@@ -6,7 +6,7 @@ namespace Autodesk.Factory.Core.AssetPublish.Utilities
 {
     /// <summary>The host-side steps of publishing an asset from a model document: what the document
     /// carries for the asset (type, descriptor, variants, properties, sketch), copying it into the
-    /// family folder and writing the published copy.</summary>
+    /// family folder and writing the published copy (the host add-in implements it).</summary>
     public interface IPublishUtilities
     {
         void AddInventorServerObject(Inventor.InventorServerObject inventorServer);
@@ -19,6 +19,7 @@ namespace Autodesk.Factory.Core.AssetPublish.Utilities
         bool UploadToVault(string fullFileName);
         bool AddVariantDataToFamily(Inventor.Document document, Family family);
         bool AddRenamedParameterDataToFamily(Inventor.Document document, Family family);
+        bool GenerateDWF(Inventor.Document document, string dwfFileFullName);
         string Get2dAssetVariantOutputDwgFilePath(string strFamilyFolder, string strFamilyName, string variantName);
         string Get2dAssetOutputDwgFilePath(string strFamilyFolder, string strFamilyName);
         void DeleteUnwantedFiles(string mgdAssetFolder);

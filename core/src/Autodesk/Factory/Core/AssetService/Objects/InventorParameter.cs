@@ -1,10 +1,14 @@
+// The product's own record of an Inventor parameter handed to the asset properties dialog (missing from the sources).
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
-    /// <summary>A parameter of a family's model: name, expression and units.</summary>
     public class InventorParameter
     {
-        public string Name { get; set; }
-        public string Expression { get; set; }
-        public string Units { get; set; }
+        public string ParameterName { get; set; }
+        public string ParameterValue { get; set; }
+        public string ParameterExpression { get; set; }
+        public string ParameterUnitsType { get; set; }
+        public string FactoryName { get; set; }
+        /// <summary>The parameter's unit kind as text (for example "Length"), or a column kind name.</summary>
+        public string ParameterType { get; set; }
     }
 }

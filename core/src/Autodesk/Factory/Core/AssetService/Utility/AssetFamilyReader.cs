@@ -34,7 +34,7 @@ namespace Autodesk.Factory.Core.AssetService.Utility
                     : ((AssemblyDocument)document).ComponentDefinition;
                 family.FamilyParameters = new Collection<InventorParameter>();
                 foreach (Parameter parameter in definition.Parameters)
-                    family.FamilyParameters.Add(new InventorParameter { Name = parameter.Name, Expression = parameter.Expression, Units = parameter.Units as string });
+                    family.FamilyParameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string });
             }
             finally
             {

@@ -22,7 +22,7 @@ namespace Autodesk.Factory.Core.AssetVariant.Utilities
             {
                 if (Regex.IsMatch(parameter.Name, @"^d\d+$"))
                     continue;
-                parameters.Add(new InventorParameter { Name = parameter.Name, Expression = parameter.Expression, Units = parameter.Units as string });
+                parameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string });
                 found = true;
             }
             return found;
