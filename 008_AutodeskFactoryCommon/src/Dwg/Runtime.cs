@@ -1,13 +1,11 @@
 namespace Autodesk.Factory.Common.Dwg
 {
     /// <summary>
-    /// Start of the drawing-database runtime for the factory's DWG work (Global.InitializeAcDbMgd).
-    /// The database here is in memory and needs no start-up, so there is nothing to do.
+    /// Start of the drawing-database runtime for the factory's DWG work (Global.InitializeAcDbMgd):
+    /// the same start as the programs' ApplicationServices.InitializeAcDbMgd.
     /// </summary>
     internal static class Runtime
     {
-        internal static void InitializeAcDbMgd()
-        {
-        }
+        internal static void InitializeAcDbMgd() => ApplicationServices.InitializeAcDbMgd();
     }
 }
