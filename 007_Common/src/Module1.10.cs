@@ -1059,7 +1059,7 @@ internal unsafe partial class Module1
 
 	internal static Factory.DataObjectTypeEnum GetInsertPointObjectType(CInsertPointGraphicsObject* a)
 	{
-		return mwi;
+		return (Factory.DataObjectTypeEnum)mwi;
 	}
 
 	internal static void DisposeInsertPointGraphics(CInsertPointGraphicsObject* a)
@@ -1069,7 +1069,7 @@ internal unsafe partial class Module1
 
 	internal static Factory.DataObjectTypeEnum GetPivotObjectType(CPivotGraphicsObject* a)
 	{
-		return mwg;
+		return (Factory.DataObjectTypeEnum)mwg;
 	}
 
 	internal static void DisposePivotGraphics(CPivotGraphicsObject* a)
@@ -1090,7 +1090,7 @@ internal unsafe partial class Module1
 
 	internal static Factory.DataObjectTypeEnum GetConnectorObjectType(CConnectorGraphicsObject* a)
 	{
-		return mwe;
+		return (Factory.DataObjectTypeEnum)mwe;
 	}
 
 	internal static void DisposeConnectorGraphics(CConnectorGraphicsObject* a)
@@ -1100,7 +1100,7 @@ internal unsafe partial class Module1
 
 	internal static Factory.DataObjectTypeEnum GetPointCloudObjectType(CPointCloudAccessPointGraphicsObject* a)
 	{
-		return mwa;
+		return (Factory.DataObjectTypeEnum)mwa;
 	}
 
 	internal static void DisposePointCloudGraphics(CPointCloudAccessPointGraphicsObject* a)

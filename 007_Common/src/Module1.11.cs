@@ -13,7 +13,6 @@ internal partial class Module1
 {
 private const int S_OK = 0;
 private const int S_FALSE = 1;
-private const int E_POINTER = unchecked((int)0x80004003);
 private const int E_NOINTERFACE = unchecked((int)0x80004002);
 private const int E_INVALIDARG = unchecked((int)0x80070057);
 

@@ -912,7 +912,7 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static unsafe Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor GetFactoryLayerColor(pr* a)
     {
-        nint value = new nint(*(long*)a);
+        nint value = (nint)(*(long*)a);
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
         return (Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor)gchandle.Target;
     }
@@ -924,7 +924,7 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static unsafe Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor TryGetFactoryLayerColor(pr* a)
     {
-        nint value = new nint(*(long*)a);
+        nint value = (nint)(*(long*)a);
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
         return (Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor)gchandle.Target;
     }
@@ -936,7 +936,7 @@ internal partial class Module1
     internal static unsafe pr* AssignLayerColorHandle(pr* a, pr* r)
     {
         Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor t = TryGetFactoryLayerColor(r);
-        nint value = new nint(*(long*)a);
+        nint value = (nint)(*(long*)a);
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
         gchandle.Target = t;
         return a;
@@ -946,7 +946,7 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe pr* SetLayerColorTarget(pr* a, Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor t)
     {
-        nint value = new nint(*(long*)a);
+        nint value = (nint)(*(long*)a);
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
         gchandle.Target = t;
         return a;
@@ -960,7 +960,7 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe void FreeLayerColorHandle(pr* a)
     {
-        nint value = new nint(*(long*)a);
+        nint value = (nint)(*(long*)a);
         ((System.Runtime.InteropServices.GCHandle)value).Free();
         *(long*)a = 0L;
     }
