@@ -346,7 +346,6 @@ internal struct CWorkAxisSnapFactory { }
 internal struct CWorkPointSnap { }
 internal struct CWorkPointSnapFactory { }
 internal struct CWorldSpaceDistanceCalculator { }
-internal struct CXMLNode { }
 internal struct CXYPlaneDistanceCalculator { }
 internal struct Camera { }
 internal struct Circle { }
