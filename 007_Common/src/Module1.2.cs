@@ -910,11 +910,11 @@ internal partial class Module1
     /// the managed layer colour, or null when the handle was allocated with no target.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor GetFactoryLayerColor(pr* a)
+    internal static unsafe Autodesk.Factory.Core.Data.FactoryDataModel.Entities.FactoryLayerColor GetFactoryLayerColor(pr* a)
     {
         nint value = (nint)(*(long*)a);
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
-        return (Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor)gchandle.Target;
+        return (Autodesk.Factory.Core.Data.FactoryDataModel.Entities.FactoryLayerColor)gchandle.Target;
     }
 
     /// <summary>
@@ -922,11 +922,11 @@ internal partial class Module1
     /// that a null Target selects their fallback values.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor TryGetFactoryLayerColor(pr* a)
+    internal static unsafe Autodesk.Factory.Core.Data.FactoryDataModel.Entities.FactoryLayerColor TryGetFactoryLayerColor(pr* a)
     {
         nint value = (nint)(*(long*)a);
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
-        return (Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor)gchandle.Target;
+        return (Autodesk.Factory.Core.Data.FactoryDataModel.Entities.FactoryLayerColor)gchandle.Target;
     }
 
     /// <summary>
@@ -935,7 +935,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe pr* AssignLayerColorHandle(pr* a, pr* r)
     {
-        Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor t = TryGetFactoryLayerColor(r);
+        Autodesk.Factory.Core.Data.FactoryDataModel.Entities.FactoryLayerColor t = TryGetFactoryLayerColor(r);
         nint value = (nint)(*(long*)a);
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
         gchandle.Target = t;
@@ -944,7 +944,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe pr* SetLayerColorTarget(pr* a, Autodesk.Factory.Core.Data.AssetService.Objects.FactoryLayerColor t)
+    internal static unsafe pr* SetLayerColorTarget(pr* a, Autodesk.Factory.Core.Data.FactoryDataModel.Entities.FactoryLayerColor t)
     {
         nint value = (nint)(*(long*)a);
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;

@@ -4,32 +4,7 @@ using System.Security.Cryptography;
 
 using System.Windows;
 
-using Autodesk.Factory.ClientUtils;
-using Autodesk.Factory.AutoCAD.Core;
-using Autodesk.Factory.Interop.Core;
-using Autodesk.Factory.AutoCAD.Database;
-using Autodesk.Factory.Core.AssetBrowser;
-using Autodesk.Factory.Core.Data;
-using Autodesk.Factory.Core.DataObjects;
-using Autodesk.Factory.Core.Model;
-using Autodesk.Factory.Core.Preferences;
-using Autodesk.Factory.Core.Properties;
-using Autodesk.Factory.Core.Transient;
-using Autodesk.Factory.Core.Utilities;
-using Autodesk.Factory.Core.Vault;
-using Autodesk.Factory.Core.XML;
-using Autodesk.Factory.Core.XMLData;
-using Autodesk.Factory.Core;
-using Autodesk.Factory.FormFactoryAssetAssigner;
-using Autodesk.Factory.FactoryApiCurrency;
-using Autodesk.Factory.FactoryHost;
-using Autodesk.Factory.Interop;
-using Autodesk.Factory.Server.Storage;
-using Autodesk.Factory.Utils;
-using Autodesk.Factory.Web.Storage;
 
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 
 internal partial class Module1
 {
