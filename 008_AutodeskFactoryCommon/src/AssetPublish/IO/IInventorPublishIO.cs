@@ -311,7 +311,7 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
                                 InstanceEditor = context.PublishInput.InstanceEditor
                             };
 
-            family.Unit = DocumentUtils.GetAssetUnitType(Document);
+            family.Unit = (UnitType)DocumentUtils.GetAssetUnitType(Document);
 
             string tempFullFileName = string.Empty;
             string thumbnailFileName = string.Empty;

@@ -19,6 +19,9 @@ namespace Inventor
 
         public DocumentTypeEnum DocumentType { get; }
         public string FullFileName { get; private set; }
+        public ReferencedOLEFileDescriptors ReferencedOLEFileDescriptors => m_oleLinks;
+
+        private readonly ReferencedOLEFileDescriptorsObject m_oleLinks = new ReferencedOLEFileDescriptorsObject();
 
         public void SaveAs(string FileName, bool SaveCopyAs)
         {
@@ -36,7 +39,8 @@ namespace Inventor
         }
 
         /// <summary>The document in the stand-in's file form.</summary>
-        internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType), ContentXml());
+        internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType), ContentXml(),
+            m_oleLinks.Items.ConvertAll(l => new XElement("OLELink", new XAttribute("FullFileName", l.FullFileName), new XAttribute("DisplayName", l.DisplayName ?? ""))));
 
         internal static DocumentObject Read(DocumentsObject owner, string fullFileName)
         {
@@ -46,6 +50,8 @@ namespace Inventor
             var type = (DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), (string)root.Attribute("Type"));
             var doc = New(owner, type, fullFileName);
             doc.ReadContent(root);
+            foreach (XElement l in root.Elements("OLELink"))
+                doc.m_oleLinks.Items.Add(new ReferencedOLEFileDescriptorObject { FullFileName = (string)l.Attribute("FullFileName"), DisplayName = (string)l.Attribute("DisplayName") });
             return doc;
         }
     }

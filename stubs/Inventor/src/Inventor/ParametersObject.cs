@@ -62,6 +62,8 @@ namespace Inventor
             UserParameter UserParameters.this[object Index] => Get(Index);
             public ModelParameter AddByValue(object Value, object UnitsSpecifier, string Name = "") => m_all.AddParameter(Name, Value, UnitsSpecifier, false);
             public UserParameter AddByValue(string Name, object Value, object UnitsSpecifier) => m_all.AddParameter(Name, Value, UnitsSpecifier, true);
+            /// <summary>The expression is kept as text (the stand-in evaluates none).</summary>
+            public UserParameter AddByExpression(string Name, string Expression, object UnitsSpecifier) => m_all.AddParameter(Name, Expression, UnitsSpecifier, true);
             public IEnumerator GetEnumerator() => Mine.GetEnumerator();
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: a definition's sketches.
+// Stand-in for the Inventor API: the sketches of a component definition.
 using System.Collections;
 
 namespace Inventor
@@ -6,5 +6,7 @@ namespace Inventor
     public interface PlanarSketches : IEnumerable
     {
         int Count { get; }
+        PlanarSketch this[object Index] { get; }
+        PlanarSketch Add(object PlanarEntity, bool UseFaceEdges = false);
     }
 }

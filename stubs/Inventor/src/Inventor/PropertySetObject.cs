@@ -20,7 +20,7 @@ namespace Inventor
         public int Count => Items.Count;
         public Property this[object Index] => Items.Get(Index);
 
-        public Property Add(object PropValue, object Name, object PropId)
+        public Property Add(object PropValue, object Name = null, object PropId = null)
         {
             string name = Name as string;
             if (string.IsNullOrEmpty(name) || Items.Find(name) != null)

@@ -16,7 +16,7 @@ namespace Inventor
         public LevelOfDetailRepresentation ActiveLevelOfDetailRepresentation => m_master;
 
         private class Master : DesignViewRepresentation, PositionalRepresentation, LevelOfDetailRepresentation,
-            DesignViewRepresentations, PositionalRepresentations, LevelOfDetailRepresentations, PlanarSketches
+            DesignViewRepresentations, PositionalRepresentations, LevelOfDetailRepresentations
         {
             public string Name => "Master";
             public DesignViewTypeEnum DesignViewType => DesignViewTypeEnum.kMasterDesignViewType;

@@ -1,14 +1,20 @@
-// The product's own 2D DWG publish options (missing from the sources), written from its callers.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
 
 namespace Autodesk.Factory.Core.Dwg
 {
+    /// <summary>What a 2D (DWG) asset drawing is made from and where it goes: the model, the view and
+    /// annotation settings, and the variant's base file name (the drawing, trace and exit status are
+    /// written beside it).</summary>
     public class Publish2dDWGOptions
     {
         public string AssetFamilyFolder { get; set; }
         public string AssetName { get; set; }
         public string AssetModelFileName { get; set; }
+        public string AssetVariantName { get; set; }
+        public string AssetVariantBaseFileName { get; set; }
         /// <summary>True for a publish, false for a preview.</summary>
         public bool AssetPublishing { get; set; }
         public Guid FamilyId { get; set; }
@@ -26,6 +32,13 @@ namespace Autodesk.Factory.Core.Dwg
         public int VariantIndex { get; set; }
         public string VariantName { get; set; }
         public string VariantBlockName { get; set; }
+        [XmlIgnore]
         public Dictionary<string, object> VariantParameters { get; set; }
+
+        public static Publish2dDWGOptions Load2dDwgOptionsFromXml(string fileName)
+        {
+            using (var stream = File.OpenRead(fileName))
+                return (Publish2dDWGOptions)new XmlSerializer(typeof(Publish2dDWGOptions)).Deserialize(stream);
+        }
     }
 }

@@ -1,10 +1,10 @@
-// The product's own dialog service contract (missing from the sources), from its callers.
 using System.Windows;
 
 namespace Autodesk.Factory.Core.Main
 {
+    /// <summary>Shows the product's messages to the user.</summary>
     public interface IDialogService
     {
-        MessageBoxResult ShowMessageBox(object owner, string message, string caption, MessageBoxButton buttons, MessageBoxImage image);
+        MessageBoxResult ShowMessageBox(object owner, string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon);
     }
 }

@@ -1,17 +1,23 @@
-// The product's own operation timer (missing from the sources), written from its callers.
 using System;
 using System.Diagnostics;
 
 namespace Autodesk.Factory.Core.Misc
 {
-    /// <summary>Writes how long the operation took to the trace log when disposed.</summary>
+    /// <summary>Traces how long the operation named at construction took, when disposed.</summary>
     public sealed class OperationTimer : IDisposable
     {
-        private readonly string m_name;
+        private readonly string m_operation;
         private readonly Stopwatch m_watch = Stopwatch.StartNew();
 
-        public OperationTimer(string name) { m_name = name; }
+        public OperationTimer(string operation)
+        {
+            m_operation = operation;
+        }
 
-        public void Dispose() => Trace.WriteLine(m_name + ": " + m_watch.ElapsedMilliseconds + " ms");
+        public void Dispose()
+        {
+            m_watch.Stop();
+            Trace.WriteLine(string.Format("{0}: {1} ms", m_operation, m_watch.ElapsedMilliseconds));
+        }
     }
 }

@@ -5,6 +5,7 @@ namespace Autodesk.Factory.Core.AssetService.Objects
     {
         public string ParameterName { get; set; }
         public string ParameterValue { get; set; }
+        public string ParameterExpression { get; set; }
         public string ParameterUnitsType { get; set; }
         public string FactoryName { get; set; }
         /// <summary>The parameter's unit kind as text (for example "Length"), or a column kind name.</summary>

@@ -1,32 +1,36 @@
-// The product's own family file writer (missing from the sources), written from its callers.
 using System;
-using System.Globalization;
-using System.Linq;
-using System.Xml.Linq;
+using System.Diagnostics;
+using System.IO;
 using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Utils;
 
 namespace Autodesk.Factory.Core.AssetService.Utility
 {
-    /// <summary>Writes a family's description (family.xml): ids, names, files, versions, variants.</summary>
-    public static class FamilySerializer
+    /// <summary>Reads and writes Family.xml files.</summary>
+    public class FamilySerializer
     {
-        public static void SaveFamilyToXml(Family family, string filePath)
+        /// <summary>The family in the file, with FilePath and DirectoryPath set; null when the file is missing or unreadable.</summary>
+        public static Family LoadFromFamilyXml(string familyXmlPath)
         {
-            var root = new XElement("Family",
-                new XAttribute("Id", family.Id),
-                new XElement("Name", family.Name ?? string.Empty),
-                new XElement("DisplayName", family.DisplayName ?? string.Empty),
-                new XElement("Version", family.Version ?? string.Empty),
-                new XElement("Thumbnail", family.Thumbnail ?? string.Empty),
-                new XElement("Component", family.Component ?? string.Empty),
-                new XElement("Unit", family.Unit),
-                new XElement("SavedByVersion", family.SavedByVersionEnum),
-                new XElement("ConsumableByVersion", family.ConsumableByVersionEnum),
-                new XElement("InstanceEditor", family.InstanceEditor ?? string.Empty),
-                new XElement("Variants", family.Variants.Select(v => new XElement("Variant",
-                    new XAttribute("Name", v.VariantName ?? string.Empty),
-                    v.Parameters.Select(p => new XElement("Parameter", new XAttribute("Name", p.Key), Convert.ToString(p.Value, CultureInfo.InvariantCulture)))))));
-            root.Save(filePath);
+            if (!File.Exists(familyXmlPath))
+                return null;
+            try
+            {
+                Family family = SerializableUtil.Load<Family>(familyXmlPath);
+                family.FilePath = Path.GetFullPath(familyXmlPath);
+                family.DirectoryPath = Path.GetDirectoryName(family.FilePath);
+                return family;
+            }
+            catch (InvalidOperationException ex)
+            {
+                Trace.WriteLine("Cannot read " + familyXmlPath + ": " + ex.Message);
+                return null;
+            }
+        }
+
+        public static void SaveFamilyToXml(Family family, string familyXmlPath)
+        {
+            SerializableUtil.Save(family, familyXmlPath);
         }
     }
 }

@@ -101,7 +101,7 @@ namespace Autodesk.Factory.Core.AssetVariant.Utilities
                     if (p == null || (keyOnly && !IsFactoryKey(p)) || UnitKind(p) != "Length")
                         continue;
                     if (double.TryParse(Convert.ToString(variant.Parameters[name], CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out double v))
-                        variant.Parameters[name] = document.UnitsOfMeasure.GetValueFromExpression(v.ToString("R", CultureInfo.InvariantCulture), Inventor.UnitsTypeEnum.kDefaultDisplayLengthUnits);
+                        variant.Parameters[name] = Convert.ToString(document.UnitsOfMeasure.GetValueFromExpression(v.ToString("R", CultureInfo.InvariantCulture), Inventor.UnitsTypeEnum.kDefaultDisplayLengthUnits), CultureInfo.InvariantCulture);
                 }
             }
         }
