@@ -22,6 +22,23 @@ namespace Factory.Tests.Part008
             public DocumentDescriptor ReferencedDocumentDescriptor => null;
             public bool Suppressed => false;
             public ComponentDefinition Definition => null;
+            // Members part 003 added to the stand-in's interfaces; these doubles do not need them.
+            public Matrix Transformation { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+            public bool IsPatternElement => false;
+            public DocumentTypeEnum DefinitionDocumentType => DocumentTypeEnum.kUnknownDocumentObject;
+            public AssemblyComponentDefinition Parent => null;
+            public Box RangeBox => null;
+            public void Delete() => throw new NotSupportedException();
+            public void Replace(string FileName, bool ReplaceAll) => throw new NotSupportedException();
+            public string SourceFullFileName => Name + ".rcp";
+            public bool Visible { get; set; } = true;
+            public double Scale { get; set; } = 1.0;
+            public double UnitsFactor => 1.0;
+            public int Density { get; set; }
+            public Matrix Transform { get; set; }
+            public PointCloudRegions Regions => null;
+            public PointCloudScans Scans => null;
+            public void Delete(bool RetainDependents) => throw new NotSupportedException();
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,6 +18,7 @@ namespace Factory.Tests.Part008
             public int Count => m_items.Count;
             public ComponentOccurrence this[int index] => m_items[index - 1];
             public IEnumerator GetEnumerator() => m_items.GetEnumerator();
+            public ComponentOccurrence Add(string FullDocumentName, Matrix Position) => throw new NotSupportedException();
         }
 
         private sealed class Occurrence : ComponentOccurrence
@@ -28,6 +30,14 @@ namespace Factory.Tests.Part008
             public bool Suppressed => false;
             public ComponentDefinition Definition => null;
             public AttributeSets AttributeSets => null;
+            // Members part 003 added to the stand-in's interfaces; these doubles do not need them.
+            public Matrix Transformation { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+            public bool IsPatternElement => false;
+            public DocumentTypeEnum DefinitionDocumentType => DocumentTypeEnum.kUnknownDocumentObject;
+            public AssemblyComponentDefinition Parent => null;
+            public Box RangeBox => null;
+            public void Delete() => throw new NotSupportedException();
+            public void Replace(string FileName, bool ReplaceAll) => throw new NotSupportedException();
         }
 
         [Theory]

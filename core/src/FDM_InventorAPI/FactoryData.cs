@@ -85,6 +85,12 @@ namespace FDM_InventorAPI
             return GetInstanceValue(occurrence, "VariantID") ?? string.Empty;
         }
 
+        /// <summary>The layer stored in the instance data; empty when none is stored.</summary>
+        public static string GetLayerName(ComponentOccurrence occurrence)
+        {
+            return GetInstanceValue(occurrence, "LayerName") ?? string.Empty;
+        }
+
         public static List<AssetKeyParameter> GetAssetKeyParameterList(ComponentOccurrence occurrence)
         {
             return Deserialize<List<AssetKeyParameter>>(GetInstanceValue(occurrence, "KeyParameters")) ?? new List<AssetKeyParameter>();

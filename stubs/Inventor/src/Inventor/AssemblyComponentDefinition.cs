@@ -2,7 +2,7 @@
 
 namespace Inventor
 {
-    public interface AssemblyComponentDefinition : ComponentDefinition
+    public partial interface AssemblyComponentDefinition : ComponentDefinition
     {
         AssemblyFeatures Features { get; }
     }

@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace Inventor
 {
-    public interface AttributeSet : IEnumerable
+    public partial interface AttributeSet : IEnumerable
     {
         string Name { get; }
         int Count { get; }

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 
 namespace Inventor
 {
-    internal class AttributeSetObject : AttributeSet
+    internal partial class AttributeSetObject : AttributeSet
     {
         private readonly AttributeSetsObject m_owner;
         internal readonly NamedItems<AttributeObject> Items = new NamedItems<AttributeObject>(a => a.Name);

@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace Inventor
 {
-    public interface AttributeSets : IEnumerable
+    public partial interface AttributeSets : IEnumerable
     {
         int Count { get; }
         AttributeSet this[object Index] { get; }

@@ -5,7 +5,7 @@ using System.Xml.Linq;
 
 namespace Inventor
 {
-    internal class AttributeSetsObject : AttributeSets
+    internal partial class AttributeSetsObject : AttributeSets
     {
         internal readonly NamedItems<AttributeSetObject> Items = new NamedItems<AttributeSetObject>(s => s.Name);
 

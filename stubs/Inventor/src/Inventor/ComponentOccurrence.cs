@@ -2,7 +2,7 @@
 
 namespace Inventor
 {
-    public interface ComponentOccurrence
+    public partial interface ComponentOccurrence
     {
         string Name { get; set; }
         ComponentOccurrencesEnumerator OccurrencePath { get; }

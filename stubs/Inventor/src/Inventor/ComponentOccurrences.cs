@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace Inventor
 {
-    public interface ComponentOccurrences : IEnumerable
+    public partial interface ComponentOccurrences : IEnumerable
     {
         int Count { get; }
         ComponentOccurrence this[int Index] { get; }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Inventor
 {
-    internal class ComponentOccurrencesObject : ComponentOccurrences, ComponentOccurrencesEnumerator
+    internal partial class ComponentOccurrencesObject : ComponentOccurrences, ComponentOccurrencesEnumerator
     {
         internal readonly List<ComponentOccurrence> Items = new List<ComponentOccurrence>();
         public int Count => Items.Count;

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the server application object (no Inventor server here).
 namespace Inventor
 {
-    public interface InventorServerObject
+    public partial interface InventorServerObject
     {
         Documents Documents { get; }
         ApplicationAddIns ApplicationAddIns { get; }

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: a transformation matrix (part 008 only passes it on).
 namespace Inventor
 {
-    public interface Matrix
+    public partial interface Matrix
     {
     }
 }

@@ -2,7 +2,7 @@
 
 namespace Inventor
 {
-    public interface PointCloud
+    public partial interface PointCloud
     {
         string Name { get; }
         AttributeSets AttributeSets { get; }

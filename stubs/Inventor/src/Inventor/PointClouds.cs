@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace Inventor
 {
-    public interface PointClouds : IEnumerable
+    public partial interface PointClouds : IEnumerable
     {
         int Count { get; }
     }

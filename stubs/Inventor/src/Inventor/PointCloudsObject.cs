@@ -1,11 +1,13 @@
-// Stand-in for the Inventor API: a definition's point clouds (the stand-in holds none).
+// Stand-in for the Inventor API: a definition's point clouds (attached with Add, part 003).
 using System.Collections;
+using System.Collections.Generic;
 
 namespace Inventor
 {
-    internal class PointCloudsObject : PointClouds
+    internal partial class PointCloudsObject : PointClouds
     {
-        public int Count => 0;
-        public IEnumerator GetEnumerator() => new object[0].GetEnumerator();
+        internal readonly List<PointCloud> Items = new List<PointCloud>();
+        public int Count => Items.Count;
+        public IEnumerator GetEnumerator() => Items.ToArray().GetEnumerator();
     }
 }

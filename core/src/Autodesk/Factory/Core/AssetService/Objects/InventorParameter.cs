@@ -1,7 +1,7 @@
 // The product's own record of an Inventor parameter handed to the asset properties dialog (missing from the sources).
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
-    public class InventorParameter
+    public partial class InventorParameter
     {
         public string ParameterName { get; set; }
         public string ParameterValue { get; set; }

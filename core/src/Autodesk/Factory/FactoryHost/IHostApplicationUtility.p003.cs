@@ -1,0 +1,9 @@
+// The product's own host application contract: what part 003 asks of it (missing from the sources).
+namespace Autodesk.Factory.FactoryHost
+{
+    public partial interface IHostApplicationUtility
+    {
+        /// <summary>Creates (and saves) an empty layout file at that path; gives the host's document.</summary>
+        object CreateLayoutFile(string filePath, string templateFilePath, bool visible);
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: the accessor form of the item look-up (part 003).
+namespace Inventor
+{
+    public partial interface AttributeSet
+    {
+        Attribute get_Item(string AttributeName);
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: the accessor form of the item look-up (part 003).
+namespace Inventor
+{
+    internal partial class AttributeSetsObject
+    {
+        public AttributeSet get_Item(string AttributeSetName) => Items.Get(AttributeSetName);
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Inventor API: occurrence members that part 003 uses.
+namespace Inventor
+{
+    public partial interface ComponentOccurrence
+    {
+        Matrix Transformation { get; set; }
+        bool IsPatternElement { get; }
+        DocumentTypeEnum DefinitionDocumentType { get; }
+        AssemblyComponentDefinition Parent { get; }
+        Box RangeBox { get; }
+        void Delete();
+        void Replace(string FileName, bool ReplaceAll);
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: the server that holds the documents (part 003).
+namespace Inventor
+{
+    internal partial class DocumentsObject
+    {
+        internal InventorServerClass Application;
+    }
+}

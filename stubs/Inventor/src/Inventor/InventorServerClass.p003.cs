@@ -1,0 +1,15 @@
+// Stand-in for the Inventor API: transient geometry and the design project manager (part 003); the documents know
+// the server so definitions can name their application.
+namespace Inventor
+{
+    public partial class InventorServerClass
+    {
+        private readonly TransientGeometryObject m_transientGeometry = new TransientGeometryObject();
+        private readonly DesignProjectManagerObject m_designProjectManager = new DesignProjectManagerObject();
+
+        public InventorServerClass() { m_documents.Application = this; }
+
+        public virtual TransientGeometry TransientGeometry => m_transientGeometry;
+        public virtual DesignProjectManager DesignProjectManager => m_designProjectManager;
+    }
+}

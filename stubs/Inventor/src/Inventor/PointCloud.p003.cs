@@ -1,0 +1,16 @@
+// Stand-in for the Inventor API: point cloud members that part 003 uses.
+namespace Inventor
+{
+    public partial interface PointCloud
+    {
+        string SourceFullFileName { get; }
+        bool Visible { get; set; }
+        double Scale { get; set; }
+        double UnitsFactor { get; }
+        int Density { get; set; }
+        Matrix Transform { get; set; }
+        PointCloudRegions Regions { get; }
+        PointCloudScans Scans { get; }
+        void Delete(bool RetainDependents);
+    }
+}
