@@ -8,7 +8,6 @@ using Autodesk.Factory.Core.Data.Exceptions;
 using Autodesk.Factory.Core.Main;
 using Autodesk.Factory.Core.Data.Interfaces;
 using System.Globalization;
-using FactoryCommonUtility = Autodesk.Factory.Core.Utilities.Common;
 using Autodesk.Factory.Core.DataModel;
 using System.IO;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
@@ -26,6 +25,7 @@ using File = System.IO.File;
 
 namespace Autodesk.Factory.InventorFDMUtility
 {
+    using FactoryCommonUtility = Autodesk.Factory.Core.Utilities.Common;
     /// <summary>
     /// This class implements the IFactoryModelUtility interface as a way to manage 
     /// the Inventor Factory Data Model. It encapsulates and behind the scenes actually

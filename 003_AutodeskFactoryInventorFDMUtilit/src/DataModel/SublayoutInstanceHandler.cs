@@ -8,12 +8,12 @@ using Autodesk.Factory.Core.Misc;
 using Autodesk.Factory.FactoryHost;
 using System.Collections.Generic;
 using Inventor;
-using FactoryCommonUtility = Autodesk.Factory.Core.Utilities.Common;
 using File = System.IO.File;
 using Path = System.IO.Path;
 
 namespace Autodesk.Factory.InventorFDMUtility.DataModel
 {
+    using FactoryCommonUtility = Autodesk.Factory.Core.Utilities.Common;
     public class SublayoutInstanceHandler : InventorEntityHandlerBase<FactorySublayoutInstanceModel>
     {
         #region - InventorEntityHandlerBase class routines -
