@@ -13,39 +13,29 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 
 using Autodesk.Factory.Core.Data;
-using Autodesk.Factory.Core.Data.DataModel;
 using Autodesk.Factory.Core.Data.Exceptions;
 using Autodesk.Factory.Core.Data.Interfaces;
 
 
 using Autodesk.Factory.Core.Misc;
 using Autodesk.Factory.Core.DataModel;
-using Autodesk.Factory.Core.Tools;
-using Autodesk.Factory.Core.DataTypes;
 
-using Autodesk.Factory.Core.DataModel.Sync;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.DataManagement;
 
 using Autodesk.Factory.Core.Data.FactoryDataModel;
-using Autodesk.Factory.Core.Data.FactoryDataModel.Constants;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 
 using Autodesk.Factory.Core.FDMUtils;
-using Autodesk.Factory.AutoCAD.Core.Data;
 using Autodesk.Factory.AutoCAD.Core.Utilities;
 
-using Autodesk.Factory.AutoCAD.Core.Graphics;
 using Autodesk.Factory.Models.API;
 
 using Autodesk.Factory.AutoCAD.Utilities;
-using Autodesk.Factory.AutoCAD.Domain;
 
 using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.Core.Settings;
-using Autodesk.Factory.Core.FileManagementSystem.API;
 using Autodesk.Factory.AutoCAD.Core;
-using Autodesk.Factory.Core.AssetInstance.Property.XmlSerialization;
 using Autodesk.Factory.Core.AssetInstance;
 using Autodesk.Factory.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.DatabaseServices;

@@ -4,7 +4,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Factory.AutoCAD.Core.DwgResources;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Utils;
-using Autodesk.Factory.Utils.AssetLibrary;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 
 namespace Autodesk.Factory.DwgUtils

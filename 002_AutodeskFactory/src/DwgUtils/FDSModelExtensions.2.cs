@@ -11,7 +11,6 @@ using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Models;
-using Autodesk.Factory.Models.Extensions;
 using Point3D = System.Windows.Media.Media3D.Point3D;
 using Size3D = System.Windows.Media.Media3D.Size3D;
 

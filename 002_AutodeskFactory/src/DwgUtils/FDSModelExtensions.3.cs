@@ -3,7 +3,6 @@ using Autodesk.Factory.AutoCAD.Core;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.AutoCAD.Models;
 using Autodesk.Factory.Common.Dwg;
-using Autodesk.Factory.Common.UnitConversion;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Utils;
 using System;

@@ -12,6 +12,7 @@ using Autodesk.Factory.AutoCAD.Models;
 using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Models.RealDWG.Core;
+using Operation = Autodesk.Factory.AutoCAD.Models.Operation;
 
 #pragma warning disable 1591
 namespace Autodesk.Factory.DwgUtils

@@ -13,7 +13,7 @@ namespace Autodesk.Factory.AutoCAD.Models
         public ObjectId Parent { get; set; }
         public double ArrivalInterval { get; set; }
         public int BufferSize { get; set; }
-        public string Category { get; set; }
+        public OperationCategory Category { get; set; }
         public Guid ConnectionDistributionType { get; set; }
         public double DesiredProductionRateUnitPerDay { get; set; }
         public double DesiredProductionRateUnitPerMin { get; set; }

@@ -11,7 +11,7 @@ namespace Autodesk.Factory.AutoCAD.Models
     public class ProcessStation : Object
     {
         public string AssetName { get; set; }
-        public string Category { get; set; }
+        public OperationCategory Category { get; set; }
         public ObjectId DefaultTask { get; set; }
         public bool IgnoreScheduleWhenUnavailable { get; set; }
         public bool IsOn { get; set; } = true;

@@ -6,7 +6,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>A block: the entities it owns, in the order appended; enumerates their ids.</summary>
     [Serializable]
-    public sealed class BlockTableRecord : SymbolTableRecord, IEnumerable
+    public sealed partial class BlockTableRecord : SymbolTableRecord, IEnumerable
     {
         public const string ModelSpace = "*Model_Space";
         public const string PaperSpace = "*Paper_Space";

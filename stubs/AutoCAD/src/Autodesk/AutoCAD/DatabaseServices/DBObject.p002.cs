@@ -57,3 +57,40 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 }
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public abstract partial class DBObject
+    {
+        private ObjectId m_extensionDictionary;
+        /// <summary>The object's own dictionary, or a null id when it has none.</summary>
+        public ObjectId ExtensionDictionary => m_extensionDictionary.IsErased ? ObjectId.Null : m_extensionDictionary;
+        public void CreateExtensionDictionary()
+        {
+            if (!ExtensionDictionary.IsNull) return;
+            UpgradeOpen();
+            var dictionary = new DBDictionary();
+            m_extensionDictionary = m_database.AddDBObject(dictionary);
+            dictionary.OwnerId = ObjectId;
+        }
+        /// <summary>Drops the extension dictionary when it is empty.</summary>
+        public void ReleaseExtensionDictionary()
+        {
+            if (ExtensionDictionary.IsNull || ((DBDictionary)m_extensionDictionary.GetObject(OpenMode.ForRead)).Count != 0) return;
+            UpgradeOpen();
+            m_extensionDictionary.GetObject(OpenMode.ForWrite).Erase();
+            m_extensionDictionary = ObjectId.Null;
+        }
+        public bool IsWriteEnabled => true;
+        public bool IsReadEnabled => true;
+        /// <summary>A copy that belongs to no database.</summary>
+        public virtual object Clone()
+        {
+            var copy = (DBObject)ObjectState.Capture(this);
+            copy.m_database = null;
+            copy.m_handle = 0;
+            copy.m_ownerId = ObjectId.Null;
+            copy.m_extensionDictionary = ObjectId.Null;
+            return copy;
+        }
+    }
+}

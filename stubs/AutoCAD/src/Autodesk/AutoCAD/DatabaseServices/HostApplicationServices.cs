@@ -2,7 +2,7 @@
 // services; here only the working database, which the caller sets.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public static class HostApplicationServices
+    public static partial class HostApplicationServices
     {
         public static Database WorkingDatabase { get; set; }
     }

@@ -7,7 +7,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>Lightweight polyline: 2D vertices in its own plane (OCS), with bulges and widths.</summary>
     [Serializable]
-    public class Polyline : Curve
+    public partial class Polyline : Curve
     {
         [Serializable]
         struct Vertex { public Point2d Point; public double Bulge, StartWidth, EndWidth; }

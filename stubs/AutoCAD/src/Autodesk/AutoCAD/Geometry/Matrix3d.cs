@@ -4,7 +4,7 @@ namespace Autodesk.AutoCAD.Geometry
 {
     /// <summary>4x4 affine matrix, row-major; points are column vectors (p' = M p).</summary>
     [Serializable]
-    public struct Matrix3d
+    public partial struct Matrix3d
     {
         private readonly double[] m;
         public Matrix3d(double[] data) { m = (double[])data.Clone(); }

@@ -3,7 +3,7 @@ using System;
 namespace Autodesk.AutoCAD.Geometry
 {
     [Serializable]
-    public struct Point3d : IFormattable
+    public partial struct Point3d : IFormattable
     {
         public Point3d(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; }

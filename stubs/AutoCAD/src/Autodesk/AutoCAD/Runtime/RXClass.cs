@@ -3,7 +3,7 @@ using System;
 namespace Autodesk.AutoCAD.Runtime
 {
     /// <summary>Runtime class of an object: its name and DXF name (from DxfNameAttribute, else the upper-case class name).</summary>
-    public sealed class RXClass
+    public sealed partial class RXClass
     {
         private RXClass(Type type)
         {

@@ -1,0 +1,18 @@
+// The product's own publish settings (missing from the sources), written from its callers.
+
+namespace Autodesk.Factory.Core.AssetPublish.Objects
+{
+    public class PublishSettings
+    {
+        public string Sketch { get; set; }
+        public bool IsPublish2D { get; set; }
+        public bool GenerateNWCModel { get; set; }
+        public bool UsingCreateNWCModelEXE { get; set; }
+        public string DesignViewRepresentation { get; set; }
+        public string PositionalRepresentation { get; set; }
+        public string LevelOfDetailRepresentation { get; set; }
+        public Generate2D Generate2D { get; set; }
+        public ThumbnailView ThumbnailView { get; set; }
+        public int DrawingViewStyle { get; set; }
+    }
+}

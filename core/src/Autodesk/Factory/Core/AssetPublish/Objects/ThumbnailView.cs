@@ -1,0 +1,10 @@
+// The product's own publish setting kind (missing from the sources), written from its callers.
+
+namespace Autodesk.Factory.Core.AssetPublish.Objects
+{
+    public enum ThumbnailView
+    {
+        Isometric,
+        Orthographic
+    }
+}

@@ -1,0 +1,6 @@
+// The product's own annotation placement kinds (missing from the sources), written from its callers.
+
+namespace Autodesk.Factory.Core.Settings
+{
+    public enum AnnotationHorizontalAlignment { Left, Center, Right }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the product's Navisworks automation (a remote host program): a plain stand-in.
+using System.Collections.Generic;
+
+namespace Autodesk.Factory.Interop.ApplicationRemoting
+{
+    /// <summary>Drives a Navisworks program. None is installed here; the layouts asked for are recorded.</summary>
+    public class NavisworksAutomation
+    {
+        public bool IsNavisworksIntalled { get; set; }
+        public List<string> OpenedLayouts { get; } = new List<string>();
+        public void OpenLayout(string layoutPath) { lock (OpenedLayouts) OpenedLayouts.Add(layoutPath); }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the AutoCAD drawing database API (Autodesk.AutoCAD.DatabaseServices): in-memory database.
+using System;
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    /// <summary>Multi-line text: its contents.</summary>
+    [Serializable]
+    public class MText : Entity
+    {
+        private string m_contents = string.Empty;
+        public string Contents { get => m_contents; set { UpgradeOpen(); m_contents = value ?? string.Empty; } }
+    }
+}
