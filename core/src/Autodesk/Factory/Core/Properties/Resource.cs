@@ -1,7 +1,7 @@
 namespace Autodesk.Factory.Core.Properties
 {
     /// <summary>User-visible strings of the core.</summary>
-    public static class Resource
+    public static partial class Resource
     {
         public static string Annotation_Descriptor_Tag
         {

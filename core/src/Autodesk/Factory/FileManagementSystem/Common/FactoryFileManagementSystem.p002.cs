@@ -38,3 +38,23 @@ namespace Autodesk.Factory.FileManagementSystem.Common
         }
     }
 }
+namespace Autodesk.Factory.FileManagementSystem.Common
+{
+    public static partial class FactoryFileManagementSystem
+    {
+        /// <summary>
+        /// Makes the files writable for the named action: a file that does not exist yet is fine,
+        /// a read-only one has its read-only flag cleared. No vault is attached here.
+        /// </summary>
+        public static bool MakeFilesEditableWithActionDetails(string[] filePaths, string actionName)
+        {
+            foreach (var path in filePaths)
+                if (File.Exists(path) && (File.GetAttributes(path) & FileAttributes.ReadOnly) != 0)
+                    File.SetAttributes(path, File.GetAttributes(path) & ~FileAttributes.ReadOnly);
+            return true;
+        }
+
+        /// <summary>The layout's data file: the drawing itself, as the layout's other files count through it.</summary>
+        public static string GetDataFilePath(string layoutFilePath) => Path.ChangeExtension(layoutFilePath, ".dwg");
+    }
+}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>Nested transactions of one database; the innermost open one records changes.</summary>
-    public class TransactionManager
+    public partial class TransactionManager
     {
         private readonly Database m_database;
         private readonly Stack<Transaction> m_open = new Stack<Transaction>();

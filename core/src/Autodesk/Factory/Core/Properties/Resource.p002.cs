@@ -1,0 +1,10 @@
+namespace Autodesk.Factory.Core.Properties
+{
+    /// <summary>User-visible strings of the core (part 002's Navisworks sync).</summary>
+    public static partial class Resource
+    {
+        public static string SyncNavisworks => "Sync to Navisworks";
+        public static string Confirm_Navisworks_Installed => "Navisworks is not installed. Install Navisworks to sync the layout.";
+        public static string SyncNavisworks_AssetInitializingWarning => "The cloud assets are still initializing. Try again when they are ready.";
+    }
+}
