@@ -27,7 +27,6 @@ using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.Settings;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
-using Autodesk.Factory.Core.Data.AssetService.Objects;
 using Autodesk.Factory.Core.AssetVariant.Utilities;
 using Autodesk.Factory.Core;
 using Autodesk.Factory.AutoCAD.Core;
@@ -37,6 +36,7 @@ using Autodesk.Factory.Models;
 using System.Collections.ObjectModel;
 using Autodesk.Factory.FactoryApiCurrency;
 using Autodesk.Factory.Core.Misc;
+using FactoryDatabase = Autodesk.Factory.AutoCAD.Models.FactoryDatabase;
 
 namespace Autodesk.Factory.DwgUtils
 {

@@ -2,7 +2,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.Factory.AutoCAD.Core.DwgResources;
 using Autodesk.Factory.AutoCAD.Core.Utilities;
-using Autodesk.Factory.Core.Data.AssetService.Objects;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Core.DataModel;

@@ -6,6 +6,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.Factory.Core.Misc;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.Core.FDMUtils;
+using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.AutoCAD.Core.DwgResources;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 

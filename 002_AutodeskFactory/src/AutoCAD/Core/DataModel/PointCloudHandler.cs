@@ -9,7 +9,6 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.Core.Utilities;
 using Autodesk.Factory.Collections;
 using Autodesk.Factory.Common.Dwg;
-using Autodesk.Factory.Core.Data.AssetService.Objects;
 using Autodesk.Factory.Core.Data.Exceptions;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Core.FDMUtils;

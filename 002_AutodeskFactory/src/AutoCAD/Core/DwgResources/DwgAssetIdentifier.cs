@@ -8,7 +8,6 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.Core.AssetService;
 using Autodesk.Factory.Core.AssetService.Objects;
-using Autodesk.Factory.Core.Data.AssetService.Objects;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.DwgUtils;
 using Autodesk.Factory.Utils;

@@ -193,7 +193,7 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
         /// isReadOnly tells that the style found comes from an external reference and cannot be
         /// changed.
         /// </summary>
-        public static ObjectId GetOrCreateAnnotationTextStyle(Database database, Transaction transaction, string fontName, bool annotative, out bool isReadOnly)
+        public static ObjectId GetOrCreateAnnotationTextStyle(this Database database, Transaction transaction, string fontName, bool annotative, out bool isReadOnly)
         {
             TextStyleTable textStyleTable = (TextStyleTable)transaction.GetObject(database.TextStyleTableId, OpenMode.ForRead);
             if (textStyleTable.Has(fontName))

@@ -6,7 +6,7 @@ namespace Autodesk.Factory.FactoryHost
     /// The services of the host application the factory libraries run in, set by the host's
     /// plug-in when it starts (and swapped for the length of an operation by a context swapper).
     /// </summary>
-    public static class Host
+    public static partial class Host
     {
         public static IStringValueConverter StringValueConverter { get; set; }
 

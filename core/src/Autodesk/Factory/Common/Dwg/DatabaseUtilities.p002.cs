@@ -5,7 +5,7 @@ namespace Autodesk.Factory.Common.Dwg
     public static partial class DatabaseUtilities
     {
         /// <summary>The drawing a native object belongs to (a database, a database object or an id), else null.</summary>
-        public static Database GetDatabase(object nativeObject)
+        public static Database GetDatabase(this object nativeObject)
         {
             switch (nativeObject)
             {
@@ -20,7 +20,7 @@ namespace Autodesk.Factory.Common.Dwg
         /// Drawing units per centimetre (the data model's length unit), from the drawing's
         /// insertion units; for example 10 for millimetres. Unitless drawings count as centimetres.
         /// </summary>
-        public static double GetUnitsConversionFactor(Database database)
+        public static double GetUnitsConversionFactor(this Database database)
         {
             switch (database.Insunits)
             {
@@ -32,6 +32,35 @@ namespace Autodesk.Factory.Common.Dwg
                 case UnitsValue.Microns: return 10000.0;
                 case UnitsValue.Yards: return 1.0 / 91.44;
                 default: return 1.0;
+            }
+        }
+    
+        /// <summary>Drawing units per centimetre: the factor a length in centimetres is multiplied by.</summary>
+        public static double GetCMToInsunitsConversionFactor(Database database) => GetUnitsConversionFactor(database);
+
+        /// <summary>The drawing's current annotation scale (drawing units per paper unit).</summary>
+        public static double GetCurrentAnnotationScale(this Database database) => database.Cannoscale.Scale;
+
+        /// <summary>
+        /// A transaction on the native object's drawing: nested in the one already open, if any, so
+        /// that disposing it never ends the caller's own transaction.
+        /// </summary>
+        public static Transaction GetOrStartTransaction(object nativeObject) =>
+            GetDatabase(nativeObject).TransactionManager.StartTransaction();
+
+        /// <summary>Reads a drawing file into a new database (null when the file cannot be read).</summary>
+        public static Database LoadDwg(string fileName, bool buildDefaultDrawing, bool noDocument)
+        {
+            var database = new Database(false, true);
+            try
+            {
+                database.ReadDwgFile(fileName, System.IO.FileShare.Read, true, null);
+                return database;
+            }
+            catch (System.Exception)
+            {
+                database.Dispose();
+                return null;
             }
         }
     }

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace Autodesk.Factory.Common.Dwg
 {
-    public static class PathUtilities
+    public static partial class PathUtilities
     {
         /// <summary>
         /// Two paths name the same file: compared case-insensitively once both use the platform

@@ -1,7 +1,7 @@
 namespace Autodesk.Factory.Core.Main
 {
     /// <summary>The product's shared services.</summary>
-    public static class FactoryCore
+    public static partial class FactoryCore
     {
         private static IDialogService s_dialogService;
 

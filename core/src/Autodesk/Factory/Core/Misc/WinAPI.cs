@@ -8,7 +8,7 @@ namespace Autodesk.Factory.Core.Misc
     /// The Windows calls the programs make, done in managed code so they also run where there is no
     /// kernel32 (the INI file is read as the Windows profile API reads it).
     /// </summary>
-    public static class WinAPI
+    public static partial class WinAPI
     {
         /// <summary>Adds a folder to the native DLL search; managed code loads nothing native here, so it only checks the name.</summary>
         public static bool SetDllDirectory(string lpPathName)

@@ -3,7 +3,7 @@ using System;
 namespace Autodesk.AutoCAD.Colors
 {
     [Serializable]
-    public sealed class Color
+    public sealed partial class Color
     {
         private readonly EntityColor m_color;
         private Color(EntityColor color) { m_color = color; }

@@ -10,9 +10,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private bool m_invisible, m_constant, m_lockPosition;
         private bool m_isMText;
         /// <summary>Multi-line attribute: the stand-in keeps its text in TextString either way.</summary>
+        public bool IsMTextAttributeDefinition { get => m_isMText; set { UpgradeOpen(); m_isMText = value; } }
         public bool IsMTextAttribute { get => m_isMText; set { UpgradeOpen(); m_isMText = value; } }
-        public MText MTextAttribute { get => new MText { Contents = TextString }; set => TextString = value.Contents; }
+        public MText MTextAttributeDefinition { get => new MText { Contents = TextString }; set => TextString = value.Contents; }
         public void UpdateMTextAttribute() { }
+        public AnnotativeStates Annotative { get; set; } = AnnotativeStates.False;
         public string Tag { get => m_tag; set { UpgradeOpen(); m_tag = value; } }
         public string Prompt { get => m_prompt; set { UpgradeOpen(); m_prompt = value; } }
         public bool Invisible { get => m_invisible; set { UpgradeOpen(); m_invisible = value; } }

@@ -14,6 +14,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsMTextAttribute { get => m_isMText; set { UpgradeOpen(); m_isMText = value; } }
         public MText MTextAttribute { get => new MText { Contents = TextString }; set => TextString = value.Contents; }
         public void UpdateMTextAttribute() { }
+        /// <summary>Places the text for its justification: the alignment point becomes the insertion point for left-based text.</summary>
+        public void AdjustAlignment(Database database)
+        {
+            UpgradeOpen();
+            if (Justify == AttachmentPoint.BaseLeft) AlignmentPoint = Position;
+        }
+        public AnnotativeStates Annotative { get; set; } = AnnotativeStates.False;
         public string Tag { get => m_tag; set { UpgradeOpen(); m_tag = value; } }
         public bool Invisible { get => m_invisible; set { UpgradeOpen(); m_invisible = value; } }
         public bool LockPositionInBlock { get => m_lockPosition; set { UpgradeOpen(); m_lockPosition = value; } }

@@ -76,6 +76,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 return box.Value;
             }
         }
+        /// <summary>A copy with no attributes (its attribute references stay with this reference).</summary>
+        public override object Clone()
+        {
+            var copy = (BlockReference)base.Clone();
+            copy.m_attributes = new AttributeCollection(copy);
+            return copy;
+        }
         /// <summary>Copies the block's entities, transformed, into the space that owns this reference.</summary>
         public void ExplodeToOwnerSpace()
         {

@@ -6,7 +6,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>A block: the entities it owns, in the order appended; enumerates their ids.</summary>
     [Serializable]
-    public sealed partial class BlockTableRecord : SymbolTableRecord, IEnumerable
+    public sealed partial class BlockTableRecord : SymbolTableRecord, IEnumerable<ObjectId>
     {
         public const string ModelSpace = "*Model_Space";
         public const string PaperSpace = "*Paper_Space";
@@ -20,6 +20,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             m_entities.Add(id);
             return id;
         }
-        public IEnumerator GetEnumerator() => m_entities.FindAll(id => !id.IsErased).GetEnumerator();
+        public IEnumerator<ObjectId> GetEnumerator() => m_entities.FindAll(id => !id.IsErased).GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

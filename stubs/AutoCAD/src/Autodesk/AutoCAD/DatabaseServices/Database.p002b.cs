@@ -18,6 +18,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Point3d Extmax { get; set; }
         public Point3d Pextmin { get; set; }
         public Point3d Pextmax { get; set; }
+        public AnnotationScale Cannoscale { get; set; } = new AnnotationScale();
         public ObjectId LayerZero => ((LayerTable)LayerTableId.GetObject(OpenMode.ForRead))["0"];
 
         /// <summary>The text style table (with its "Standard" style), made on first use as part of the drawing.</summary>
@@ -114,6 +115,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// Copies the entities of another drawing's model space into a new block of this drawing
         /// named <paramref name="blockName"/> and gives the block's id.
         /// </summary>
+        /// <summary>Copies the other drawing's block <paramref name="sourceBlockName"/> (its model space for "*Model_Space") into a new block named <paramref name="destinationBlockName"/>.</summary>
+        public ObjectId Insert(string sourceBlockName, string destinationBlockName, Database dataBase, bool preserveSourceDatabase)
+        {
+            var bt = (BlockTable)BlockTableId.GetObject(OpenMode.ForWrite);
+            var btr = new BlockTableRecord { Name = destinationBlockName };
+            var id = bt.Add(btr);
+            var source = (BlockTableRecord)((BlockTable)dataBase.BlockTableId.GetObject(OpenMode.ForRead))[sourceBlockName].GetObject(OpenMode.ForRead);
+            foreach (ObjectId e in source) btr.AppendEntity((Entity)((Entity)e.GetObject(OpenMode.ForRead)).Clone());
+            return id;
+        }
+
         public ObjectId Insert(string blockName, Database dataBase, bool preserveSourceDatabase)
         {
             var bt = (BlockTable)BlockTableId.GetObject(OpenMode.ForWrite);

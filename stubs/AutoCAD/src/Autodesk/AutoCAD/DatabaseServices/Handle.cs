@@ -3,7 +3,7 @@ using System;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     [Serializable]
-    public struct Handle
+    public partial struct Handle
     {
         public Handle(long value) { Value = value; }
         public long Value { get; }

@@ -7,6 +7,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class IdMapping : IEnumerable, System.IDisposable
     {
         private readonly Dictionary<ObjectId, IdPair> m_pairs = new Dictionary<ObjectId, IdPair>();
+        public Database DestinationDatabase { get; set; }
         public void Add(IdPair pair) => m_pairs[pair.Key] = pair;
         public bool Contains(ObjectId key) => m_pairs.ContainsKey(key);
         public IdPair Lookup(ObjectId key)

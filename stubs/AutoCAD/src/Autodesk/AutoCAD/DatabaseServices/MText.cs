@@ -7,6 +7,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class MText : Entity
     {
         private string m_contents = string.Empty;
+        /// <summary>The text without formatting codes (the stand-in keeps none).</summary>
+        public string Text => m_contents;
         public string Contents { get => m_contents; set { UpgradeOpen(); m_contents = value ?? string.Empty; } }
     }
 }

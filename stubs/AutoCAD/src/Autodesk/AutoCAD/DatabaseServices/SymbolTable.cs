@@ -6,7 +6,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>Records by name (case-insensitive); enumerates the record ids.</summary>
     [Serializable]
-    public abstract class SymbolTable : DBObject, IEnumerable
+    public abstract class SymbolTable : DBObject, IEnumerable<ObjectId>
     {
         private Dictionary<string, ObjectId> m_records = new Dictionary<string, ObjectId>(StringComparer.OrdinalIgnoreCase);
         private List<ObjectId> m_order = new List<ObjectId>();
@@ -31,6 +31,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             m_order.Add(id);
             return id;
         }
-        public IEnumerator GetEnumerator() => m_order.FindAll(id => !id.IsErased).GetEnumerator();
+        public IEnumerator<ObjectId> GetEnumerator() => m_order.FindAll(id => !id.IsErased).GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -15,7 +15,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private readonly HashSet<DBObject> m_recorded = new HashSet<DBObject>();
         private readonly List<DBObject> m_added = new List<DBObject>();
         private bool m_ended;
-        internal Transaction(TransactionManager manager) { m_manager = manager; }
+        internal protected Transaction(TransactionManager manager) { m_manager = manager; }
         public TransactionManager TransactionManager => m_manager;
         public DBObject GetObject(ObjectId id, OpenMode mode) => id.GetObject(mode);
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => id.GetObject(mode, openErased);

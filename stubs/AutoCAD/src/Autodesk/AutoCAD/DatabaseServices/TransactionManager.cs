@@ -16,7 +16,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
             m_open.Push(t);
             return t;
         }
-        public Transaction StartOpenCloseTransaction() => StartTransaction();
+        public OpenCloseTransaction StartOpenCloseTransaction()
+        {
+            var t = new OpenCloseTransaction(this);
+            m_open.Push(t);
+            return t;
+        }
         public DBObject GetObject(ObjectId id, OpenMode mode) => id.GetObject(mode);
         internal void RecordChange(DBObject obj) => TopTransaction?.RecordChange(obj);
         internal void RecordAdded(DBObject obj) => TopTransaction?.RecordAdded(obj);

@@ -8,7 +8,7 @@ namespace Autodesk.AutoCAD.Geometry
     {
         private readonly double[] m;
         public Matrix3d(double[] data) { m = (double[])data.Clone(); }
-        private double this[int r, int c] => m == null ? 0.0 : m[r * 4 + c];
+        public double this[int r, int c] => m == null ? 0.0 : m[r * 4 + c];
         public static Matrix3d Identity => new Matrix3d(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
         public static Matrix3d Displacement(Vector3d v) => new Matrix3d(new double[] { 1, 0, 0, v.X, 0, 1, 0, v.Y, 0, 0, 1, v.Z, 0, 0, 0, 1 });
         public static Matrix3d Scaling(double f, Point3d c) =>

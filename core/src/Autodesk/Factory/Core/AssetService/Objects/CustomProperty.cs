@@ -9,5 +9,7 @@ namespace Autodesk.Factory.Core.AssetService.Objects
         public string Value { get; set; }
         public CustomDataType Type { get; set; }
         public string Category { get; set; }
+        /// <summary>Whether the property is shown on the placed asset in the drawing.</summary>
+        public bool DisplayInCAD { get; set; }
     }
 }

@@ -1,7 +1,7 @@
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
     /// <summary>A parameter of a family's model: name, expression and units.</summary>
-    public class InventorParameter
+    public partial class InventorParameter
     {
         public string Name { get; set; }
         public string Expression { get; set; }

@@ -1,7 +1,7 @@
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
     /// <summary>A named variant of an asset: parameter name to expression.</summary>
-    public class Variant
+    public partial class Variant
     {
         public string VariantName { get; set; }
         public SerializableStringDictionary Parameters { get; set; } = new SerializableStringDictionary();

@@ -1,0 +1,20 @@
+namespace Autodesk.Factory.Core.AssetService.Objects
+{
+    public partial class InventorParameter
+    {
+        /// <summary>Key parameters tell instances apart (they enter the block name's hash).</summary>
+        public bool IsKey { get; set; }
+        public string ParameterName { get => Name; set => Name = value; }
+        public string ParameterValue { get => Expression; set => Expression = value; }
+        public string ParameterType { get; set; }
+        public string ParameterTips { get; set; }
+        public string GroupName { get; set; }
+        /// <summary>The name the factory shows for the parameter.</summary>
+        public string FactoryName { get; set; }
+        /// <summary>The values a user may pick from.</summary>
+        public System.Collections.Generic.List<string> ParameterValueList { get; set; } = new System.Collections.Generic.List<string>();
+        public string ParameterUnitsType { get => Units; set => Units = value; }
+        public string ParameterExpression { get; set; }
+        public bool AllowCustomValue { get; set; }
+    }
+}

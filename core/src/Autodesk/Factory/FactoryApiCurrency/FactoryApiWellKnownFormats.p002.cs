@@ -1,0 +1,7 @@
+namespace Autodesk.Factory.FactoryApiCurrency
+{
+    public static partial class FactoryApiWellKnownFormats
+    {
+        public static readonly FactoryApiFormat DWGFormat = new FactoryApiFormat { Type = "DWG" };
+    }
+}

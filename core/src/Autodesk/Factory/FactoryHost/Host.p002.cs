@@ -1,0 +1,7 @@
+namespace Autodesk.Factory.FactoryHost
+{
+    public static partial class Host
+    {
+        public static IHostApplicationUtility HostApplicationUtility { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+// The product's own host application contract (missing from the sources), from its callers.
+using System;
+
+namespace Autodesk.Factory.FactoryHost
+{
+    public interface IHostApplicationUtility
+    {
+        /// <summary>Whether the host can show asset properties in the CAD view (the palettes offer it then).</summary>
+        bool DisplayInCADSupported { get; }
+
+        /// <summary>Locks the active document for the named change until disposed.</summary>
+        IDisposable LockActiveDocument(string reason);
+    }
+}
