@@ -58,10 +58,10 @@ namespace Autodesk.Factory.DwgUtils
                     Action = sourceOperation.OperationActionType,
                     FlowItemShape = (Models.ShapeType)sourceOperation.FlowItemShape,
                     FlowItemColor = new Autodesk.AutoCAD.GraphicsInterface.ColorRGBA(sourceOperation.FlowItemColor.R, sourceOperation.FlowItemColor.G, sourceOperation.FlowItemColor.B, sourceOperation.FlowItemColor.A),
-                    ProductionRateTimeUnit = sourceOperation.ProductionRateTimeUnit,
+                    ProductionRateTimeUnit = (Models.TimeUnitMgd)sourceOperation.ProductionRateTimeUnit,
                 });
                 // InputConnectionQuantities add after adding station because they will auto flow up copying the ConnectionCount
-                for (int i = 0; i < sourceOperation.InputConnectionQuantities?.Length; i++)
+                for (int i = 0; i < sourceOperation.InputConnectionQuantities?.Count; i++)
                 {
                     // Quantities are set only after the operation is in the list and reached
                     // through Last(), so index i lines up with the i-th input connection of the
@@ -69,7 +69,7 @@ namespace Autodesk.Factory.DwgUtils
                     processOperations.Last().SetInputConnectionQuantity(i, (float)sourceOperation.InputConnectionQuantities[i]);
                 }
                 // OutputConnectionQuantities add after adding station because they will auto flow up copying the ConnectionCount
-                for (int i = 0; i < sourceOperation.OutputConnectionQuantities?.Length; i++)
+                for (int i = 0; i < sourceOperation.OutputConnectionQuantities?.Count; i++)
                 {
                     // Same ordering rule as the input quantities; a null
                     // OutputConnectionQuantities array makes the loop condition false, so no
@@ -110,7 +110,7 @@ namespace Autodesk.Factory.DwgUtils
                     SizeX = sourceStation.Size.X,
                     SizeY = sourceStation.Size.Y,
                     SizeZ = sourceStation.Size.Z,
-                    ArrivalStyle = sourceStation.ReleasePattern,
+                    ArrivalStyle = (Models.StationArrivalStyle)sourceStation.ReleasePattern,
                     SourceScheduleTimeUnit = Models.TimeUnitMgd.Seconds,
                     IsRepeatSchedule = sourceStation.IsReleaseScheduleRepeated,
                     Schedule = sourceStation.OutputRoutingRule,

@@ -9,6 +9,7 @@ using Autodesk.Factory.Core.Settings;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.Utils;
 using Autodesk.Factory.Common.Dwg;
+using Autodesk.Factory.Core.FDMUtils;
 using System;
 using System.IO;
 using System.Collections.Generic;

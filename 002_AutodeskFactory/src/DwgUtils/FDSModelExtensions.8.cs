@@ -250,7 +250,7 @@ namespace Autodesk.Factory.DwgUtils
                     operationConnection.SetBasicProperties( dmOperationConnection );
                     // Only explicitly routed connections carry a stored path; any other routing
                     // mode is left to the connection's own routing.
-                    if ( dmOperationConnection.RoutingType == ConnectionMode.Explicit )
+                    if ( dmOperationConnection.RoutingType == (int)ConnectionMode.Explicit )
                     {
                         SetExplicitPath( operationConnection, dmOperationConnection, database );
                     }

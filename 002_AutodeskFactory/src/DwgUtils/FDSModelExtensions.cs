@@ -247,7 +247,7 @@ namespace Autodesk.Factory.DwgUtils
                         UnloadTime = opConnection.UnloadTime,
                         TranspotationType = opConnection.TransportationType.ToString(),
                         FromOperationId = dataOperation.Id,
-                        RoutingType = opConnection.PathMode,
+                        RoutingType = (int)opConnection.PathMode,
                         IsBidirectional = opConnection.IsBidirectional,
                         IsContinuous = opConnection.IsContinuous,
                         VerticesOfPolyline = new List<Point3D>()

@@ -9,5 +9,7 @@ namespace Autodesk.Factory.AutoCAD.DatabaseServices
         public R ForWrite<R>(Func<T, R> function) => UseForWrite(function);
 
         public void ForWrite(Action<T> action) => UseForWrite(action);
+
+        public T this[AcDb.OpenMode mode] => GetObject(mode);
     }
 }

@@ -8,7 +8,7 @@ namespace Autodesk.Factory.AutoCAD.Models
 {
     /// <summary>The factory model store kept in the named objects dictionary: the root lists of every kind.</summary>
     [Serializable]
-    public class Container : Object
+    public partial class Container : Object
     {
         private List<ObjectId<Operation>> m_operationRoots = new List<ObjectId<Operation>>();
         private List<ObjectId<Product>> m_productRoots = new List<ObjectId<Product>>();

@@ -8,7 +8,7 @@ namespace Autodesk.Factory.AutoCAD.Models
 {
     /// <summary>An operation of the process analysis.</summary>
     [Serializable]
-    public class ProcessOperation : Object
+    public partial class ProcessOperation : Object
     {
         public ObjectId Parent { get; set; }
         public double ArrivalInterval { get; set; }

@@ -6,7 +6,7 @@ namespace Autodesk.Factory.AutoCAD.Models
 {
     /// <summary>A material-flow link between two process operations: transport, load and unload times, batch, path.</summary>
     [Serializable]
-    public class ProcessOperationConnection : Object
+    public partial class ProcessOperationConnection : Object
     {
         public ObjectId<ProcessOperation> FromOperation { get; set; }
         public ObjectId<ProcessOperation> ToOperation { get; set; }

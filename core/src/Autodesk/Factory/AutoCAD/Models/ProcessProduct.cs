@@ -8,7 +8,7 @@ namespace Autodesk.Factory.AutoCAD.Models
 {
     /// <summary>A product of the process analysis (a definition, or a usage under a parent).</summary>
     [Serializable]
-    public class ProcessProduct : Object
+    public partial class ProcessProduct : Object
     {
         public string Identifier { get; set; }
         public ProductVisibility Visibility { get; set; }

@@ -8,7 +8,7 @@ namespace Autodesk.Factory.AutoCAD.Models
 {
     /// <summary>A transport link between process stations.</summary>
     [Serializable]
-    public class ProcessStationConnection : Object
+    public partial class ProcessStationConnection : Object
     {
         public int BatchSize { get; set; }
         public double CostRate { get; set; }

@@ -2,7 +2,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Factory.Core.FDMUtils
 {
-    public static class DBUnitUtils
+    public static partial class DBUnitUtils
     {
         /// <summary>The short name of the drawing's insertion unit ("mm", "cm", "m", "in", "ft"...); empty when unitless.</summary>
         public static string GetInsUnitShort(Database database)

@@ -3,7 +3,7 @@ using Autodesk.Factory.Core.Data.Interfaces;
 
 namespace Autodesk.Factory.Core.FDMUtils
 {
-    public static class FDMUtils
+    public static partial class FDMUtils
     {
         /// <summary>
         /// Converts a number between data-model units (centimetres, radians) and the document's

@@ -10,7 +10,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
     /// distributions, quantities, flow item look, and the ids of its input and output
     /// connections.
     /// </summary>
-    public class DMOperation
+    public partial class DMOperation
     {
         public DMOperation()
         {

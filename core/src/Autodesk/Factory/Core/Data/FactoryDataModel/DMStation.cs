@@ -11,7 +11,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
     /// routing, failure data, its operations and, for operators, travel times between the
     /// processors assigned to it.
     /// </summary>
-    public class DMStation : FactoryEntity
+    public partial class DMStation : FactoryEntity
     {
         public DMStation()
         {

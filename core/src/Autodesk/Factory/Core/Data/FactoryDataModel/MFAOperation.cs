@@ -5,7 +5,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
 {
     /// <summary>An operation of the data model.</summary>
     [Serializable]
-    public class MFAOperation
+    public partial class MFAOperation
     {
         public string OperationType { get; set; }
         public double ProcessingTime { get; set; }

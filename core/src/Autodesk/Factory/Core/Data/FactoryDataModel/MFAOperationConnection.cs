@@ -5,7 +5,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
 {
     /// <summary>A transport link of the data model (TranspotationType: the name the data model uses).</summary>
     [Serializable]
-    public class MFAOperationConnection
+    public partial class MFAOperationConnection
     {
         public double Speed { get; set; }
         public double CostRate { get; set; }

@@ -5,7 +5,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
 {
     /// <summary>The input product of a data-model operation.</summary>
     [Serializable]
-    public class MFAOperationProduct
+    public partial class MFAOperationProduct
     {
         public string ProductId { get; set; }
         public double Quantity { get; set; }

@@ -5,7 +5,7 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
 {
     /// <summary>A station of the data model.</summary>
     [Serializable]
-    public class MFAStation
+    public partial class MFAStation
     {
         public string EntityId { get; set; }
         public long CADEntityHandle { get; set; }

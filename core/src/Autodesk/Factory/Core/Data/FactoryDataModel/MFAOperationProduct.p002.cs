@@ -1,0 +1,7 @@
+namespace Autodesk.Factory.Core.Data.FactoryDataModel
+{
+    public partial class MFAOperationProduct
+    {
+        public string Id { get; set; }
+    }
+}
