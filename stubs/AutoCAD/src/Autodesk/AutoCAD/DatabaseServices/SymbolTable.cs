@@ -14,20 +14,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             get
             {
-                if (!m_records.TryGetValue(key, out var id)) throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.KeyNotFound);
+                if (!m_records.TryGetValue(key, out var id) || id.IsErased) throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.KeyNotFound);
                 return id;
             }
         }
-        public bool Has(string key) => m_records.ContainsKey(key);
+        public bool Has(string key) => m_records.TryGetValue(key, out var id) && !id.IsErased;
         public ObjectId Add(SymbolTableRecord value)
         {
             if (Database == null) throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotInDatabase);
-            if (string.IsNullOrEmpty(value.Name) || m_records.ContainsKey(value.Name))
+            if (string.IsNullOrEmpty(value.Name) || Has(value.Name))
                 throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.DuplicateRecordName);
             UpgradeOpen();
             var id = value.Database == null ? Database.AddDBObject(value) : value.ObjectId;
             value.OwnerId = ObjectId;
-            m_records.Add(value.Name, id);
+            m_records[value.Name] = id;
             m_order.Add(id);
             return id;
         }
