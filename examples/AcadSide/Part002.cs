@@ -1,6 +1,8 @@
-// Part 002's jobs that run here, on drawings of the stand-in database: floors through their
-// handler, xdata, hide, the Inventor project link and file types.
+// Part 002's jobs that run here, on drawings of the stand-in database: floors and layers through
+// their handlers, xdata, hide, the Inventor project link, file types, asset tag attributes, data
+// migration (sub-layout xrefs), and process translation where WPF is present.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -59,6 +61,65 @@ namespace AcadSide
             Console.WriteLine("  project file: " + DwgInvUtils.GetInventorProjectFile(read));
             foreach (string name in new[] { "hall.dwg", "hall_3d.dwg", "plant.ipj" })
                 Console.WriteLine("  file type of " + name + ": " + Path.Combine(folder, name).GetFactoryFileType());
+
+            // Layers through the ACAD layer handler.
+            var layers = new LayerHandler();
+            layers.AddEntities(read, new FactoryEntity[] { new FactoryLayerModel { Name = "Robots", LayerName = "Robots", LayerOn = true, LayerColor = new FactoryLayerColor(255, 128, 0) } });
+            layers.UpdateEntities(read, new FactoryEntity[] { new FactoryLayerModel { LayerName = "Robots" } },
+                new FactoryEntity[] { new FactoryLayerModel { LayerName = "Robots", LayerOn = false, LayerColor = new FactoryLayerColor(0, 0, 255) } });
+            var robots = ((LayerTable)read.LayerTableId.GetObject(OpenMode.ForRead))["Robots"];
+            var model = (FactoryLayerModel)layers.GetEntities(new List<object> { robots }).Single();
+            Console.WriteLine("  layer " + model.LayerName + ": on " + model.LayerOn + ", colour " + model.LayerColor.Red + "," + model.LayerColor.Green + "," + model.LayerColor.Blue);
+
+            // An asset block gets its tag attributes under its geometry.
+            ObjectId press;
+            using (var tr = read.TransactionManager.StartTransaction())
+            {
+                var bt = (BlockTable)tr.GetObject(read.BlockTableId, OpenMode.ForWrite);
+                var block = new BlockTableRecord { Name = "Press" };
+                var blockId = bt.Add(block);
+                block.AppendEntity(new Line(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(100, 50, 0)));
+                var reference = new BlockReference(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), blockId);
+                press = AssetUtils.AddBlockReference(read, reference, tr);
+                AssetUtils.AddAttributeReference(read, tr, reference, block, false);
+                tr.Commit();
+            }
+            AssetUtils.UpdateAssetTagAttributeReference(read, press, "P-7", "North bay");
+            foreach (ObjectId a in ((BlockReference)press.GetObject(OpenMode.ForRead)).AttributeCollection)
+            {
+                var attribute = (AttributeReference)a.GetObject(OpenMode.ForRead);
+                Console.WriteLine("  attribute " + attribute.Tag + " = " + attribute.TextString + " at y " + attribute.Position.Y.ToString("0.#"));
+            }
+
+            // Migration: an xref of a factory layout is tagged as a sub-layout.
+            var cell = new Database(true, true);
+            using (var tr = cell.TransactionManager.StartTransaction()) { Autodesk.Factory.Models.ModelsContainer.Create(cell); tr.Commit(); }
+            cell.SaveAs(Path.Combine(folder, "cell.dwg"), DwgVersion.Current);
+            ObjectId cellRef;
+            using (var tr = read.TransactionManager.StartTransaction())
+            {
+                var ms = (BlockTableRecord)tr.GetObject(SymbolUtilityServices.GetBlockModelSpaceId(read), OpenMode.ForWrite);
+                cellRef = ms.AppendEntity(new BlockReference(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), read.AttachXref("cell.dwg", "cell")));
+                tr.Commit();
+            }
+            Console.WriteLine("  migration changed the drawing: " + AssetInstanceDataMigrator.MigrateDatabaseAssetInstanceData(read));
+            using (var tr = read.TransactionManager.StartTransaction())
+                Console.WriteLine("  cell is a sub-layout: " + Autodesk.Factory.AutoCAD.Core.Utilities.SubLayoutUtils.GetFactorySublayoutInfo(cellRef, tr, out _, out _));
+
+            // Process translation: the data model's stations hold WPF points, so it runs only where WPF is.
+            try { ProcessTranslation(); }
+            catch (Exception e) when (e is TypeLoadException || e is FileNotFoundException)
+            {
+                Console.WriteLine("  process translation: not here (needs WPF's PresentationCore)");
+            }
+        }
+
+        static void ProcessTranslation()
+        {
+            var station = new DMStation { Name = "Weld", StationType = StationType.AssyStation };
+            station.Operations.Add(new DMOperation { ProcessingTime = 30 });
+            var converted = new[] { station }.ConvertToProcessStations().Single();
+            Console.WriteLine("  process station " + converted.Category + " with " + converted.SequentialOperations.Count + " operation(s)");
         }
     }
 }
