@@ -18,26 +18,14 @@ namespace Factory.Tests.Part002
             public IDisposable LockActiveDocument(string reason) => new MemoryStream();
         }
 
-        static void Write(DBDictionary dictionary, Transaction tr, string key, string value)
-        {
-            var xrecord = new Xrecord { Data = new ResultBuffer(new TypedValue((int)DxfCode.Text, value)) };
-            dictionary.SetAt(key, xrecord);
-        }
-
         /// <summary>An asset instance as the 2017 release stored it (data version 1): its asset tag only in an attribute.</summary>
         static ObjectId OldAssetInstance(Database db, string assetTag)
         {
             var id = Blocks.Insert(db, "Press", ObjectId.Null, new Line());
+            Blocks.MarkAsAsset(id, "1");
             using (var tr = db.TransactionManager.StartTransaction())
             {
-                var reference = (BlockReference)tr.GetObject(id, OpenMode.ForWrite);
-                reference.CreateExtensionDictionary();
-                var ext = (DBDictionary)tr.GetObject(reference.ExtensionDictionary, OpenMode.ForWrite);
-                var data = new DBDictionary();
-                ext.SetAt("FACT_ASSET_INSTANCE", data);
-                Write(data, tr, "FamilyName", "Press");
-                Write(data, tr, "DataVersion", "1");
-                reference.AttributeCollection.AppendAttribute(new AttributeReference { Tag = "AssetTag", TextString = assetTag });
+                ((BlockReference)tr.GetObject(id, OpenMode.ForWrite)).AttributeCollection.AppendAttribute(new AttributeReference { Tag = "AssetTag", TextString = assetTag });
                 tr.Commit();
             }
             return id;

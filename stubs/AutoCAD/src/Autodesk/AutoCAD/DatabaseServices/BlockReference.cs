@@ -96,6 +96,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 var copy = (Entity)source.Clone();
                 copy.TransformBy(t);
                 owner.AppendEntity(copy);
+                copy.CopyExtensionDictionaryFrom(source);
             }
         }
     }

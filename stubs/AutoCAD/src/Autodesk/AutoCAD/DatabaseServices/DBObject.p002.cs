@@ -82,6 +82,30 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
         public bool IsWriteEnabled => true;
         public bool IsReadEnabled => true;
+        /// <summary>Gives this object (already in a database) a copy of the other's extension dictionary, nested dictionaries and records included.</summary>
+        internal void CopyExtensionDictionaryFrom(DBObject source)
+        {
+            if (source.ExtensionDictionary.IsNull) return;
+            CreateExtensionDictionary();
+            CopyEntries((DBDictionary)source.ExtensionDictionary.GetObject(OpenMode.ForRead), (DBDictionary)ExtensionDictionary.GetObject(OpenMode.ForWrite));
+        }
+
+        private static void CopyEntries(DBDictionary from, DBDictionary to)
+        {
+            foreach (var entry in from)
+            {
+                if (entry.Value.IsErased) continue;
+                var item = entry.Value.GetObject(OpenMode.ForRead);
+                if (item is DBDictionary nested)
+                {
+                    var copy = new DBDictionary();
+                    to.SetAt(entry.Key, copy);
+                    CopyEntries(nested, copy);
+                }
+                else to.SetAt(entry.Key, (DBObject)item.Clone());
+            }
+        }
+
         /// <summary>A copy that belongs to no database.</summary>
         public virtual object Clone()
         {

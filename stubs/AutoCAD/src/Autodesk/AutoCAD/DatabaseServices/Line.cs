@@ -5,7 +5,7 @@ using Autodesk.AutoCAD.GraphicsInterface;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     [Serializable]
-    public class Line : Curve
+    public partial class Line : Curve
     {
         private Point3d m_start, m_end;
         public Line() { }
