@@ -41,7 +41,7 @@ namespace Factory.Tests.Part008
             Assert.True(XrefUtilities.IsOverlayRef(id));
             Assert.False(XrefUtilities.IsOverlayRef(Dwg.AddLine(host)));
             var xref = (BlockReference)id.GetObject(OpenMode.ForRead);
-            string relative = Path.Combine("parts", "robot.dwg");
+            string relative = Path.Combine(".", "parts", "robot.dwg");
             Assert.Contains(xref.XData.AsArray(), v => (v.Value as string) == relative);
             Assert.Equal(25.4, xref.ScaleFactors.X, 9);
             Assert.Equal(new Point3d(500 / factor, 200 / factor, 0), xref.Position);

@@ -12,6 +12,7 @@ using Autodesk.Factory.AutoCAD.Models;
 using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Models.RealDWG.Core;
+using Operation = Autodesk.Factory.AutoCAD.Models.Operation;
 
 #pragma warning disable 1591
 namespace Autodesk.Factory.DwgUtils
@@ -246,7 +247,7 @@ namespace Autodesk.Factory.DwgUtils
                         UnloadTime = opConnection.UnloadTime,
                         TranspotationType = opConnection.TransportationType.ToString(),
                         FromOperationId = dataOperation.Id,
-                        RoutingType = opConnection.PathMode,
+                        RoutingType = (int)opConnection.PathMode,
                         IsBidirectional = opConnection.IsBidirectional,
                         IsContinuous = opConnection.IsContinuous,
                         VerticesOfPolyline = new List<Point3D>()

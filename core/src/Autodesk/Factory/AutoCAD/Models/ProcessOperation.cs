@@ -8,12 +8,12 @@ namespace Autodesk.Factory.AutoCAD.Models
 {
     /// <summary>An operation of the process analysis.</summary>
     [Serializable]
-    public class ProcessOperation : Object
+    public partial class ProcessOperation : Object
     {
         public ObjectId Parent { get; set; }
         public double ArrivalInterval { get; set; }
         public int BufferSize { get; set; }
-        public string Category { get; set; }
+        public OperationCategory Category { get; set; }
         public Guid ConnectionDistributionType { get; set; }
         public double DesiredProductionRateUnitPerDay { get; set; }
         public double DesiredProductionRateUnitPerMin { get; set; }

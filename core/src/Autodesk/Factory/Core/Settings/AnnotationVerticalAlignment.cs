@@ -6,6 +6,7 @@ namespace Autodesk.Factory.Core.Settings
     {
         Top,
         Middle,
-        BottomAndCenter
+        BottomAndCenter,
+        Below
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>Nested transactions of one database; the innermost open one records changes.</summary>
-    public class TransactionManager
+    public partial class TransactionManager
     {
         private readonly Database m_database;
         private readonly Stack<Transaction> m_open = new Stack<Transaction>();
@@ -16,7 +16,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
             m_open.Push(t);
             return t;
         }
-        public Transaction StartOpenCloseTransaction() => StartTransaction();
+        public OpenCloseTransaction StartOpenCloseTransaction()
+        {
+            var t = new OpenCloseTransaction(this);
+            m_open.Push(t);
+            return t;
+        }
         public DBObject GetObject(ObjectId id, OpenMode mode) => id.GetObject(mode);
         internal void RecordChange(DBObject obj) => TopTransaction?.RecordChange(obj);
         internal void RecordAdded(DBObject obj) => TopTransaction?.RecordAdded(obj);

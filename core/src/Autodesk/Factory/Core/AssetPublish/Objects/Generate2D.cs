@@ -5,6 +5,7 @@ namespace Autodesk.Factory.Core.AssetPublish.Objects
     public enum Generate2D
     {
         FromView,
-        ConstructedFromGeometry
+        ConstructedFromGeometry,
+        Manually
     }
 }

@@ -16,8 +16,8 @@ namespace Autodesk.Factory.Core.AssetService.Objects
         {
         }
 
-        /// <summary>The family with the id from the libraries' family folders; null when none has it.</summary>
-        public Family SearchResult(Guid familyId)
+        /// <summary>The family with the id from the added libraries' family folders; null when none has it.</summary>
+        private Family SearchLibraries(Guid familyId)
         {
             foreach (LibraryInfo library in GetAllAssetLibraries())
             {

@@ -6,6 +6,7 @@ namespace Autodesk.Factory.Core.AssetService.Objects
 {
     public class VariantParameterInfo
     {
+        public string Name { get; set; }
         public string Value { get; set; }
 
         public static implicit operator VariantParameterInfo(string value) => new VariantParameterInfo { Value = value };
