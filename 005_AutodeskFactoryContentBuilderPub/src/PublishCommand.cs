@@ -19,7 +19,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using Autodesk.Factory.Web.Storage.IO;
 using static Autodesk.Factory.Core.Main.FactoryCore;
 
 namespace Autodesk.Factory.ContentBuilder.Publish

@@ -115,7 +115,7 @@ namespace Autodesk.Factory.Common.UI
 
 		public void DoDragDrop(IStream stream)
 		{
-			DataObject dataObj = new DataObject(CreateDragDropDataObject(stream));
+			System.Windows.Forms.DataObject dataObj = new System.Windows.Forms.DataObject(CreateDragDropDataObject(stream));
 			DoDragDrop(dataObj, DragDropEffects.All);
 		}
 

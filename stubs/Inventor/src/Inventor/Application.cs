@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the application object (the in-memory server stands for it).
 namespace Inventor
 {
-    public interface Application : InventorServerObject
+    public partial interface Application : InventorServerObject
     {
         _Document ActiveDocument { get; }
         _Document ActiveEditDocument { get; }

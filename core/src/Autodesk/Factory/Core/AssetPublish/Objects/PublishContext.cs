@@ -10,37 +10,47 @@ namespace Autodesk.Factory.Core.AssetPublish.Objects
     /// One publish run: its input, settings and output names, a temporary folder the asset is built
     /// in, progress reporting, cancellation, and the final copy into the target library folder.
     /// </summary>
-    public class PublishContext
+    public partial class PublishContext
     {
         public PublishContext(string targetLibraryDirectory)
         {
-            TargetLibraryDirectory = targetLibraryDirectory;
+            m_targetLibraryDirectory = targetLibraryDirectory;
             TemporaryPublishDirectory = Path.Combine(Path.GetTempPath(), "FactoryPublish", Guid.NewGuid().ToString("N"));
+            CancelToken = CancelSource.Token;
+            UpdateProgressStepLabel = ReportStepLabel;
+            StepForwardProgress = ReportStepForward;
+            EnablePublishCancel = enable => CanCancel = enable;
         }
 
-        public string TargetLibraryDirectory { get; }
-        public string TemporaryPublishDirectory { get; }
+        private readonly string m_targetLibraryDirectory;
+
+        /// <summary>The folder given at creation, else the target category folder of the input.</summary>
+        public string TargetLibraryDirectory => m_targetLibraryDirectory ?? PublishInput.TargetCategoryPath;
+        public string TemporaryPublishDirectory { get; set; }
         public PublishInput PublishInput { get; } = new PublishInput();
         public PublishSettings PublishSettings { get; set; } = new PublishSettings();
         public PublishOutput PublishOutput { get; } = new PublishOutput();
         public CancellationTokenSource CancelSource { get; } = new CancellationTokenSource();
-        public CancellationToken CancelToken => CancelSource.Token;
+        public CancellationToken CancelToken { get; set; }
         public bool CanCancel { get; private set; } = true;
         public double Progress { get; private set; }
         public string ProgressStepLabel { get; private set; }
 
         public event EventHandler ProgressChanged;
 
-        public void UpdateProgressStepLabel(string label) { ProgressStepLabel = label; ProgressChanged?.Invoke(this, EventArgs.Empty); }
+        /// <summary>Progress reports; a host with a progress window sets its own.</summary>
+        public Action<string> UpdateProgressStepLabel { get; set; }
+        public Action<double, object> StepForwardProgress { get; set; }
+        public Action<bool> EnablePublishCancel { get; set; }
 
-        public void StepForwardProgress(double fraction, string message)
+        private void ReportStepLabel(string label) { ProgressStepLabel = label; ProgressChanged?.Invoke(this, EventArgs.Empty); }
+
+        private void ReportStepForward(double fraction, object message)
         {
             Progress = Math.Min(1.0, Progress + fraction);
-            if (message != null) ProgressStepLabel = message;
+            if (message is string text) ProgressStepLabel = text;
             ProgressChanged?.Invoke(this, EventArgs.Empty);
         }
-
-        public void EnablePublishCancel(bool enable) => CanCancel = enable;
 
         /// <summary>Throws when the target library folder can't be written.</summary>
         public void CheckPublishDirectoryAccess()

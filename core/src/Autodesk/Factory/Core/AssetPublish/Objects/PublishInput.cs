@@ -9,7 +9,7 @@ using Autodesk.Factory.Core.Data.FactoryDataModel;
 
 namespace Autodesk.Factory.Core.AssetPublish.Objects
 {
-    public class PublishInput
+    public partial class PublishInput
     {
         public string AssetName { get; set; }
         public string SourceComponentFilePath { get; set; }

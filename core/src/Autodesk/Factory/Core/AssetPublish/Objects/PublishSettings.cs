@@ -2,7 +2,7 @@
 
 namespace Autodesk.Factory.Core.AssetPublish.Objects
 {
-    public class PublishSettings
+    public partial class PublishSettings
     {
         public string Sketch { get; set; }
         public bool IsPublish2D { get; set; }

@@ -1,7 +1,7 @@
 namespace Autodesk.Factory.Core.AssetService.Adapters
 {
     /// <summary>Base of the adapters through which families of one asset source are read.</summary>
-    public abstract class AssetDataAdapter
+    public abstract partial class AssetDataAdapter
     {
     }
 }

@@ -3,7 +3,7 @@ using Autodesk.Factory.Core.AssetService.Objects;
 namespace Autodesk.Factory.Core.AssetService.Adapters
 {
     /// <summary>Adapter of the cloud asset library.</summary>
-    public class CloudAssetDataAdapter : AssetDataAdapter
+    public partial class CloudAssetDataAdapter : AssetDataAdapter
     {
         /// <summary>
         /// Completes the family's info from the cloud asset library. The library cannot be reached

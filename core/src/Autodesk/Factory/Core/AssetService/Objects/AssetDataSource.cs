@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
-    public class AssetDataSource
+    public partial class AssetDataSource
     {
         private static readonly List<AssetDataSource> s_loaded = new List<AssetDataSource>();
 

@@ -12,6 +12,7 @@ namespace Autodesk.Factory.Core.AssetService.Objects
         FCS = 4,
         LocalResource = 8,
         ThirdParty = 16,
-        SP3DFileSystem = 32
+        SP3DFileSystem = 32,
+        Local = 64
     }
 }

@@ -3,7 +3,7 @@ using Autodesk.Factory.Core.AssetService.Adapters;
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
     /// <summary>A family kept on a server, reached through its data adapter.</summary>
-    public class ServerFamily : Family
+    public partial class ServerFamily : Family
     {
         public LiveState LiveState { get; set; }
 

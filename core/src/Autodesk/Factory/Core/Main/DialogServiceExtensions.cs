@@ -1,0 +1,16 @@
+// The product's own error message of the dialog service (missing from the sources), from its callers:
+// the caller's message, then what went wrong, in an error box.
+using System;
+using System.Windows;
+
+namespace Autodesk.Factory.Core.Main
+{
+    public static class DialogServiceExtensions
+    {
+        public static void ShowErrorMessage(this IDialogService service, object owner, Exception exception, string message, string caption)
+        {
+            string text = exception == null ? message : message + Environment.NewLine + Environment.NewLine + exception.Message;
+            service.ShowMessageBox(owner, text, caption, MessageBoxButton.OK, MessageBoxImage.Error);
+        }
+    }
+}
