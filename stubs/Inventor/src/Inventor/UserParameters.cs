@@ -8,5 +8,6 @@ namespace Inventor
         int Count { get; }
         UserParameter this[object Index] { get; }
         UserParameter AddByValue(string Name, object Value, object UnitsSpecifier);
+        UserParameter AddByExpression(string Name, string Expression, object UnitsSpecifier);
     }
 }

@@ -1,6 +1,7 @@
 // The product's own 2D DWG generation of an asset and its variants (missing from the sources), written from its callers.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Factory.Core.AssetPublish.IO;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.AssetService.Objects;
@@ -66,7 +67,7 @@ namespace Autodesk.Factory.Core.AssetPublish.Utilities
             options.VariantIndex = index;
             options.VariantName = variant?.VariantName;
             options.VariantBlockName = variant?.BlockName;
-            options.VariantParameters = variant == null ? null : new Dictionary<string, object>(variant.Parameters);
+            options.VariantParameters = variant == null ? null : variant.Parameters.ToDictionary(p => p.Key, p => (object)p.Value);
         }
 
         public static void ClearVariantSpecificInformationFromPublishOptions(ref Publish2dDWGOptions options)

@@ -1,5 +1,6 @@
 // The product's own variant row view model (missing from the sources), written from its callers.
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Utils.Wpf.MvvmFoundation;
 
@@ -11,7 +12,7 @@ namespace Autodesk.Factory.Core.AssetVariant.ViewModels
         public VariantViewModel(Variant variant)
         {
             Variant = variant;
-            Parameters = new Dictionary<string, object>(variant.Parameters);
+            Parameters = variant.Parameters.ToDictionary(p => p.Key, p => (object)p.Value);
         }
 
         public Variant Variant { get; }
