@@ -7,7 +7,7 @@ using Autodesk.Factory.Utils;
 namespace Autodesk.Factory.Core.AssetService.Utility
 {
     /// <summary>Reads and writes Family.xml files.</summary>
-    public class FamilySerializer
+    public partial class FamilySerializer
     {
         /// <summary>The family in the file, with FilePath and DirectoryPath set; null when the file is missing or unreadable.</summary>
         public static Family LoadFromFamilyXml(string familyXmlPath)
