@@ -25,6 +25,8 @@ namespace Factory.Tests.Programs
 
         public void Set(string field, object value) => m_program.GetType().GetField(field, All).SetValue(m_program, value);
 
+        public object Get(string field) => m_program.GetType().GetField(field, All).GetValue(m_program);
+
         /// <summary>Hands the program the stand-in server, as ConnectToInventorServer would after a granted licence.</summary>
         public void Connect() => Set("m_serverApp", new Inventor.InventorServerClass());
 

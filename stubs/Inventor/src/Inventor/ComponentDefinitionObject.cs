@@ -3,7 +3,7 @@ using System.Xml.Linq;
 
 namespace Inventor
 {
-    internal class ComponentDefinitionObject : PartComponentDefinition, AssemblyComponentDefinition
+    internal partial class ComponentDefinitionObject : PartComponentDefinition, AssemblyComponentDefinition
     {
         internal ComponentDefinitionObject(DocumentObject document) { Document = document; }
 

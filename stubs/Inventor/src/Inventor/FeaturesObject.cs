@@ -4,7 +4,7 @@ using System.Xml.Linq;
 
 namespace Inventor
 {
-    internal class FeaturesObject : PartFeatures, AssemblyFeatures, ClientFeatures
+    internal partial class FeaturesObject : PartFeatures, AssemblyFeatures, ClientFeatures
     {
         internal readonly NamedItems<ClientFeatureItem> Items = new NamedItems<ClientFeatureItem>(f => f.Name);
 

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the server's coclass interface, made with new InventorServerClass().
 namespace Inventor
 {
-    public interface InventorServer : InventorServerObject
+    public partial interface InventorServer : InventorServerObject
     {
     }
 }

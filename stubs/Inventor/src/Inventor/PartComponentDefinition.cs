@@ -2,7 +2,7 @@
 
 namespace Inventor
 {
-    public interface PartComponentDefinition : ComponentDefinition
+    public partial interface PartComponentDefinition : ComponentDefinition
     {
         PartFeatures Features { get; }
     }

@@ -2,7 +2,7 @@
 
 namespace Inventor
 {
-    public interface PartFeatures
+    public partial interface PartFeatures
     {
         ClientFeatures ClientFeatures { get; }
     }

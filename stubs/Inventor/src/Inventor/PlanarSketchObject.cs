@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: a named sketch (no sketch geometry in the stand-in).
 namespace Inventor
 {
-    internal class PlanarSketchObject : PlanarSketch
+    internal partial class PlanarSketchObject : PlanarSketch
     {
         public string Name { get; set; }
     }

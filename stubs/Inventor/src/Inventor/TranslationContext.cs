@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: how a translation is started.
 namespace Inventor
 {
-    public interface TranslationContext
+    public partial interface TranslationContext
     {
         IOMechanismEnum Type { get; set; }
     }

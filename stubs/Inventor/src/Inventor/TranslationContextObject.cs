@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: a translation context.
 namespace Inventor
 {
-    internal class TranslationContextObject : TranslationContext
+    internal partial class TranslationContextObject : TranslationContext
     {
         public IOMechanismEnum Type { get; set; }
     }

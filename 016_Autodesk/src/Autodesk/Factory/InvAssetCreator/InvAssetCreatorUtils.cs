@@ -1,6 +1,7 @@
 using System;
 using Autodesk.Factory.Common.Utility.Inv;
 using Autodesk.Factory.Core.Utilities;
+using FactoryCommonDataObject = Autodesk.Factory.Common.DataObject;
 namespace Autodesk.Factory.InvAssetCreator
 {
     /// <summary>

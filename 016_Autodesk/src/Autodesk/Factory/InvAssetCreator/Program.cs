@@ -4,19 +4,14 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Collections.Generic;
-using Autodesk.Factory.Core.Utils;
-using Autodesk.Conduit.Business.ContentBuilder.Objects;
 
 using Inventor;
 
 using Autodesk.Factory.Core.Data;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
-using Autodesk.Factory.Core.Objects;
-using Autodesk.Factory.Core.AssetPublish.Attributes;
 using Autodesk.Factory.Core.AssetPublish.Exception;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
-using Autodesk.Factory.Core.AssetService.Package;
 using Autodesk.Factory.Core.AssetService.Utility;
 using Autodesk.Factory.Core.Misc;
 
@@ -274,9 +269,8 @@ namespace Autodesk.Factory.InvAssetCreator
         {
             try
             {
-                // Creates the Inventor Server COM object from its CLSID; creation fails with an
-                // exception if that class is not registered.
-                m_InventorServer = (InventorServer)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("3FC94EB5-AEBD-4F3F-A2A4-B6CE57113C01")));
+                // Creates the Inventor Server (the stand-in: no COM here).
+                m_InventorServer = new Inventor.InventorServerClass();
 
                 // The license response is the server's challenge with a fixed acceptance text
                 // appended, answered before any other call to the server.
@@ -335,14 +329,14 @@ namespace Autodesk.Factory.InvAssetCreator
             double epsilon = 0.001;
 
             // Choosing the copy skips both extrusion paths, even when the component file is
-            // missing. The copy overwrites a file of the same name in the output directory.
+            // missing. The copy is the part file opened next (an older one is overwritten).
             if (m_publishInfo.KeepOriginal3D && !string.IsNullOrEmpty(m_publishInfo.OriginalAssetFoler))
             {
                 FamilySerializer fmSeri = FamilySerializer.CreateFromDirectory(m_publishInfo.OriginalAssetFoler);
                 string compFile = fmSeri.ComponentFilePath;
                 if (File.Exists(compFile))
                 {
-                    File.Copy(compFile, Path.Combine(Path.GetDirectoryName(m_publishInfo.OutputAssetFullPath), Path.GetFileName(compFile)), true);
+                    File.Copy(compFile, m_invFilePath, true);
                     return;
                 }
             } else if (m_publishInfo.CreateExtrusion && (Math.Abs(m_publishInfo.maxX - m_publishInfo.minX) > epsilon) && (Math.Abs(m_publishInfo.maxY - m_publishInfo.minY) > epsilon))

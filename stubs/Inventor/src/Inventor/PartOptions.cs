@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: application options for parts.
+namespace Inventor
+{
+    public interface PartOptions
+    {
+        bool EnableConstructionEnvironment { get; set; }
+    }
+}

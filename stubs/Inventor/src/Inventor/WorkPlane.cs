@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: a work plane (the three origin planes).
+namespace Inventor
+{
+    public interface WorkPlane
+    {
+        string Name { get; }
+    }
+}
