@@ -82,13 +82,24 @@ namespace AcTranslator
 
             Line("IGES written by the AcTranslator stand-in.", 'S', 1);
             string date = DateTime.UtcNow.ToString("yyyyMMdd.HHmmss", CultureInfo.InvariantCulture);
-            string global = string.Join(",", "1H,", "1H;", H("AcTranslator"), H(fileName), H("AcTranslator stand-in"), H("1.0"),
+            string[] global = { "1H,", "1H;", H("AcTranslator"), H(fileName), H("AcTranslator stand-in"), H("1.0"),
                 "32", "38", "6", "308", "15", H("AcTranslator"), "1.0", unitFlag.ToString(CultureInfo.InvariantCulture),
                 H(new[] { "", "INCH", "MM", "", "FT", "MI", "M", "KM", "MIL", "UM", "CM" }[unitFlag]), "1", "0.0", H(date), "1.0E-6", "0.0",
-                H(""), H(""), "11", "0", H(date)) + ";";
+                H(""), H(""), "11", "0", H(date) };
+            // One field is not split over two lines.
             int g = 0;
-            for (int k = 0; k < global.Length; k += 72)
-                Line(global.Substring(k, Math.Min(72, global.Length - k)), 'G', ++g);
+            string globalLine = "";
+            for (int k = 0; k < global.Length; k++)
+            {
+                string field = global[k] + (k == global.Length - 1 ? ";" : ",");
+                if (globalLine.Length + field.Length > 72)
+                {
+                    Line(globalLine, 'G', ++g);
+                    globalLine = "";
+                }
+                globalLine += field;
+            }
+            Line(globalLine, 'G', ++g);
 
             var parameterLines = new List<string>();
             int d = 0;

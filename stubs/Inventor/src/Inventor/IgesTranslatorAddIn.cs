@@ -81,6 +81,7 @@ namespace Inventor
             int i = 0;
             while (i < text.Length && text[i] != ';')
             {
+                while (i < text.Length && text[i] == ' ') i++;
                 int end = i;
                 while (end < text.Length && char.IsDigit(text[end])) end++;
                 if (end > i && end < text.Length && text[end] == 'H')
