@@ -38,6 +38,24 @@ namespace Factory.Tests.Programs
         private static Inventor.PropertySet PublishSet(string part) =>
             new Inventor.InventorServerClass().Documents.Open(part).PropertySets.Cast<Inventor.PropertySet>().Single(s => s.Name == "Factory Asset Publish");
 
+        /// <summary>Started as README shows: the stand-in server refuses the licence, the program ends as on
+        /// a failed connection, status 0 in the working folder (its finally kills the process).</summary>
+        [Fact]
+        public void Start_EndsAtTheRefusedHandshakeWithStatusZero()
+        {
+            Program(new Acad3dAssetPublishInformation { CreateExtrusion = true, maxX = 100, maxY = 50, ExtrusionHeight = 20 });
+            var start = new System.Diagnostics.ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Autodesk.Factory.InvAssetCreator.exe"), "\"" + Path.Combine(m_dir, "info.xml") + "\"")
+            { UseShellExecute = false, WorkingDirectory = m_dir, RedirectStandardError = true, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                string errors = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.Contains("licence", errors);
+            }
+            Assert.Equal("0", File.ReadAllText(Path.Combine(m_dir, "work", "Pump.exitStatus")));
+            Assert.False(File.Exists(Path.Combine(m_dir, "Pump.ipt")));
+        }
+
         [Fact]
         public void BoundingBox_ExtrudedPartWithItsPublishProperties_Success()
         {
