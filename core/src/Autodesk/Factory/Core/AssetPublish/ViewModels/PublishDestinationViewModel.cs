@@ -3,6 +3,7 @@
 // cloud login hook the command injects.
 using System;
 using System.IO;
+using System.Linq;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.AssetService.Adapters;
 using Autodesk.Factory.Core.AssetService.Objects;
@@ -14,9 +15,20 @@ namespace Autodesk.Factory.Core.AssetPublish.ViewModels
         public PublishDestinationViewModel(PublishContext context)
         {
             PublishTarget = context.PublishInput.PublishTargetType;
-            TargetDataSource = context.PublishInput.TargetDataSource;
             TargetCategoryPath = context.PublishInput.TargetCategoryPath;
+            TargetDataSource = context.PublishInput.TargetDataSource ?? LocalLibraryOf(TargetCategoryPath);
             Shared = context.PublishInput.Shared;
+        }
+
+        /// <summary>The local library (of those added to the asset data service) the category folder is in, or null.</summary>
+        public static AssetDataSource LocalLibraryOf(string categoryPath)
+        {
+            if (string.IsNullOrEmpty(categoryPath))
+                return null;
+            string category = Path.GetFullPath(categoryPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            LibraryInfo library = AssetDataService.GetAllAssetLibraries().FirstOrDefault(l =>
+                category.StartsWith(Path.GetFullPath(l.Path).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase));
+            return library == null ? null : new AssetDataSource(DataSourceType.Local, new LocalAssetDataAdapter(library.Path), false);
         }
 
         /// <summary>Signs the user in to the cloud library; true when signed in.</summary>
