@@ -7,7 +7,11 @@ namespace Inventor
         private readonly TransientGeometryObject m_transientGeometry = new TransientGeometryObject();
         private readonly DesignProjectManagerObject m_designProjectManager = new DesignProjectManagerObject();
 
-        public InventorServerClass() { m_documents.Application = this; }
+        public InventorServerClass()
+        {
+            m_documents.Application = this;
+            m_addIns.Add(new IgesTranslatorAddIn(m_documents));
+        }
 
         public virtual TransientGeometry TransientGeometry => m_transientGeometry;
         public virtual DesignProjectManager DesignProjectManager => m_designProjectManager;

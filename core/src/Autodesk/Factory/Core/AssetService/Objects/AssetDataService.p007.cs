@@ -15,22 +15,5 @@ namespace Autodesk.Factory.Core.AssetService.Objects
         public void WaitForDataSourcesLoaded()
         {
         }
-
-        /// <summary>The family with the id from the added libraries' family folders; null when none has it.</summary>
-        private Family SearchLibraries(Guid familyId)
-        {
-            foreach (LibraryInfo library in GetAllAssetLibraries())
-            {
-                if (!Directory.Exists(library.Path))
-                    continue;
-                foreach (string folder in Directory.GetDirectories(library.Path))
-                {
-                    Family family = FamilySerializer.LoadFromFamilyXml(Path.Combine(folder, "Family.xml"));
-                    if (family != null && family.Id == familyId)
-                        return family;
-                }
-            }
-            return null;
-        }
     }
 }
