@@ -30,6 +30,7 @@ namespace Factory.Tests.Part008
             public Box RangeBox => null;
             public void Delete() => throw new NotSupportedException();
             public void Replace(string FileName, bool ReplaceAll) => throw new NotSupportedException();
+            public void CreateGeometryProxy(object Geometry, out object Result) => throw new NotSupportedException();
             public string SourceFullFileName => Name + ".rcp";
             public bool Visible { get; set; } = true;
             public double Scale { get; set; } = 1.0;

@@ -38,6 +38,8 @@ namespace Factory.Tests.Part008
             public Box RangeBox => null;
             public void Delete() => throw new NotSupportedException();
             public void Replace(string FileName, bool ReplaceAll) => throw new NotSupportedException();
+            public bool Visible { get; set; } = true;
+            public void CreateGeometryProxy(object Geometry, out object Result) => throw new NotSupportedException();
         }
 
         [Theory]

@@ -3,7 +3,6 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 
 using Autodesk.Factory.AutoCAD.Core.DwgResources;
-using Autodesk.Factory.AutoCAD.Core.RowList;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
 
 using System;

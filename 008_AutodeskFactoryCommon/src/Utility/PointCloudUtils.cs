@@ -192,7 +192,7 @@ namespace Autodesk.Factory.Common.Utility
 
 			// Then scan for all pointclouds. Actually we only need to do this for part documents meaning the pointcloud only belongs to a part.
 			// But this is safer.
-			IList<Inventor.PointCloud> directPointClouds = DocumentUtils.GetPointClouds(invDoc);
+			Inventor.PointClouds directPointClouds = DocumentUtils.GetPointClouds(invDoc);
 			foreach (Inventor.PointCloud invPointCloud in directPointClouds)
 			{
 				thisInvPointClouds.Add(invPointCloud);

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace Inventor
 {
-    internal class PointCloudItem : PointCloud
+    internal partial class PointCloudItem : PointCloud
     {
         private readonly PointCloudsObject m_owner;
         private readonly MatrixObject m_transform = new MatrixObject();

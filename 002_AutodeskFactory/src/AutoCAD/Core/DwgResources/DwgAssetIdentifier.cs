@@ -4,8 +4,10 @@ using System.Linq;
 using System.Text;
 using System.Windows.Media.Media3D;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
+using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.Core.AssetService;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
@@ -287,6 +289,59 @@ namespace Autodesk.Factory.AutoCAD.Core.DwgResources
             }
 
             return extents.HasValue ? extents.Value.ToRect3D().ToCM(definition.Database) : Rect3D.Empty;
+        }
+
+        /// <summary>
+        /// Whether the base point of the asset's block (the drawing's model space when no block name
+        /// is given) lies, in plan, at the centre of the drawing's view: the centre of the extents of
+        /// the drawing's model space. False when the drawing cannot be read, the block is not in it
+        /// or model space holds nothing with extents.
+        /// </summary>
+        public static bool IsAssetBasePointAtViewCenter(string dwgPath, string blockName)
+        {
+            Database database = DatabaseUtilities.LoadDwg(dwgPath, false, true);
+            if (database == null)
+            {
+                return false;
+            }
+
+            using (database)
+            using (Transaction tr = database.TransactionManager.StartTransaction())
+            {
+                BlockTable blockTable = (BlockTable)tr.GetObject(database.BlockTableId, OpenMode.ForRead);
+                string name = string.IsNullOrEmpty(blockName) ? BlockTableRecord.ModelSpace : blockName;
+                if (!blockTable.Has(name))
+                {
+                    return false;
+                }
+
+                BlockTableRecord block = (BlockTableRecord)tr.GetObject(blockTable[name], OpenMode.ForRead);
+                BlockTableRecord modelSpace = (BlockTableRecord)tr.GetObject(blockTable[BlockTableRecord.ModelSpace], OpenMode.ForRead);
+                Extents3d? extents = null;
+                foreach (ObjectId entityId in modelSpace)
+                {
+                    Entity entity = tr.GetObject(entityId, OpenMode.ForRead) as Entity;
+                    if (entity == null || !entity.Bounds.HasValue)
+                    {
+                        continue;
+                    }
+
+                    Extents3d bounds = entity.Bounds.Value;
+                    if (extents.HasValue)
+                    {
+                        bounds.AddExtents(extents.Value);
+                    }
+                    extents = bounds;
+                }
+
+                if (!extents.HasValue)
+                {
+                    return false;
+                }
+
+                Point2d center = new Point2d((extents.Value.MinPoint.X + extents.Value.MaxPoint.X) / 2, (extents.Value.MinPoint.Y + extents.Value.MaxPoint.Y) / 2);
+                return center.IsEqualTo(new Point2d(block.Origin.X, block.Origin.Y));
+            }
         }
 
         #endregion

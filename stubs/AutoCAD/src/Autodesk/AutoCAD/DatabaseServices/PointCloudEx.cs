@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// settings and the visibility of the items of its project tree. No points are read.
     /// </summary>
     [Serializable]
-    public class PointCloudEx : Entity
+    public partial class PointCloudEx : Entity
     {
         private ObjectId m_defId;
         private Matrix3d m_ecs = Matrix3d.Identity;

@@ -4,7 +4,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>One item of a point cloud's project tree (the project, a scan or a region) and whether it shows.</summary>
     [Serializable]
-    public class PointCloudItem
+    public partial class PointCloudItem
     {
         public PointCloudItem(PointCloudItemType categoryId, string guid, string name) { CategoryId = categoryId; Guid = guid; Name = name; Visibility = true; }
         public PointCloudItemType CategoryId { get; }

@@ -1,0 +1,9 @@
+// Stand-in for the Inventor API: occurrence members that part 008 uses.
+namespace Inventor
+{
+    public partial interface ComponentOccurrence
+    {
+        bool Visible { get; set; }
+        void CreateGeometryProxy(object Geometry, out object Result);
+    }
+}
