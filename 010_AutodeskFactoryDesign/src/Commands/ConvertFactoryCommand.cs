@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Interop;
 
-using Autodesk.Factory.Common.Global;
+using static Autodesk.Factory.Common.Global;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.AssetService.Utility;

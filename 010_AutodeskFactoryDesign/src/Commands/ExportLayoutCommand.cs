@@ -74,13 +74,12 @@ namespace Autodesk.Factory.Design.Commands
                     SaveInterfaceModelToXML(m_Document, FileName);
                     break;
                 case FileType.Excel:
-                    // When Excel is missing, the message carries only the text "Export Layout
-                    // Failed", because the format string has no placeholder for the file name.
+                    // When Excel is missing, the failure is reported with the file name.
                     if (!ExcelHelper.ExcelInstalled)
                     {
                         string filename = string.Format(
                         CultureInfo.CurrentCulture,
-                        "Export Layout Failed",
+                        "Export Layout Failed: {0}",
                         Path.GetFileName(FileName));
                         ErrorReporter.ReportError("Export Layout Failed", filename);
                         return;
@@ -273,6 +272,7 @@ namespace Autodesk.Factory.Design.Commands
                        ExcelProperty instPro = new ExcelProperty()
                        {
                            InstanceID = instance.EntityId,
+                           Name = ip.Name,
                            DataType = ip.DataType,
                            Category = ip.Category,
                            Value = ip.Value
@@ -310,7 +310,7 @@ namespace Autodesk.Factory.Design.Commands
                     {
                         string filename = string.Format(
                         CultureInfo.CurrentCulture,
-                        "Import Layout",
+                        "Import Layout: {0}",
                         Path.GetFileName(FileName));
 
                         ErrorReporter.ReportError("Export Layout Failed", filename);
@@ -344,7 +344,7 @@ namespace Autodesk.Factory.Design.Commands
                     {
                         string filename = string.Format(
                         CultureInfo.CurrentCulture,
-                        "Importing Key Parameters Failed",
+                        "Importing Key Parameters Failed: {0}",
                         Path.GetFileName(FileName));
 
                         ErrorReporter.ReportError("Export Layout Failed", filename);
@@ -379,7 +379,7 @@ namespace Autodesk.Factory.Design.Commands
                     {
                         string filename = string.Format(
                         CultureInfo.CurrentCulture,
-                        "Exporting Instance Properties Failed",
+                        "Exporting Instance Properties Failed: {0}",
                         Path.GetFileName(FileName));
 
                         ErrorReporter.ReportError("Export Layout Failed", filename);

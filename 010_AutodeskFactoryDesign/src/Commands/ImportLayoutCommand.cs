@@ -272,12 +272,11 @@ namespace Autodesk.Factory.Design.Commands
                 }
                 catch (Exception ex)
                 {
-                    // Argument exceptions are reported using only the file name. The format string
-                    // has no placeholder, so the name is not inserted into the message.
+                    // Argument exceptions are reported with the file name in the message.
                     if (ex is ArgumentException || ex is ArgumentNullException)
                     {
                         string filename = string.Format(CultureInfo.CurrentCulture,
-                            "Loading Instances Failed",Path.GetFileName(fileName));
+                            "Loading Instances Failed: {0}",Path.GetFileName(fileName));
                         ErrorReporter.ReportError("Loading Instances Failed", filename);
                         return false;
                     }
@@ -321,7 +320,7 @@ namespace Autodesk.Factory.Design.Commands
                 {
                         string filename = string.Format(
                         CultureInfo.CurrentCulture,
-                        "Loading Instances Failed",
+                        "Loading Instances Failed: {0}",
                         Path.GetFileName(fileName));
 
                     ErrorReporter.ReportError("Loading Instances Failed", filename);
@@ -376,7 +375,7 @@ namespace Autodesk.Factory.Design.Commands
                     {
                         string filename = string.Format(
                         CultureInfo.CurrentCulture,
-                        "Loading key parameters Failed",
+                        "Loading key parameters Failed: {0}",
                         Path.GetFileName(fileName));
 
                         ErrorReporter.ReportError("Loading key parameters Failed", filename);
@@ -415,7 +414,7 @@ namespace Autodesk.Factory.Design.Commands
                 {
                     string filename = string.Format(
                     CultureInfo.CurrentCulture,
-                    "Loading key parameters Failed",
+                    "Loading key parameters Failed: {0}",
                     Path.GetFileName(fileName));
 
                     ErrorReporter.ReportError("Loading key parameters Failed", filename);
@@ -470,7 +469,7 @@ namespace Autodesk.Factory.Design.Commands
                     {
                         string filename = string.Format(
                         CultureInfo.CurrentCulture,
-                        "Loading instance properties Failed",
+                        "Loading instance properties Failed: {0}",
                         Path.GetFileName(fileName));
 
                         ErrorReporter.ReportError("Loading instance properties Failed", filename);
@@ -503,7 +502,7 @@ namespace Autodesk.Factory.Design.Commands
                 {
                     string filename = string.Format(
                     CultureInfo.CurrentCulture,
-                    "Loading instance properties Failed",
+                    "Loading instance properties Failed: {0}",
                     Path.GetFileName(fileName));
 
                     ErrorReporter.ReportError("Loading instance properties Failed", filename);

@@ -79,13 +79,13 @@ namespace Autodesk.Factory.Design.Commands
                 {
                     // Only out-of-date instances outside the top layout need their owning
                     // sublayout made editable.
-                    foreach (AssetInstance inst in fam.Instances.Where(x => !x.IsInTopLayout && x.IsOutOfDate ))
+                    foreach (var inst in fam.Instances.Where(x => !x.IsInTopLayout && x.IsOutOfDate ))
                     {
                         ComponentOccurrence owner = inst.InstanceModel.NativeObject as ComponentOccurrence;
                         if (owner is null)
                             continue;
                         Document ownerDoc = owner.Parent.Document as Document;
-                        if (doc is null)
+                        if (ownerDoc is null)
                             continue;
                         // Several instances can share one sublayout, so each owner document is
                         // listed once.

@@ -139,9 +139,7 @@ namespace Autodesk.Factory.Design.Commands
                 if (fmodels.Count() == 0)
                 {
                     instModel = new FactoryAssetInstanceModel();
-                    // new Guid() is the all-zero value, so every model created here gets the same
-                    // entity id.
-                    instModel.EntityId = new Guid().ToString();
+                    instModel.EntityId = Guid.NewGuid().ToString();
                     instModel.NativeObject = occurrence;
                     instModel.Recipe = new RecipeDefinition() { AssetID = family.Id.ToString() };
                     instModel.KeyParameterList = this.FamilyParameterList(family);

@@ -10,6 +10,8 @@ using System.Windows.Input;
 using System.Windows.Forms;
 
 using Inventor;
+using Point = Inventor.Point;
+using Vector = Inventor.Vector;
 
 using Autodesk.Factory.Utils.Wpf.MvvmFoundation;
 using Autodesk.Factory.Utils.Inv;
@@ -23,15 +25,12 @@ using Autodesk.Factory.Common.AppData.Component;
 using Autodesk.Factory.Common.AssetProperties;
 
 using InventorInterOp;
-using FactoryCommonUtility = Autodesk.Factory.Common.Utility.Inv;
-using FactoryCommonDataObject = Autodesk.Factory.Common.DataObject;
 using Autodesk.Factory.Common.AppData;
 using Autodesk.Factory.Common.Utility.Inv;
 using Autodesk.Factory.Common.AssetProperties.Views;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Design.AssetPublish.IO;
 using Autodesk.Factory.Core.AssetService.Objects;
-using Autodesk.Factory.Common.DataObject.Component;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.AssetService.Browser.ViewModels;
@@ -442,7 +441,7 @@ namespace Autodesk.Factory.Design.ViewModels
       var dataModel = new AssetPropertiesDataModel();
       // Load defaults from iproperty first
       var data = new Autodesk.Factory.Core.AssetService.Objects.SerializableStringDictionary();
-      FactoryCommonUtility.PropertyUtils.LoadDefintionProperties(data, document);
+      PropertyUtils.LoadDefintionProperties(data, document);
       dataModel.CopyDefinitionPropertiesFrom(data);
 
       DefaultAssetPropertiesDataModel = new AssetPropertiesDataModel();
@@ -495,7 +494,7 @@ namespace Autodesk.Factory.Design.ViewModels
     {
       m_simplifyOptionsPaths.Add(Properties.Resources.ConvertFactory_SimplifyOptions_None);
       m_simplifyOptions.Add(Properties.Resources.ConvertFactory_SimplifyOptions_None);
-      Autodesk.Factory.Common.DataObject.SimplifyOptions.LoadSimplifyOptions(m_simplifyOptionsPaths, m_simplifyOptions);
+      FactoryCommonDataObject.SimplifyOptions.LoadSimplifyOptions(m_simplifyOptionsPaths, m_simplifyOptions);
     }
 
     private void AddInstances(Document document)
