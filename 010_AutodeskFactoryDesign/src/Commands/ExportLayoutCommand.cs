@@ -272,7 +272,7 @@ namespace Autodesk.Factory.Design.Commands
                        ExcelProperty instPro = new ExcelProperty()
                        {
                            InstanceID = instance.EntityId,
-                           Name = ip.Name,
+                           Name = ip.InvariantName,
                            DataType = ip.DataType,
                            Category = ip.Category,
                            Value = ip.Value

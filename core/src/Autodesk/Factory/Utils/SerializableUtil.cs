@@ -5,10 +5,10 @@ using System.Xml.Serialization;
 namespace Autodesk.Factory.Utils
 {
     /// <summary>XML (de)serialisation helpers.</summary>
-    public static class SerializableUtil
+    public static partial class SerializableUtil
     {
         /// <summary>SpecificObjectType: serialise with the object's own runtime type.</summary>
-        public enum XmlSettings { DeclaredType = 0, SpecificObjectType = 1 }
+        public enum XmlSettings { DeclaredType = 0, SpecificObjectType = 1, IgnoreWhitespace = 2 }
 
         public static string SerializeToString<T>(T obj, XmlSettings settings = XmlSettings.DeclaredType)
         {
@@ -24,5 +24,19 @@ namespace Autodesk.Factory.Utils
         }
 
         public static T Load<T>(Stream stream) => (T)new XmlSerializer(typeof(T)).Deserialize(stream);
+
+        /// <summary>Reads an object of type T from the XML file at <paramref name="path"/>.</summary>
+        public static T Load<T>(string path)
+        {
+            using (var stream = File.OpenRead(path))
+                return Load<T>(stream);
+        }
+
+        /// <summary>Writes the object (with its own runtime type) to the XML file at <paramref name="path"/>.</summary>
+        public static void Save<T>(T obj, string path)
+        {
+            using (var stream = File.Create(path))
+                new XmlSerializer(obj.GetType()).Serialize(stream, obj);
+        }
     }
 }

@@ -4,7 +4,7 @@ using System.IO;
 
 namespace Autodesk.Factory.Core.Misc
 {
-    public static class FileUtil
+    public static partial class FileUtil
     {
         /// <summary>Deletes the directory (or, for a file path, the file); read-only files too when asked. Errors only when not ignoring them.</summary>
         public static void DeleteDirectory(string path, bool recursive, bool ignoreErrors)
