@@ -18,11 +18,13 @@ namespace Inventor
         public ComponentOccurrences Occurrences => OccurrenceList;
         public object Document { get; }
         public RepresentationsManager RepresentationsManager { get; } = new RepresentationsManagerObject();
-        public PlanarSketches Sketches { get; } = new PlanarSketchesObject();
+        internal readonly PlanarSketchesObject SketchesHeld = new PlanarSketchesObject();
+        public PlanarSketches Sketches => SketchesHeld;
         PartFeatures PartComponentDefinition.Features => FeatureList;
         AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
 
-        internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml());
+        internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
+            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))));
 
         internal void ReadXml(XElement e)
         {
@@ -30,6 +32,8 @@ namespace Inventor
             ParameterList.ReadXml(e.Element("Parameters"));
             FeatureList.ReadXml(e.Element("ClientFeatures"));
             ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
+            foreach (XElement k in e.Elements("Sketch"))
+                SketchesHeld.Items.Add(new PlanarSketchObject { Name = (string)k.Attribute("Name") });
         }
     }
 }

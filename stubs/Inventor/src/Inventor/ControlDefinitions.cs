@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the host's commands, by internal name.
 namespace Inventor
 {
-    public interface ControlDefinitions
+    public partial interface ControlDefinitions
     {
         ControlDefinition this[object Index] { get; }
     }

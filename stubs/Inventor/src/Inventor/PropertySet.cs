@@ -9,7 +9,7 @@ namespace Inventor
         string InternalName { get; }
         int Count { get; }
         Property this[object Index] { get; }
-        Property Add(object PropValue, object Name, object PropId);
+        Property Add(object PropValue, object Name = null, object PropId = null);
         void Delete();
     }
 }

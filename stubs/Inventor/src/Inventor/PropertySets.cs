@@ -7,6 +7,6 @@ namespace Inventor
     {
         int Count { get; }
         PropertySet this[object Index] { get; }
-        PropertySet Add(string Name, object InternalName);
+        PropertySet Add(string Name, object InternalName = null);
     }
 }

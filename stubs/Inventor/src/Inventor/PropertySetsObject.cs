@@ -12,7 +12,7 @@ namespace Inventor
         public int Count => Items.Count;
         public PropertySet this[object Index] => Items.Get(Index);
 
-        public PropertySet Add(string Name, object InternalName)
+        public PropertySet Add(string Name, object InternalName = null)
         {
             if (Items.Find(Name) != null)
                 throw new ArgumentException("Property set " + Name + " already exists");

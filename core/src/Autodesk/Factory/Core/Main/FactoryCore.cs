@@ -4,11 +4,22 @@ using Autodesk.Factory.Core.AssetService.Objects;
 
 namespace Autodesk.Factory.Core.Main
 {
+    /// <summary>The product's shared services.</summary>
     public static partial class FactoryCore
     {
+        private static IDialogService s_dialogService;
+
+        /// <summary>Shows messages; a host with a user interface sets its own. Made on first use, as
+        /// its signatures name WPF's message box types.</summary>
+        public static IDialogService DialogService
+        {
+            get { return s_dialogService ?? (s_dialogService = new TraceDialogService()); }
+            set { s_dialogService = value; }
+        }
+
         public static Inventor.Application InventorApplication { get; set; }
 
-        /// <summary>The server object of the host; the application when none was set apart.</summary>
+        /// <summary>The server object of the host (null outside one); the application when none was set apart.</summary>
         public static Inventor.InventorServerObject InventorServerObject
         {
             get => s_serverObject ?? InventorApplication;
@@ -17,8 +28,6 @@ namespace Autodesk.Factory.Core.Main
         private static Inventor.InventorServerObject s_serverObject;
 
         public static AssetDataService AssetDataService { get; set; } = new AssetDataService();
-
-        public static IDialogService DialogService { get; set; }
 
         public static Messenger Messenger { get; } = new Messenger();
 

@@ -1,9 +1,9 @@
 // The product's own Win32 helpers (missing from the sources), from their callers.
 using System.Runtime.InteropServices;
 
-namespace Autodesk.Factory.Utils.Misc
+namespace Autodesk.Factory.Core.Misc
 {
-    public static class WinAPI
+    public static partial class WinAPI
     {
         [DllImport("user32.dll", EntryPoint = "RegisterClipboardFormatW", CharSet = CharSet.Unicode)]
         private static extern uint RegisterClipboardFormatNative(string format);
