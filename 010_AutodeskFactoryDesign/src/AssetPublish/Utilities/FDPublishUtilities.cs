@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.AssetService.Objects;
-using Autodesk.Factory.Core.AssetCommon.Utilities;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.Core.Main;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
@@ -19,7 +18,7 @@ namespace Autodesk.Factory.Design.AssetPublish.Utilities
     /// Wraps another publish utility: most members forward to it, while thumbnails, landing
     /// surfaces, variants, upload and plan sketches return fixed answers.
     /// </summary>
-    public class FDPublishUtilities : IPublishUtilities
+    public partial class FDPublishUtilities : IPublishUtilities
     {
         private readonly PublishContext m_context;
 
