@@ -10,11 +10,11 @@ using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Core.DataModel;
 using Autodesk.Factory.Core.Main;
+using Autodesk.Factory.Core.PublicAPIImpl;
 using Autodesk.Factory.Design.Commands;
-using Autodesk.Factory.Design.ViewModels;
 using Autodesk.Factory.FactoryHost;
+using Autodesk.Factory.PublicAPI;
 using Autodesk.Factory.InventorFDMUtility;
-using Acad = Autodesk.Factory.AutoCAD.Core.DataModel;
 using Inv = Autodesk.Factory.InventorFDMUtility.DataModel;
 
 namespace Autodesk.Factory.Design.AddIn
@@ -24,7 +24,7 @@ namespace Autodesk.Factory.Design.AddIn
     /// Each button runs the command class for the active document, as the native command did.
     /// </summary>
     [Guid("24a2ab50-f3a8-420e-97fc-9c56fd2efa44")]
-    public class FactoryAddInServer : ApplicationAddInServer
+    public partial class FactoryAddInServer : ApplicationAddInServer
     {
         private const string ClientId = "{24a2ab50-f3a8-420e-97fc-9c56fd2efa44}";
         private const string LayoutFilter = "Layout files (*.xml;*.xlsx;*.xls)|*.xml;*.xlsx;*.xls";
@@ -33,8 +33,6 @@ namespace Autodesk.Factory.Design.AddIn
         private Inventor.Application m_app;
         private readonly List<ButtonDefinition> m_buttons = new List<ButtonDefinition>();
         private FactoryAutomation m_automation;
-        private ConvertFactoryCommand m_convertCommand;
-        private SendToNavisworksCommand m_sendToNavisworksCommand;
 
         public object Automation
         {
@@ -48,6 +46,7 @@ namespace Autodesk.Factory.Design.AddIn
             Host.FactoryDataModelHandler = new InventorFactoryDataModelUtility();
             PublishUtilitiesWrapper.Implementation = new MgdPublishUtility();
             m_automation = new FactoryAutomation();
+            API.Instance = new FactoryFDSAPI();
 
             EntityHandlerRegistry inventor = EntityHandlerRegistry.RegistryCache[EntityHandlerRegistry.InventorHostName];
             inventor.RegisterHandler(typeof(FactoryAssetInstanceModel), new Inv.AssetInstanceHandler());
@@ -58,13 +57,9 @@ namespace Autodesk.Factory.Design.AddIn
             inventor.RegisterHandler(typeof(FactoryFloor), new Inv.FloorHandler());
             EntityHandlerRegistry.CurrentHostHandlerRegistry = inventor;
 
-            EntityHandlerRegistry acad = EntityHandlerRegistry.RegistryCache[EntityHandlerRegistry.AutoCADHostName];
-            acad.RegisterHandler(typeof(DWGUnderlayEntity), new Acad.DWGUnderlayHandler());
-            acad.RegisterHandler(typeof(PointCloudEntity), new Acad.PointCloudHandler());
-            acad.RegisterHandler(typeof(FactoryLayerModel), new Acad.LayerHandler());
-            acad.RegisterHandler(typeof(FactoryFloor), new Acad.FloorHandler());
+            RegisterAutoCADHandlers();
 
-            AddButton("Convert to Assets", "ConvertFactoryCmd", ConvertFactory);
+            AddConvertFactoryButton();
             AddButton("Export Layout", "ExportLayoutCmd", doc =>
             {
                 string file = AskFile(LayoutFilter, true);
@@ -89,23 +84,22 @@ namespace Autodesk.Factory.Design.AddIn
                 if (file != null)
                     new ImportAssetPropertiesCommand(doc) { FileName = file }.ExecuteRequest();
             });
-            AddButton("Refresh Assets", "RefreshAssetsCmd", RefreshAssets);
-            AddButton("Replace with Asset", "ReplaceWithAssetCmd", ReplaceWithAsset);
-            AddButton("Send to Navisworks", "SendToNavisworksCmd", doc =>
-            {
-                // One command object is kept, so its automation connection is reused.
-                if (m_sendToNavisworksCommand == null)
-                    m_sendToNavisworksCommand = new SendToNavisworksCommand();
-                m_sendToNavisworksCommand.ExecuteRequest(doc);
-            });
+            AddRefreshAssetsButton();
+            AddReplaceWithAssetButton();
+            AddSendToNavisworksButton();
         }
+
+        // The buttons of commands that join the build later (each in its own file of this class).
+        partial void RegisterAutoCADHandlers();
+        partial void AddConvertFactoryButton();
+        partial void AddRefreshAssetsButton();
+        partial void AddReplaceWithAssetButton();
+        partial void AddSendToNavisworksButton();
+        partial void DeactivateCommands();
 
         public void Deactivate()
         {
-            if (m_convertCommand != null)
-                m_convertCommand.Dispose();
-            m_convertCommand = null;
-            m_sendToNavisworksCommand = null;
+            DeactivateCommands();
             m_buttons.Clear();
             m_automation = null;
             m_app = null;
@@ -142,74 +136,6 @@ namespace Autodesk.Factory.Design.AddIn
             else
                 dialog.ShowOpen();
             return string.IsNullOrEmpty(dialog.FileName) ? null : dialog.FileName;
-        }
-
-        /// <summary>
-        /// Opens the modeless Convert dialog. Convert publishes each checked row from its source
-        /// document, then replaces the occurrences; closing the dialog ends the command.
-        /// </summary>
-        private void ConvertFactory(Document doc)
-        {
-            if (m_convertCommand != null)
-                m_convertCommand.Dispose();
-            ConvertFactoryCommand command = new ConvertFactoryCommand(doc);
-            m_convertCommand = command;
-            ConvertFactoryViewModel vm = command.ConvertFactoryViewModel;
-            vm.DoConvert = () =>
-            {
-                foreach (ComponentNodeViewModel node in vm.Children)
-                {
-                    if (!node.Convert)
-                        continue;
-                    Document source = node.Occurrences[0].Definition.Document as Document;
-                    node.Status = vm.PublishAsset(source, node) ? ComponentNodeViewModel.ConvertStatusEnum.eSuccess
-                        : ComponentNodeViewModel.ConvertStatusEnum.eFailed;
-                    if (vm.IsCanceled)
-                        return;
-                }
-                vm.ReplaceWithAsset();
-            };
-            vm.DoStopCommand = () =>
-            {
-                if (m_convertCommand == command)
-                    m_convertCommand = null;
-                command.Dispose();
-            };
-            command.ShowDialog();
-        }
-
-        /// <summary>
-        /// Shows the refresh dialog; families left marked for update are refreshed once their
-        /// files are editable.
-        /// </summary>
-        private void RefreshAssets(Document doc)
-        {
-            RefreshAssetsCommand command = new RefreshAssetsCommand(doc);
-            command.ShowDialog();
-            bool anyToUpdate = false;
-            foreach (var family in command.RefreshAssetsViewModel.AssetFamilies)
-                anyToUpdate = anyToUpdate || family.ToUpdate;
-            if (anyToUpdate && command.MakeFilesEditable(doc))
-                command.ExecuteRequest();
-        }
-
-        /// <summary>
-        /// Replaces the selected occurrences with the asset family picked in the dialog.
-        /// </summary>
-        private void ReplaceWithAsset(Document doc)
-        {
-            AssemblyDocument assembly = doc as AssemblyDocument;
-            if (assembly == null)
-                return;
-            ObjectCollection selected = m_app.TransientObjects.CreateObjectCollection();
-            foreach (object item in assembly.SelectSet)
-                selected.Add(item);
-
-            ReplaceWithAssetCommand command = new ReplaceWithAssetCommand(doc);
-            command.SetOccurrences(selected);
-            command.ShowDialog();
-            if (command.SelectAssetViewModel.SelectedFamily != null)
-                command.ExecuteRequest(command.SelectAssetViewModel.SelectedFamily);
         }
     }
 }

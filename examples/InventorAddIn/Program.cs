@@ -1,0 +1,65 @@
+// Example host for the Inventor add-in (part 010): creates the stand-in application, activates the
+// add-in, opens the layout named on the command line, answers the file dialog with the path given
+// on the command line and executes the command named there.
+//   InventorAddIn new <layout.iam>                       makes a layout: an assembly with one placed part
+//   InventorAddIn <layout.iam> <command> [<file>]        runs a command of the add-in on the layout
+using System;
+using System.IO;
+using Autodesk.Factory.Design.AddIn;
+using Inventor;
+
+namespace InventorAddIn
+{
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            var app = new InventorServerClass();
+            if (args.Length == 2 && args[0] == "new")
+                return NewLayout(app, Path.GetFullPath(args[1]));
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("usage: InventorAddIn new <layout.iam> | InventorAddIn <layout.iam> <command> [<file>]");
+                return 2;
+            }
+
+            var addIn = new FactoryAddInServer();
+            addIn.Activate(new ApplicationAddInSiteObject(app), true);
+            app.Documents.Open(Path.GetFullPath(args[0]));
+            if (args.Length > 2)
+                app.FileDialogAnswer = Path.GetFullPath(args[2]);
+
+            ControlDefinition command = app.CommandManager.ControlDefinitions[args[1]];
+            if (command == null)
+            {
+                Console.Error.WriteLine("The add-in has no command " + args[1] + ".");
+                return 1;
+            }
+            Console.WriteLine("Executing " + command.InternalName + " on " + args[0]);
+            command.Execute();
+            if (args.Length > 2 && File.Exists(args[2]))
+                Console.WriteLine(args[2] + ": " + new FileInfo(args[2]).Length + " bytes");
+            addIn.Deactivate();
+            return 0;
+        }
+
+        static int NewLayout(InventorServerClass app, string file)
+        {
+            string folder = Path.GetDirectoryName(file);
+            Directory.CreateDirectory(folder);
+            var part = app.Documents.Add(DocumentTypeEnum.kPartDocumentObject);
+            string partFile = Path.Combine(folder, "Conveyor.ipt");
+            part.SaveAs(partFile, false);
+            part.Close(true);
+
+            var layout = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
+            var occurrence = layout.ComponentDefinition.Occurrences.Add(partFile, app.TransientGeometry.CreateMatrix());
+            occurrence.AttributeSets.Add("com.autodesk.inventor.NWMFactory").Add("ObjectData", ValueTypeEnum.kStringType,
+                "<Inventor_Factory><ObjectData Type=\"38\" Version=\"3\"><Id VAL=\"" + Guid.NewGuid() +
+                "\"/><ComponentType VAL=\"0\"/></ObjectData></Inventor_Factory>");
+            layout.SaveAs(file, false);
+            Console.WriteLine("Layout " + file + " with " + layout.ComponentDefinition.Occurrences.Count + " occurrence");
+            return 0;
+        }
+    }
+}
