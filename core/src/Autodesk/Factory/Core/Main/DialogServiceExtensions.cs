@@ -1,4 +1,7 @@
-// The product's own dialog service call with a default result (missing from the sources), from its callers.
+// The product's own dialog service calls (missing from the sources), from their callers: a message
+// with a default result, and an error message (the caller's message, then what went wrong, in an
+// error box).
+using System;
 using System.Windows;
 
 namespace Autodesk.Factory.Core.Main
@@ -11,6 +14,12 @@ namespace Autodesk.Factory.Core.Main
         {
             MessageBoxResult result = service.ShowMessageBox(owner, messageBoxText, caption, button, icon);
             return result == MessageBoxResult.None ? defaultResult : result;
+        }
+
+        public static void ShowErrorMessage(this IDialogService service, object owner, Exception exception, string message, string caption)
+        {
+            string text = exception == null ? message : message + Environment.NewLine + Environment.NewLine + exception.Message;
+            service.ShowMessageBox(owner, text, caption, MessageBoxButton.OK, MessageBoxImage.Error);
         }
     }
 }
