@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using Inventor;
 
 using Autodesk.Factory.Common.Automation;
+using Autodesk.Factory.ContentBuilder.Publish;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
@@ -45,6 +46,7 @@ namespace Autodesk.Factory.Design.AddIn
             FactoryCore.InventorApplication = m_app;
             Host.FactoryDataModelHandler = new InventorFactoryDataModelUtility();
             PublishUtilitiesWrapper.Implementation = new MgdPublishUtility();
+            PublishUtilitiesWrapper.Implementation.AddInventorServerObject(m_app);
             m_automation = new FactoryAutomation();
             API.Instance = new FactoryFDSAPI();
 
@@ -84,6 +86,9 @@ namespace Autodesk.Factory.Design.AddIn
                 if (file != null)
                     new ImportAssetPropertiesCommand(doc) { FileName = file }.ExecuteRequest();
             });
+            // The content builder's publish command (part 005), as its native add-in registered it.
+            AddButton("Publish Asset", "FactoryContentBuilderPublishAsset", doc => Publish(doc, false));
+            AddButton("Save Asset", "FactoryContentBuilderSaveAsset", doc => Publish(doc, true));
             AddRefreshAssetsButton();
             AddReplaceWithAssetButton();
             AddSendToNavisworksButton();
@@ -120,6 +125,15 @@ namespace Autodesk.Factory.Design.AddIn
                     run(doc);
             };
             m_buttons.Add(button);
+        }
+
+        private static void Publish(Document doc, bool editMode)
+        {
+            using (PublishCommand command = new PublishCommand(doc, editMode))
+            {
+                if (command.ShowPublishDialog())
+                    command.ExecuteRequest();
+            }
         }
 
         /// <summary>

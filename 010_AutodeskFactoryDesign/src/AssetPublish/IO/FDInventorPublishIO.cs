@@ -6,6 +6,7 @@ using Inventor;
 using InventorFactoryUtility;
 
 using Autodesk.Factory.Core.Dwg;
+using FactoryCommonDataObject = Autodesk.Factory.Common.DataObject;
 
 
 
