@@ -11,7 +11,6 @@ using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Core.DataModel;
 using Autodesk.Factory.Core.Main;
 using Autodesk.Factory.Design.Commands;
-using Autodesk.Factory.Design.ViewModels;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.InventorFDMUtility;
 using Acad = Autodesk.Factory.AutoCAD.Core.DataModel;

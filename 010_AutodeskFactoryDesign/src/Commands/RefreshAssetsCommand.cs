@@ -9,6 +9,7 @@ using Autodesk.Factory.Core.AssetUpdate.Views;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Core.Wpf.Dialogs;
 using Autodesk.Factory.Core.Properties;
+using Autodesk.Factory.Utils;
 
 namespace Autodesk.Factory.Design.Commands
 {

@@ -2,7 +2,7 @@
 
 namespace Inventor
 {
-    public interface AssemblyDocument : _Document
+    public partial interface AssemblyDocument : _Document
     {
         AssemblyComponentDefinition ComponentDefinition { get; }
     }

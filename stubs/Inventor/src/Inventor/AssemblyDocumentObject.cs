@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: an assembly document held in memory.
 namespace Inventor
 {
-    internal class AssemblyDocumentObject : DocumentObject, AssemblyDocument
+    internal partial class AssemblyDocumentObject : DocumentObject, AssemblyDocument
     {
         private readonly ComponentDefinitionObject m_definition;
         internal AssemblyDocumentObject(DocumentsObject owner, string fullFileName)

@@ -4,7 +4,7 @@ using System.IO;
 
 namespace Inventor
 {
-    internal class ComponentOccurrenceObject : ComponentOccurrence
+    internal partial class ComponentOccurrenceObject : ComponentOccurrence
     {
         private readonly ComponentOccurrencesObject m_owner;
         private DocumentObject m_document;

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: factory of the small helper objects translators take.
 namespace Inventor
 {
-    public interface TransientObjects
+    public partial interface TransientObjects
     {
         DataMedium CreateDataMedium();
         TranslationContext CreateTranslationContext();

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: makes the translator helper objects.
 namespace Inventor
 {
-    internal class TransientObjectsObject : TransientObjects
+    internal partial class TransientObjectsObject : TransientObjects
     {
         public DataMedium CreateDataMedium() => new DataMediumObject();
         public TranslationContext CreateTranslationContext() => new TranslationContextObject();

@@ -1,0 +1,12 @@
+// Stand-in for the Inventor API: an assembly's highlight sets and selection.
+namespace Inventor
+{
+    internal partial class AssemblyDocumentObject
+    {
+        private readonly SelectSetObject m_selectSet = new SelectSetObject();
+
+        public HighlightSet CreateHighlightSet() => new HighlightSetObject();
+
+        public SelectSet SelectSet => m_selectSet;
+    }
+}
