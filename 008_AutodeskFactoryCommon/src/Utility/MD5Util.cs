@@ -1,0 +1,22 @@
+// The product's own hash helper (missing from the sources), from its callers.
+using System.Security.Cryptography;
+using System.Text;
+
+namespace Autodesk.Factory.Common.Utility
+{
+    public static class MD5Util
+    {
+        /// <summary>The MD5 of the text's UTF-8 bytes as 32 lower-case hex digits.</summary>
+        public static string CalcMD5(string text)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(text ?? string.Empty));
+                StringBuilder builder = new StringBuilder(hash.Length * 2);
+                foreach (byte b in hash)
+                    builder.Append(b.ToString("x2"));
+                return builder.ToString();
+            }
+        }
+    }
+}
