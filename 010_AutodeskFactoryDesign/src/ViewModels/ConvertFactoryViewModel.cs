@@ -14,13 +14,9 @@ using Point = Inventor.Point;
 using Vector = Inventor.Vector;
 
 using Autodesk.Factory.Utils.Wpf.MvvmFoundation;
-using Autodesk.Factory.Utils.Inv;
 using Autodesk.Factory.Utils.Misc;
-using Autodesk.Factory.Utils.Wpf.Commands;
-using CommonUtil = Autodesk.Factory.Common.Utility.Common.CommonUtility;
 using Autodesk.Factory.Core.Wpf.Dialogs;
 using Autodesk.Factory.Common;
-using UIUtil = Autodesk.Factory.Common.Utility.UI.UIUtility;
 using Autodesk.Factory.Common.AppData.Component;
 using Autodesk.Factory.Common.AssetProperties;
 
@@ -34,14 +30,14 @@ using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.AssetService.Browser.ViewModels;
-using Autodesk.Factory.Core.AssetBrowser.Views;
 using System.Diagnostics;
-using Autodesk.Factory.Core.GraphicalPublish.IO;
 using Autodesk.Factory.Core.Browser;
 using Autodesk.Factory.Core.AssetPublish.Exception;
+using Autodesk.Factory.Core.AssetPublish.ViewModels;
+using Autodesk.Factory.Utils;
+using Autodesk.Factory.Core.Misc;
+using FactoryCommonDataObject = Autodesk.Factory.Common.DataObject;
 using PropertyUtils = Autodesk.Factory.Common.Utility.Inv.PropertyUtils;
-using Autodesk.Factory.Core.AssetLibrary.Properties;
-using Autodesk.Factory.Common.Utility.Common;
 
 namespace Autodesk.Factory.Design.ViewModels
 {

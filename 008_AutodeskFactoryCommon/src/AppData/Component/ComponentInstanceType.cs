@@ -11,6 +11,9 @@ namespace Autodesk.Factory.Common.AppData.Component
 
         eContentBrowser = (1 << 1),
 
-        eFactoryInsert = 3
+        eFactoryInsert = 3,
+
+        // A virtual component (no file behind it; part 010 leaves these out of Convert).
+        Virtual = (1 << 2)
     }
 }

@@ -9,6 +9,8 @@ namespace Autodesk.Factory.Common.AppData.Component
         eStandard = 0,
         eFloor = 1,
         ePit = 2,
-        ePlatform = 3
+        ePlatform = 3,
+        // A member of an iAssembly/iPart family placed as a component (part 010 leaves these out of Convert).
+        MemberComponent = 4
     }
 }

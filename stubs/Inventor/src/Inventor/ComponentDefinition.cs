@@ -2,7 +2,7 @@
 
 namespace Inventor
 {
-    public interface ComponentDefinition
+    public partial interface ComponentDefinition
     {
         Parameters Parameters { get; }
         AttributeSets AttributeSets { get; }

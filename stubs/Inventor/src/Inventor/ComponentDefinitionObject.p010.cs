@@ -1,8 +1,12 @@
-// Stand-in for the Inventor API: the stand-in edits no occurrence in place.
+// Stand-in for the Inventor API: the stand-in edits no occurrence in place; a definition's kind.
 namespace Inventor
 {
     internal partial class ComponentDefinitionObject
     {
         public ComponentOccurrence ActiveOccurrence => null;
+
+        /// <summary>A part's or an assembly's definition, as its document is.</summary>
+        public ObjectTypeEnum Type => ((DocumentObject)Document).DocumentType == DocumentTypeEnum.kAssemblyDocumentObject
+            ? ObjectTypeEnum.kAssemblyComponentDefinitionObject : ObjectTypeEnum.kPartComponentDefinitionObject;
     }
 }

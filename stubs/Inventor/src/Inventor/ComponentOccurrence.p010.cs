@@ -1,8 +1,11 @@
-// Stand-in for the Inventor API: an occurrence's view of an object of its definition.
+// Stand-in for the Inventor API: an occurrence's view of an object of its definition; the imported
+// component it was made from.
 namespace Inventor
 {
     public partial interface ComponentOccurrence
     {
         void CreateGeometryProxy(object Geometry, out object Result);
+        bool HasAssociativeImportedComponent { get; }
+        ImportedComponent ImportedComponent { get; }
     }
 }

@@ -3,6 +3,10 @@ namespace Inventor
 {
     internal partial class ComponentOccurrenceObject
     {
+        /// <summary>The stand-in places occurrences from files only, never from an associative import.</summary>
+        public bool HasAssociativeImportedComponent => false;
+        public ImportedComponent ImportedComponent => null;
+
         public void CreateGeometryProxy(object Geometry, out object Result)
         {
             Result = Geometry is ComponentOccurrence occurrence ? new ComponentOccurrenceProxyObject(occurrence, this) : null;

@@ -24,6 +24,8 @@ namespace Inventor
         public DocumentTypeEnum DefinitionDocumentType => NativeObject.DefinitionDocumentType;
         public AssemblyComponentDefinition Parent => ContainingOccurrence.Parent;
         public Box RangeBox => NativeObject.RangeBox;
+        public bool HasAssociativeImportedComponent => NativeObject.HasAssociativeImportedComponent;
+        public ImportedComponent ImportedComponent => NativeObject.ImportedComponent;
 
         public Matrix Transformation
         {

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: an imported component.
 namespace Inventor
 {
-    public interface ImportedComponent
+    public partial interface ImportedComponent
     {
         ImportedComponentDefinition Definition { get; }
         AttributeSets AttributeSets { get; }

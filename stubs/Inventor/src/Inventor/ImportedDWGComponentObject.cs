@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: an imported DWG component held in memory (its origin is the DWG's, so none is given).
 namespace Inventor
 {
-    internal class ImportedDWGComponentObject : ImportedDWGComponent
+    internal partial class ImportedDWGComponentObject : ImportedDWGComponent
     {
         private readonly ImportedComponentsObject m_owner;
 

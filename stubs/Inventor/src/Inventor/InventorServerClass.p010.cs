@@ -1,11 +1,16 @@
-// Stand-in for the Inventor API: file dialogs of the in-memory application; the host program sets the
-// answer they give.
+// Stand-in for the Inventor API: file dialogs of the in-memory application (the host program sets the
+// answer they give) and its view.
 namespace Inventor
 {
     public partial class InventorServerClass
     {
         /// <summary>The path the next file dialogs answer with; null or empty stands for Cancel.</summary>
         public string FileDialogAnswer { get; set; }
+
+        private readonly ViewObject m_view = new ViewObject();
+
+        /// <summary>The one view of the active document; none without an open document.</summary>
+        public virtual View ActiveView => m_documents.Active == null ? null : m_view;
 
         public virtual void CreateFileDialog(out FileDialog Dialog)
         {

@@ -3,7 +3,7 @@ using System;
 
 namespace Inventor
 {
-    internal class MatrixObject : Matrix
+    internal partial class MatrixObject : Matrix
     {
         internal double[] Data = { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
 

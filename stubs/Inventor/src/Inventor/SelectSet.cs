@@ -6,6 +6,7 @@ namespace Inventor
     public interface SelectSet : IEnumerable
     {
         int Count { get; }
+        object this[int Index] { get; }
         void Select(object Entity);
         void Clear();
     }

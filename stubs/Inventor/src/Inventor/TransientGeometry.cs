@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the factory of transient geometry objects.
 namespace Inventor
 {
-    public interface TransientGeometry
+    public partial interface TransientGeometry
     {
         Matrix CreateMatrix();
         Point CreatePoint(double XCoord = 0, double YCoord = 0, double ZCoord = 0);

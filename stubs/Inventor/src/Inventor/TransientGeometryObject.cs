@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the transient geometry factory and its simple objects.
 namespace Inventor
 {
-    internal class TransientGeometryObject : TransientGeometry
+    internal partial class TransientGeometryObject : TransientGeometry
     {
         public Matrix CreateMatrix() => new MatrixObject();
         public Point CreatePoint(double XCoord = 0, double YCoord = 0, double ZCoord = 0) => new PointObject { X = XCoord, Y = YCoord, Z = ZCoord };

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: a work plane (the three origin planes).
 namespace Inventor
 {
-    public interface WorkPlane
+    public partial interface WorkPlane
     {
         string Name { get; }
     }

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: an origin work plane.
 namespace Inventor
 {
-    internal class WorkPlaneObject : WorkPlane
+    internal partial class WorkPlaneObject : WorkPlane
     {
         public string Name { get; set; }
     }

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Autodesk.Factory.Common.DataObject
 {
-    public static class Component
+    public static partial class Component
     {
         public const string PublishPropertySetName = "Factory Asset Publish";
 

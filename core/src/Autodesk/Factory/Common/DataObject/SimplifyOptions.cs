@@ -7,7 +7,7 @@ using System.Xml.Linq;
 
 namespace Autodesk.Factory.Common.DataObject
 {
-    public static class SimplifyOptions
+    public static partial class SimplifyOptions
     {
         public static bool IsShrinkwrapAssembly(string simplifyOptionFilePath)
         {

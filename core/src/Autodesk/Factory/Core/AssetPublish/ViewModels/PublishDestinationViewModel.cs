@@ -9,7 +9,7 @@ using Autodesk.Factory.Core.AssetService.Objects;
 
 namespace Autodesk.Factory.Core.AssetPublish.ViewModels
 {
-    public class PublishDestinationViewModel : IDisposable
+    public partial class PublishDestinationViewModel : IDisposable
     {
         public PublishDestinationViewModel(PublishContext context)
         {

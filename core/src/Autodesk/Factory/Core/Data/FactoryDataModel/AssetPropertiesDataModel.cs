@@ -6,7 +6,7 @@ using Autodesk.Factory.Core.Data.Interfaces;
 
 namespace Autodesk.Factory.Core.Data.FactoryDataModel
 {
-    public class AssetPropertiesDataModel
+    public partial class AssetPropertiesDataModel
     {
         public DefinitionPropertiesDataModel DefinitionPropertiesDataModel { get; set; } = new DefinitionPropertiesDataModel();
         public FactoryAssetInstancePropertyModel InstancePropertiesDataModel { get; set; } = new FactoryAssetInstancePropertyModel();

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Autodesk.Factory.Utils.Wpf.MvvmFoundation
 {
-    public class ObservableObject : INotifyPropertyChanged
+    public partial class ObservableObject : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 

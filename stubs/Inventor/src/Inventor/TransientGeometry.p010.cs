@@ -1,0 +1,9 @@
+// Stand-in for the Inventor API: vectors and unit vectors.
+namespace Inventor
+{
+    public partial interface TransientGeometry
+    {
+        Vector CreateVector(double XCoord = 0, double YCoord = 0, double ZCoord = 0);
+        UnitVector CreateUnitVector(double XCoord = 1, double YCoord = 0, double ZCoord = 0);
+    }
+}

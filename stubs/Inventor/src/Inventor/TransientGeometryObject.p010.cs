@@ -1,0 +1,9 @@
+// Stand-in for the Inventor API: makes vectors and unit vectors.
+namespace Inventor
+{
+    internal partial class TransientGeometryObject
+    {
+        public Vector CreateVector(double XCoord = 0, double YCoord = 0, double ZCoord = 0) => new VectorObject { X = XCoord, Y = YCoord, Z = ZCoord };
+        public UnitVector CreateUnitVector(double XCoord = 1, double YCoord = 0, double ZCoord = 0) => new UnitVectorObject(XCoord, YCoord, ZCoord);
+    }
+}
