@@ -3,11 +3,10 @@ using System.IO;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.Factory.Core.Extensions;
 using Autodesk.Factory.Core.Misc;
-using Autodesk.Factory.Core.ExceptionUtils;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.Core.FDMUtils;
+using Autodesk.Factory.Common.Dwg;
 using Autodesk.Factory.AutoCAD.Core.DwgResources;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 

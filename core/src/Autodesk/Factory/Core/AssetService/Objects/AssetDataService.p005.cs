@@ -11,7 +11,8 @@ namespace Autodesk.Factory.Core.AssetService.Objects
 {
     public partial class AssetDataService
     {
-        /// <summary>The family with this id, or null when no library holds it.</summary>
+        /// <summary>The family with this id, or null when no library holds it (the asset libraries, the local
+        /// data sources, then the library folders of AssetDataSources).</summary>
         public Family SearchResult(Guid familyId)
         {
             IEnumerable<string> roots = s_libraries.Select(l => l.Path)
@@ -28,7 +29,8 @@ namespace Autodesk.Factory.Core.AssetService.Objects
                         return family;
                 }
             }
-            return null;
+            // The library folders of the data sources (part 002's asset library).
+            return AssetDataSources.GetFamilyById(familyId);
         }
     }
 }
