@@ -5,5 +5,7 @@ namespace Inventor
     {
         HighlightSet CreateHighlightSet();
         SelectSet SelectSet { get; }
+        /// <summary>A new assembly is given its file name before its first save.</summary>
+        new string FullFileName { get; set; }
     }
 }

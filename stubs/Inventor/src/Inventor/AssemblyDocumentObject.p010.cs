@@ -8,5 +8,7 @@ namespace Inventor
         public HighlightSet CreateHighlightSet() => new HighlightSetObject();
 
         public SelectSet SelectSet => m_selectSet;
+
+        string AssemblyDocument.FullFileName { get => FullFileName; set => FullFileName = System.IO.Path.GetFullPath(value); }
     }
 }

@@ -18,7 +18,7 @@ namespace Inventor
         }
 
         public DocumentTypeEnum DocumentType { get; }
-        public string FullFileName { get; private set; }
+        public string FullFileName { get; internal set; }
         public ReferencedOLEFileDescriptors ReferencedOLEFileDescriptors => m_oleLinks;
 
         private readonly ReferencedOLEFileDescriptorsObject m_oleLinks = new ReferencedOLEFileDescriptorsObject();

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the file manager (template files).
 namespace Inventor
 {
-    public interface FileManager
+    public partial interface FileManager
     {
         string GetTemplateFile(DocumentTypeEnum DocumentType);
     }

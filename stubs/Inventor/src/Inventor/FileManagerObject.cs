@@ -2,7 +2,7 @@
 // Documents.Add makes an empty document of the kind asked for.
 namespace Inventor
 {
-    internal class FileManagerObject : FileManager
+    internal partial class FileManagerObject : FileManager
     {
         public string GetTemplateFile(DocumentTypeEnum DocumentType) => string.Empty;
     }

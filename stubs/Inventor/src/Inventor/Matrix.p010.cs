@@ -8,5 +8,6 @@ namespace Inventor
         double get_Cell(int Row, int Column);
         Vector Translation { get; }
         void SetTranslation(Vector Translation);
+        void TransformBy(Matrix Matrix);
     }
 }
