@@ -5,6 +5,7 @@ using System.Linq;
 
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.FactoryApiCurrency.AssetLibrary;
+using Autodesk.Factory.AssetLibrary;
 
 namespace Autodesk.Factory.Design.AssetOperator
 {

@@ -14,6 +14,8 @@ using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Design.Properties;
 using Autodesk.Factory.Core.Settings;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
+using Autodesk.Factory.Core.FDMUtils;
+using Autodesk.Factory.Utils;
 
 
 namespace Autodesk.Factory.Design.Commands
@@ -143,7 +145,7 @@ namespace Autodesk.Factory.Design.Commands
                     instModel.NativeObject = occurrence;
                     instModel.Recipe = new RecipeDefinition() { AssetID = family.Id.ToString() };
                     instModel.KeyParameterList = this.FamilyParameterList(family);
-                    instModel.LayerName = FactoryCommonUtility.LayerManager.GetLayerNameFrom(occurrence);
+                    instModel.LayerName = Autodesk.Factory.Core.Utilities.Common.LayerManager.GetLayerNameFrom(occurrence);
                     instModel.Position = GetOccurrencePositionMatrix(occurrence);
                 }
                 else
@@ -256,7 +258,7 @@ namespace Autodesk.Factory.Design.Commands
                     {
                         // For families with variants, the first variant's value overrides the
                         // family default when it defines the parameter.
-                        KeyValuePair<string, VariantParameterInfo> t = family.Variants[0].Parameters.FirstOrDefault(p => p.Key == paramName);
+                        KeyValuePair<string, VariantParameterInfo> t = family.GetVariantWithName(family.Variants[0].VariantName).Parameters.FirstOrDefault(p => p.Key == paramName);
                         if (t.Value != null)
                             paramValue = t.Value.Value;
                     }

@@ -11,7 +11,7 @@ using Inventor;
 namespace InventorFactoryUtility
 {
     /// <summary>Makes asset instance files: the asset model with the instance's parameter values.</summary>
-    public class InstanceUtility
+    public partial class InstanceUtility
     {
         /// <summary>Name of the property set the parameter values of an instance are written to.</summary>
         public const string InstanceParameterSetName = "Inventor User Defined Properties";

@@ -4,5 +4,7 @@ namespace Autodesk.Factory.Core.AssetService.Objects
     public enum LiveState
     {
         Live = 1,
+        // Published and live, but new since the library was last read (its files are local already).
+        NewLive = 2,
     }
 }
