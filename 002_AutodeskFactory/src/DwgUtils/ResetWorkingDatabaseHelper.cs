@@ -6,7 +6,7 @@ namespace Autodesk.Factory.DwgUtils
     /// <summary>
     /// Makes a database the working database until disposed, then restores the previous one.
     /// </summary>
-    public class ResetWorkingDatabaseHelper : IDisposable
+    public partial class ResetWorkingDatabaseHelper : IDisposable
     {
         private readonly Database previousWorkingDatabase;
 

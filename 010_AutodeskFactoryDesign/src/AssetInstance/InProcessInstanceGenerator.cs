@@ -15,8 +15,6 @@ using Autodesk.Factory.Core.Dwg;
 using Autodesk.Factory.Core.Main;
 using Autodesk.Factory.FactoryApiCurrency;
 using Autodesk.Factory.FactoryApiCurrency.AssetLibrary;
-using Autodesk.Factory.PublicAPI.Main;
-using Autodesk.Factory.PublicAPI.Main.Data;
 
 namespace Autodesk.Factory.Design.AssetInstance
 {
@@ -72,7 +70,7 @@ namespace Autodesk.Factory.Design.AssetInstance
             try
             {
                 // Disposing the helper resets the working database even when generation throws.
-                using (Autodesk.Factory.Common.Dwg.ResetWorkingDatabaseHelper resetWorkingDb = new Autodesk.Factory.Common.Dwg.ResetWorkingDatabaseHelper())
+                using (Autodesk.Factory.DwgUtils.ResetWorkingDatabaseHelper resetWorkingDb = new Autodesk.Factory.DwgUtils.ResetWorkingDatabaseHelper())
                 {
                     // 1) create a set of instance options to be passed to the API
                     List<AssetInstanceOptions> instanceOpts = new List<AssetInstanceOptions>();
@@ -193,7 +191,7 @@ namespace Autodesk.Factory.Design.AssetInstance
                 string instanceFilePath = InventorUtil.GenerateAssetInstance(InstanceOption, ref otherFiles);
 
                 // Compose an IRepresentationInstance and add it to the result list
-                IRepresentationInstance repInstance = Autodesk.Factory.AssetLibrary.Utilities.InstanceUtils.ConstructAssetInstance(InstanceOption.FamilyId, new ReadOnlyDictionary<string, string>(InstanceOption.Parameters), instanceFilePath, otherFiles);
+                IRepresentationInstance repInstance = Autodesk.Factory.AssetLibrary.Utilities.InstanceUtils.ConstructAssetInstance(InstanceOption.FamilyId, new ReadOnlyDictionary<string, string>(InstanceOption.Parameters.ToDictionary(p => p.Name, p => p.Value)), instanceFilePath, otherFiles);
                 result.Add(repInstance);
             }
 

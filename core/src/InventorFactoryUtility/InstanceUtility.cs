@@ -24,7 +24,8 @@ namespace InventorFactoryUtility
 
         /// <summary>
         /// Writes the instance of the asset model for these parameter values into the target folder
-        /// (the same values give the same file, which is then reused) and gives its path;
+        /// (the same values give the same file, which is then reused unless a new instance is asked for)
+        /// and gives its path;
         /// <paramref name="otherFiles"/> gets the files the instance consists of.
         /// </summary>
         public string GenerateAssetInstance(AssetInstanceOptions options, InventorServerObject server, ref List<string> otherFiles)
@@ -39,7 +40,7 @@ namespace InventorFactoryUtility
             string instanceFile = Path.Combine(options.InstanceFileTargetFolder,
                 Path.GetFileNameWithoutExtension(options.AssetFilePath) + "_" + hash + Path.GetExtension(options.AssetFilePath));
 
-            if (!File.Exists(instanceFile))
+            if (!File.Exists(instanceFile) || options.GenerateNewInstance)
             {
                 Directory.CreateDirectory(options.InstanceFileTargetFolder);
                 _Document asset = server.Documents.Open(options.AssetFilePath, false);

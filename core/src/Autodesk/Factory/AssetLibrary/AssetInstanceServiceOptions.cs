@@ -19,7 +19,7 @@ namespace Autodesk.Factory.AssetLibrary
         public ReadOnlyDictionary<string, string> Parameters { get; }
         public FactoryAssetInstancePropertyModel Properties { get; }
         public FactoryApiFormat Format { get; }
-        public string InstanceFileTargetFolder { get; }
+        public string InstanceFileTargetFolder { get; set; }
         public AssetNPLSModel NPLSModel { get; }
     }
 }

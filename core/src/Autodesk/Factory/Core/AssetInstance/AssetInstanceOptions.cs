@@ -6,7 +6,7 @@ namespace Autodesk.Factory.Core.AssetInstance
 {
     /// <summary>What one asset instance is made from: the asset's family, its model file, the format,
     /// the parameter values and the folder the instance file goes to.</summary>
-    public class AssetInstanceOptions
+    public partial class AssetInstanceOptions
     {
         public Guid FamilyId { get; set; }
         public FactoryApiFormat InstanceType { get; set; }
