@@ -59,6 +59,18 @@ namespace Factory.Tests.Part010
             var instance = server.Documents.Open(a);
             Assert.Contains(instance.PropertySets.Cast<PropertySet>().SelectMany(s => s.Cast<Property>()), p => p.Name == "Length" && (string)p.Value == "2 m");
 
+            // Core's library asks the host's generator for instances with parameter values (the add-in hands
+            // it in at start); without values it gives the family's own model.
+            Library.InstanceGenerator = generator;
+            try
+            {
+                Assert.Equal(a, Library.GetAssetInstance(Ask("e", robot.Id, "2 m", FactoryApiWellKnownFormats.InventorFormat, instances)).RootContentPiece.AbsolutePath);
+            }
+            finally
+            {
+                Library.InstanceGenerator = null;
+            }
+
             // A request the generator refuses (no asset id) leaves the whole batch without results.
             Assert.Null(generator.CreateInstance(Ask("d", Guid.Empty, "1 m", FactoryApiWellKnownFormats.InventorFormat, instances)));
         }

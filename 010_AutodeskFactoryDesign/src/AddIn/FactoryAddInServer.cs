@@ -49,6 +49,8 @@ namespace Autodesk.Factory.Design.AddIn
             PublishUtilitiesWrapper.Implementation.AddInventorServerObject(m_app);
             m_automation = new FactoryAutomation();
             API.Instance = new FactoryFDSAPI();
+            // Core's asset library asks the host for instances of other parameter values.
+            Autodesk.Factory.AssetLibrary.Library.InstanceGenerator = new Autodesk.Factory.Design.AssetInstance.InProcessInstanceGenerator();
 
             EntityHandlerRegistry inventor = EntityHandlerRegistry.RegistryCache[EntityHandlerRegistry.InventorHostName];
             inventor.RegisterHandler(typeof(FactoryAssetInstanceModel), new Inv.AssetInstanceHandler());

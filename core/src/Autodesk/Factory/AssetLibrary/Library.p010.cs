@@ -11,6 +11,9 @@ namespace Autodesk.Factory.AssetLibrary
 {
     public static partial class Library
     {
+        /// <summary>The design host's instance generator (the host hands it in at start); null without one.</summary>
+        public static IInstanceGenerator InstanceGenerator { get; set; }
+
         /// <summary>Formats made from the asset's Inventor model (the model itself and its DWG).</summary>
         public static bool IsInventorDerivedFormat(FactoryApiFormat format) =>
             format != null && (format.Type == FactoryApiWellKnownFormats.InventorFormat.Type || format.Type == FactoryApiWellKnownFormats.DWGFormat.Type);
