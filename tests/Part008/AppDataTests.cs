@@ -25,6 +25,7 @@ namespace Factory.Tests.Part008
             public void CreateGeometryProxy(object Geometry, out object Result) => Result = null;
             public bool HasAssociativeImportedComponent => false;
             public ImportedComponent ImportedComponent => null;
+            public Asset Appearance { get; set; }
             // Members part 003 added to the stand-in's interfaces; these doubles do not need them.
             public Matrix Transformation { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
             public bool IsPatternElement => false;

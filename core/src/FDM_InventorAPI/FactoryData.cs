@@ -28,7 +28,7 @@ namespace FDM_InventorAPI
     /// CAD object in the set "Autodesk_Factory_NonCADFactoryModel" (one attribute per entity type
     /// name, read back by InventorEntityHandlerBase.GetStoredEntities).
     /// </summary>
-    public static class FactoryData
+    public static partial class FactoryData
     {
         private const string FactorySetName = "com.autodesk.inventor.NWMFactory";
         private const string ObjectDataName = "ObjectData";

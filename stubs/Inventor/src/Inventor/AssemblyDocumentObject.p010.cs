@@ -7,6 +7,8 @@ namespace Inventor
 
         public HighlightSet CreateHighlightSet() => new HighlightSetObject();
 
+        public Assets Assets { get; } = new AssetsObject();
+
         public SelectSet SelectSet => m_selectSet;
 
         string AssemblyDocument.FullFileName { get => FullFileName; set => FullFileName = System.IO.Path.GetFullPath(value); }

@@ -7,5 +7,6 @@ namespace Inventor
         void CreateGeometryProxy(object Geometry, out object Result);
         bool HasAssociativeImportedComponent { get; }
         ImportedComponent ImportedComponent { get; }
+        Asset Appearance { get; set; }
     }
 }

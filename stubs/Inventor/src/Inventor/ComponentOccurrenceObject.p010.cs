@@ -7,6 +7,9 @@ namespace Inventor
         public bool HasAssociativeImportedComponent => false;
         public ImportedComponent ImportedComponent => null;
 
+        /// <summary>The appearance that overrides the component's own (null: none).</summary>
+        public Asset Appearance { get; set; }
+
         public void CreateGeometryProxy(object Geometry, out object Result)
         {
             Result = Geometry is ComponentOccurrence occurrence ? new ComponentOccurrenceProxyObject(occurrence, this) : null;

@@ -26,6 +26,7 @@ namespace Inventor
         public Box RangeBox => NativeObject.RangeBox;
         public bool HasAssociativeImportedComponent => NativeObject.HasAssociativeImportedComponent;
         public ImportedComponent ImportedComponent => NativeObject.ImportedComponent;
+        public Asset Appearance { get => NativeObject.Appearance; set => NativeObject.Appearance = value; }
 
         public Matrix Transformation
         {

@@ -9,5 +9,8 @@ namespace Inventor
         Vector Translation { get; }
         void SetTranslation(Vector Translation);
         void TransformBy(Matrix Matrix);
+        void PreMultiplyBy(Matrix Matrix);
+        void GetCoordinateSystem(out Point Origin, out Vector XAxis, out Vector YAxis, out Vector ZAxis);
+        void SetCoordinateSystem(Point Origin, Vector XAxis, Vector YAxis, Vector ZAxis);
     }
 }

@@ -7,5 +7,8 @@ namespace Inventor
         double Y { get; set; }
         double Z { get; set; }
         void TransformBy(Matrix Matrix);
+        void Normalize();
+        Vector CrossProduct(Vector Vector);
+        double DotProduct(Vector Vector);
     }
 }

@@ -7,6 +7,21 @@ namespace Inventor
         public double Y { get; set; }
         public double Z { get; set; }
 
+        public void Normalize()
+        {
+            double length = System.Math.Sqrt(X * X + Y * Y + Z * Z);
+            if (length == 0)
+                throw new System.InvalidOperationException("A vector of length zero has no direction.");
+            X /= length;
+            Y /= length;
+            Z /= length;
+        }
+
+        public Vector CrossProduct(Vector Vector) =>
+            new VectorObject { X = Y * Vector.Z - Z * Vector.Y, Y = Z * Vector.X - X * Vector.Z, Z = X * Vector.Y - Y * Vector.X };
+
+        public double DotProduct(Vector Vector) => X * Vector.X + Y * Vector.Y + Z * Vector.Z;
+
         public void TransformBy(Matrix Matrix)
         {
             double[] m = new double[16];

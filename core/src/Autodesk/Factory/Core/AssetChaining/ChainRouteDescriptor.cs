@@ -5,7 +5,7 @@ namespace Autodesk.Factory.Core.AssetChaining
 {
     /// <summary>The route intelligence kept on an asset chain's polyline (serialized as XML).</summary>
     [Serializable]
-    public class ChainRouteDescriptor
+    public partial class ChainRouteDescriptor
     {
         public string ChainId { get; set; }
         public string AssetId { get; set; }
