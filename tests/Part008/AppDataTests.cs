@@ -22,6 +22,10 @@ namespace Factory.Tests.Part008
             public DocumentDescriptor ReferencedDocumentDescriptor => null;
             public bool Suppressed => false;
             public ComponentDefinition Definition => null;
+            public void CreateGeometryProxy(object Geometry, out object Result) => Result = null;
+            public bool HasAssociativeImportedComponent => false;
+            public ImportedComponent ImportedComponent => null;
+            public Asset Appearance { get; set; }
             // Members part 003 added to the stand-in's interfaces; these doubles do not need them.
             public Matrix Transformation { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
             public bool IsPatternElement => false;
@@ -30,7 +34,6 @@ namespace Factory.Tests.Part008
             public Box RangeBox => null;
             public void Delete() => throw new NotSupportedException();
             public void Replace(string FileName, bool ReplaceAll) => throw new NotSupportedException();
-            public void CreateGeometryProxy(object Geometry, out object Result) => throw new NotSupportedException();
             public string SourceFullFileName => Name + ".rcp";
             public bool Visible { get; set; } = true;
             public double Scale { get; set; } = 1.0;

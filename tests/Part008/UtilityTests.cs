@@ -29,6 +29,10 @@ namespace Factory.Tests.Part008
             public DocumentDescriptor ReferencedDocumentDescriptor => null;
             public bool Suppressed => false;
             public ComponentDefinition Definition => null;
+            public void CreateGeometryProxy(object Geometry, out object Result) => Result = null;
+            public bool HasAssociativeImportedComponent => false;
+            public ImportedComponent ImportedComponent => null;
+            public Asset Appearance { get; set; }
             public AttributeSets AttributeSets => null;
             // Members part 003 added to the stand-in's interfaces; these doubles do not need them.
             public Matrix Transformation { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
@@ -39,7 +43,6 @@ namespace Factory.Tests.Part008
             public void Delete() => throw new NotSupportedException();
             public void Replace(string FileName, bool ReplaceAll) => throw new NotSupportedException();
             public bool Visible { get; set; } = true;
-            public void CreateGeometryProxy(object Geometry, out object Result) => throw new NotSupportedException();
         }
 
         [Theory]

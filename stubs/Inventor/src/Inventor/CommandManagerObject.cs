@@ -1,10 +1,10 @@
-// Stand-in for the Inventor API: the server has no user interface, so it has no commands; looking one
-// up gives null.
+// Stand-in for the Inventor API: the host's command manager; it holds only the commands add-ins add,
+// so looking up any other command gives null.
 namespace Inventor
 {
-    internal class CommandManagerObject : CommandManager, ControlDefinitions
+    internal partial class CommandManagerObject : CommandManager, ControlDefinitions
     {
         public ControlDefinitions ControlDefinitions => this;
-        public ControlDefinition this[object Index] => null;
+        public ControlDefinition this[object Index] => Find(Index);
     }
 }

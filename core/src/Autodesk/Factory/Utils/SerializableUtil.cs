@@ -8,7 +8,7 @@ namespace Autodesk.Factory.Utils
     public static partial class SerializableUtil
     {
         /// <summary>SpecificObjectType: serialise with the object's own runtime type.</summary>
-        public enum XmlSettings { DeclaredType = 0, SpecificObjectType = 1 }
+        public enum XmlSettings { DeclaredType = 0, SpecificObjectType = 1, IgnoreWhitespace = 2 }
 
         public static string SerializeToString<T>(T obj, XmlSettings settings = XmlSettings.DeclaredType)
         {

@@ -4,7 +4,7 @@ using System.IO;
 namespace Autodesk.Factory.Core.Misc
 {
     /// <summary>File helpers.</summary>
-    public static class FileUtil
+    public static partial class FileUtil
     {
         /// <summary>Clears the read-only flag of the file, so it can be overwritten; a missing file is left alone.</summary>
         public static void RemoveReadOnly(string path)

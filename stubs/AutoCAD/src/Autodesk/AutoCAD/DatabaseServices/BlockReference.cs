@@ -1,6 +1,7 @@
 // Stand-in for the AutoCAD drawing database API (Autodesk.AutoCAD.DatabaseServices): in-memory database.
 using System;
 using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>An insert of a block: position, rotation about Z, scale, and its attribute references.</summary>
