@@ -1053,6 +1053,7 @@ internal partial class Module1
         return pug(4440);
     }
 
+#if SEND_TO_NAVISWORKS_COMMAND
     [SecuritySafeCritical]
     internal static unsafe Autodesk.Factory.Design.Commands.SendToNavisworksCommand GetSendToNavisworksCommandFromHandle(SendToNavisworksHandle* handle)
     {
@@ -1092,6 +1093,7 @@ internal partial class Module1
         gcHandle.Target = target;
         return handle;
     }
+#endif
 
     internal static unsafe int GetSetLayerId(CSetLayerCmd* command)
     {

@@ -1072,6 +1072,7 @@ internal sealed partial class Module1
 		*(long*)handle = 0L;
 	}
 
+#if REPLACE_WITH_ASSET_COMMAND
 	[SecuritySafeCritical]
 	internal unsafe static ReplaceWithAssetCommand GetReplaceWithAssetCommand(ReplaceWithAssetHandle* handle)
 	{
@@ -1130,6 +1131,7 @@ internal sealed partial class Module1
 		gcHandle.Target = command;
 		return handle;
 	}
+#endif
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsNullHandle(int isNull, NativeRecord094* handle)
