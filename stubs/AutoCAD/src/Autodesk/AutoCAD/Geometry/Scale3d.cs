@@ -1,4 +1,4 @@
-// Stand-in for the AutoCAD geometry library: scale factors along X, Y and Z.
+// Stand-in for the AutoCAD geometry library (Autodesk.AutoCAD.Geometry), real maths.
 using System;
 namespace Autodesk.AutoCAD.Geometry
 {
@@ -10,5 +10,7 @@ namespace Autodesk.AutoCAD.Geometry
         public double X { get; }
         public double Y { get; }
         public double Z { get; }
+        public static Scale3d operator *(Scale3d s, double f) => new Scale3d(s.X * f, s.Y * f, s.Z * f);
+        public override string ToString() => "(" + X + "," + Y + "," + Z + ")";
     }
 }

@@ -1,6 +1,7 @@
 // The product's own record of an Inventor parameter handed to the asset properties dialog (missing from the sources).
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
+    /// <summary>A parameter of a family's model: name, expression and units.</summary>
     public partial class InventorParameter
     {
         public string ParameterName { get; set; }

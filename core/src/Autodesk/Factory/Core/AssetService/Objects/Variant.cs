@@ -1,7 +1,7 @@
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
-    /// <summary>A named variant of an asset: parameter name to expression; its 2D block is named from it.</summary>
-    public class Variant
+    /// <summary>A named variant of an asset: parameter name to expression.</summary>
+    public partial class Variant
     {
         public string VariantName { get; set; }
         public string BlockName { get; set; }

@@ -1,0 +1,6 @@
+namespace Autodesk.Factory.Core.AssetService.Objects
+{
+    public partial class Variant
+    {
+    }
+}

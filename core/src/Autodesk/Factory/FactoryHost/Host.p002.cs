@@ -1,0 +1,6 @@
+namespace Autodesk.Factory.FactoryHost
+{
+    public static partial class Host
+    {
+    }
+}
