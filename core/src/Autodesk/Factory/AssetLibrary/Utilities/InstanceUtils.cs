@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using Autodesk.Factory.Collections;
 using Autodesk.Factory.Core.AssetInstance;
 using Autodesk.Factory.Core.AssetService.Objects;
@@ -36,8 +35,9 @@ namespace Autodesk.Factory.AssetLibrary.Utilities
             };
         }
 
-        /// <summary>Makes the instances with the given maker, the options split into one batch per processor
-        /// (batches run side by side); the results keep the options' order.</summary>
+        /// <summary>Makes the instances with the given maker, the options split into one batch per processor;
+        /// the results keep the options' order. The batches run one after another: the maker drives the host's
+        /// API, which runs its calls one at a time, and equal requests of two batches share one file.</summary>
         public static IList<IRepresentationInstance> CreateAssetInstanceParallel(List<AssetInstanceOptions> options,
             Func<List<AssetInstanceOptions>, List<IRepresentationInstance>> create)
         {
@@ -45,7 +45,8 @@ namespace Autodesk.Factory.AssetLibrary.Utilities
             List<List<AssetInstanceOptions>> batches = options.Select((o, i) => new { o, i }).GroupBy(x => x.i / size)
                 .Select(g => g.Select(x => x.o).ToList()).ToList();
             var results = new List<IRepresentationInstance>[batches.Count];
-            Parallel.For(0, batches.Count, b => results[b] = create(batches[b]));
+            for (int b = 0; b < batches.Count; b++)
+                results[b] = create(batches[b]);
             return results.SelectMany(r => r).ToList();
         }
 
