@@ -13,9 +13,11 @@ using Autodesk.Factory.Core.DataModel;
 using Autodesk.Factory.Core.Main;
 using Autodesk.Factory.Core.PublicAPIImpl;
 using Autodesk.Factory.Design.Commands;
+using Autodesk.Factory.Design.ViewModels;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.PublicAPI;
 using Autodesk.Factory.InventorFDMUtility;
+using Acad = Autodesk.Factory.AutoCAD.Core.DataModel;
 using Inv = Autodesk.Factory.InventorFDMUtility.DataModel;
 
 namespace Autodesk.Factory.Design.AddIn
@@ -25,7 +27,7 @@ namespace Autodesk.Factory.Design.AddIn
     /// Each button runs the command class for the active document, as the native command did.
     /// </summary>
     [Guid("24a2ab50-f3a8-420e-97fc-9c56fd2efa44")]
-    public partial class FactoryAddInServer : ApplicationAddInServer
+    public class FactoryAddInServer : ApplicationAddInServer
     {
         private const string ClientId = "{24a2ab50-f3a8-420e-97fc-9c56fd2efa44}";
         private const string LayoutFilter = "Layout files (*.xml;*.xlsx;*.xls)|*.xml;*.xlsx;*.xls";
@@ -34,6 +36,8 @@ namespace Autodesk.Factory.Design.AddIn
         private Inventor.Application m_app;
         private readonly List<ButtonDefinition> m_buttons = new List<ButtonDefinition>();
         private FactoryAutomation m_automation;
+        private ConvertFactoryCommand m_convertCommand;
+        private SendToNavisworksCommand m_sendToNavisworksCommand;
 
         public object Automation
         {
@@ -61,9 +65,14 @@ namespace Autodesk.Factory.Design.AddIn
             inventor.RegisterHandler(typeof(FactoryFloor), new Inv.FloorHandler());
             EntityHandlerRegistry.CurrentHostHandlerRegistry = inventor;
 
-            RegisterAutoCADHandlers();
+            // The "ACAD" handlers, for the drawings (underlays) a layout reads through part 002.
+            EntityHandlerRegistry acad = EntityHandlerRegistry.RegistryCache[EntityHandlerRegistry.AutoCADHostName];
+            acad.RegisterHandler(typeof(DWGUnderlayEntity), new Acad.DWGUnderlayHandler());
+            acad.RegisterHandler(typeof(PointCloudEntity), new Acad.PointCloudHandler());
+            acad.RegisterHandler(typeof(FactoryLayerModel), new Acad.LayerHandler());
+            acad.RegisterHandler(typeof(FactoryFloor), new Acad.FloorHandler());
 
-            AddConvertFactoryButton();
+            AddButton("Convert to Assets", "ConvertFactoryCmd", ConvertFactory);
             AddButton("Export Layout", "ExportLayoutCmd", doc =>
             {
                 string file = AskFile(LayoutFilter, true);
@@ -91,22 +100,22 @@ namespace Autodesk.Factory.Design.AddIn
             // The content builder's publish command (part 005), as its native add-in registered it.
             AddButton("Publish Asset", "FactoryContentBuilderPublishAsset", doc => Publish(doc, false));
             AddButton("Save Asset", "FactoryContentBuilderSaveAsset", doc => Publish(doc, true));
-            AddRefreshAssetsButton();
-            AddReplaceWithAssetButton();
-            AddSendToNavisworksButton();
+            AddButton("Refresh Assets", "RefreshAssetsCmd", RefreshAssets);
+            AddButton("Replace with Asset", "ReplaceWithAssetCmd", ReplaceWithAsset);
+            AddButton("Send to Navisworks", "SendToNavisworksCmd", doc =>
+            {
+                // One command object is kept, so its automation connection is reused.
+                if (m_sendToNavisworksCommand == null)
+                    m_sendToNavisworksCommand = new SendToNavisworksCommand();
+                m_sendToNavisworksCommand.ExecuteRequest(doc);
+            });
         }
-
-        // The buttons of commands that join the build later (each in its own file of this class).
-        partial void RegisterAutoCADHandlers();
-        partial void AddConvertFactoryButton();
-        partial void AddRefreshAssetsButton();
-        partial void AddReplaceWithAssetButton();
-        partial void AddSendToNavisworksButton();
-        partial void DeactivateCommands();
 
         public void Deactivate()
         {
-            DeactivateCommands();
+            if (m_convertCommand != null)
+                m_convertCommand.Dispose();
+            m_convertCommand = null;
             m_buttons.Clear();
             m_automation = null;
             m_app = null;
@@ -127,6 +136,74 @@ namespace Autodesk.Factory.Design.AddIn
                     run(doc);
             };
             m_buttons.Add(button);
+        }
+
+        /// <summary>
+        /// Opens the modeless Convert dialog. Convert publishes each checked row from its source
+        /// document, then replaces the occurrences; closing the dialog ends the command.
+        /// </summary>
+        private void ConvertFactory(Document doc)
+        {
+            if (m_convertCommand != null)
+                m_convertCommand.Dispose();
+            ConvertFactoryCommand command = new ConvertFactoryCommand(doc);
+            m_convertCommand = command;
+            ConvertFactoryViewModel vm = command.ConvertFactoryViewModel;
+            vm.DoConvert = () =>
+            {
+                foreach (ComponentNodeViewModel node in vm.Children)
+                {
+                    if (!node.Convert)
+                        continue;
+                    Document source = node.Occurrences[0].Definition.Document as Document;
+                    node.Status = vm.PublishAsset(source, node) ? ComponentNodeViewModel.ConvertStatusEnum.eSuccess
+                        : ComponentNodeViewModel.ConvertStatusEnum.eFailed;
+                    if (vm.IsCanceled)
+                        return;
+                }
+                vm.ReplaceWithAsset();
+            };
+            vm.DoStopCommand = () =>
+            {
+                if (m_convertCommand == command)
+                    m_convertCommand = null;
+                command.Dispose();
+            };
+            command.ShowDialog();
+        }
+
+        /// <summary>
+        /// Shows the refresh dialog; families left marked for update are refreshed once their
+        /// files are editable.
+        /// </summary>
+        private void RefreshAssets(Document doc)
+        {
+            RefreshAssetsCommand command = new RefreshAssetsCommand(doc);
+            command.ShowDialog();
+            bool anyToUpdate = false;
+            foreach (var family in command.RefreshAssetsViewModel.AssetFamilies)
+                anyToUpdate = anyToUpdate || family.ToUpdate;
+            if (anyToUpdate && command.MakeFilesEditable(doc))
+                command.ExecuteRequest();
+        }
+
+        /// <summary>
+        /// Replaces the selected occurrences with the asset family picked in the dialog.
+        /// </summary>
+        private void ReplaceWithAsset(Document doc)
+        {
+            AssemblyDocument assembly = doc as AssemblyDocument;
+            if (assembly == null)
+                return;
+            ObjectCollection selected = m_app.TransientObjects.CreateObjectCollection();
+            foreach (object item in assembly.SelectSet)
+                selected.Add(item);
+
+            ReplaceWithAssetCommand command = new ReplaceWithAssetCommand(doc);
+            command.SetOccurrences(selected);
+            command.ShowDialog();
+            if (command.SelectAssetViewModel.SelectedFamily != null)
+                command.ExecuteRequest(command.SelectAssetViewModel.SelectedFamily);
         }
 
         private static void Publish(Document doc, bool editMode)
