@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.Serialization;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Utils;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
@@ -204,6 +205,10 @@ public sealed partial class MgdPublishUtility: IPublishUtilities, IDisposable
 
     public void GetAssetPropertiesDataModel(Inventor.Document document, AssetPropertiesDataModel dataModel)
     {
+        string definition = GetValue(document, "DefinitionProperties");
+        if (!string.IsNullOrEmpty(definition))
+            using (var reader = System.Xml.XmlReader.Create(new StringReader(definition)))
+                dataModel.DefinitionPropertiesDataModel = (DefinitionPropertiesDataModel)new DataContractSerializer(typeof(DefinitionPropertiesDataModel)).ReadObject(reader);
         string xml = GetValue(document, "InstanceProperties");
         if (string.IsNullOrEmpty(xml))
             return;
@@ -214,6 +219,11 @@ public sealed partial class MgdPublishUtility: IPublishUtilities, IDisposable
     public void SetAssetPropertiesDataModel(Inventor.Document document, AssetPropertiesDataModel dataModel)
     {
         SetValue(document, "InstanceProperties", SerializableUtil.SerializeToString(dataModel.InstancePropertiesDataModel));
+        // The layer and the simulation values (a dictionary, which XmlSerializer cannot write) as a data contract.
+        var definition = new StringWriter();
+        using (var writer = System.Xml.XmlWriter.Create(definition))
+            new DataContractSerializer(typeof(DefinitionPropertiesDataModel)).WriteObject(writer, dataModel.DefinitionPropertiesDataModel);
+        SetValue(document, "DefinitionProperties", definition.ToString());
     }
 
     /// <summary>The sketch the user chose as the 2D plan view (its name is kept with the publish data); null when none.</summary>

@@ -51,8 +51,14 @@ namespace Autodesk.Factory.ContentBuilder.Publish
 
             m_PublishIO = new InventorPublishIO { Document = document, PublishFromACAD = false };
             m_PublishIO.Read(m_context);
+            // The document's thumbnail, taken as Convert takes it (the image is loaded; the file is not kept).
+            string imagePath = Autodesk.Factory.Common.DataObject.Component.CreateComponentThumbnail(document);
+            m_context.PublishInput.AssetThumbnail = Autodesk.Factory.Core.Misc.BitmapUtil.GetImageSourceFromFile(imagePath);
+            File.Delete(imagePath);
             if (editMode)
             {
+                // The settings file saved with the asset, in the component's folder.
+                m_context.PublishInput.PublishSettingsFilePath = Path.Combine(Path.GetDirectoryName(document.FullFileName), Path.GetFileName(m_context.PublishOutput.PublishSettingsFilePath));
                 // Saved settings are optional; when the file is missing, the values read from the
                 // document are kept.
                 if (File.Exists(m_context.PublishInput.PublishSettingsFilePath))

@@ -86,6 +86,19 @@ namespace Factory.Tests.Part013
             Assert.Equal(new[] { "c.nwc", "d.nwc" }, NwcFiles());
         }
 
+        /// <summary>The publish's NWC step (settings UsingCreateNWCModelEXE) runs this program on the
+        /// published model; its .nwc lands beside it, in the publish folder.</summary>
+        [Fact]
+        public void PublishNwcStep_RunsTheProgramOnThePublishedModel()
+        {
+            string a = Model("a.ipt");
+
+            new Autodesk.Factory.ContentBuilder.Publish.IO.InventorPublishIO().GenerateNWCAssetAsync(a, m_dir).Wait();
+
+            Assert.Equal(new[] { "a.nwc" }, NwcFiles());
+            Assert.Contains("Source: " + a, File.ReadAllText(Path.Combine(m_dir, "a.nwc")));
+        }
+
         [Fact]
         public void BadArguments_PrintTheUsage_AndConvertNothing()
         {

@@ -3,6 +3,9 @@ using System.Collections.ObjectModel;
 using System.IO;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Core.Data.AssetService.Objects;
+using Autodesk.Factory.Core.Data.FactoryDataModel;
+using Autodesk.Factory.Core.Data.FactoryDataModel.Enumerations;
 using Autodesk.Factory.Core.Main;
 using Inventor;
 using Xunit;
@@ -47,6 +50,32 @@ namespace Factory.Tests.Programs
             Document published = new InventorServerClass().Documents.Open(copy);
             Assert.Equal(3, utilities.GetComponentType(published));
             Assert.True(utilities.HasVariants(published));
+        }
+
+        /// <summary>The drawing-side publish stores the layer and simulation values with the instance
+        /// properties; the saved document gives all of them back.</summary>
+        [Fact]
+        public void AssetProperties_KeepTheDefinitionPropertiesBesideTheInstanceProperties()
+        {
+            Document document = new InventorServerClass().Documents.Open(Pump());
+            IPublishUtilities utilities = new MgdPublishUtility();
+            var model = new AssetPropertiesDataModel();
+            model.InstancePropertiesDataModel.InstancePropertyGroups.Add(new PropertyGroup { InvariantName = "Conveyor" });
+            model.DefinitionPropertiesDataModel.LayerProperty = new FactoryLayer { Name = "Belts", ColorIndex = 3 };
+            model.DefinitionPropertiesDataModel.HasSimulationProperties = true;
+            model.DefinitionPropertiesDataModel.SimulationPropeties.CurrentCategory = new SimulationCategoryData { Category = SimulationCategory.Buffer, Values = { ["Capacity"] = "12" } };
+
+            utilities.SetAssetPropertiesDataModel(document, model);
+            document.Save();
+            var read = new AssetPropertiesDataModel();
+            utilities.GetAssetPropertiesDataModel(new InventorServerClass().Documents.Open(document.FullFileName), read);
+
+            Assert.Equal("Conveyor", Assert.Single(read.InstancePropertiesDataModel.InstancePropertyGroups).InvariantName);
+            Assert.Equal("Belts", read.DefinitionPropertiesDataModel.LayerProperty.Name);
+            Assert.Equal(3, read.DefinitionPropertiesDataModel.LayerProperty.ColorIndex);
+            Assert.True(read.DefinitionPropertiesDataModel.HasSimulationProperties);
+            Assert.Equal(SimulationCategory.Buffer, read.DefinitionPropertiesDataModel.SimulationPropeties.CurrentCategory.Category);
+            Assert.Equal("12", read.DefinitionPropertiesDataModel.SimulationPropeties.CurrentCategory.Values["Capacity"]);
         }
 
         [Fact]

@@ -90,9 +90,13 @@ namespace Autodesk.Factory.Common.Utility
             return allDone;
         }
 
+        /// <summary>
+        /// The one model's .nwc made by the NWC creator program in its own process, beside the model
+        /// (the publish's target folder).
+        /// </summary>
         public Task CreateNWCModelAsync()
         {
-            return Task.Run(() => CreateNWCModel());
+            return new OutofProcessAssetInstanceNWCUtility(OutofProcessAssetInstanceNWCUtility.Mode.eSingleAssetInstance, m_inputAssetInstancesPath, true).CreateNWCModelAsync();
         }
     }
 }

@@ -295,6 +295,9 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
                 context.PublishInput.FamilyID = Guid.NewGuid();
             }
 
+            // The component is copied under the asset's name (CopyAssetFiles).
+            context.PublishInput.ComponentFileName = context.PublishInput.AssetName + Path.GetExtension(Document.FullFileName);
+
             // Generate Family.xml
             Family family = new Family()
                             {

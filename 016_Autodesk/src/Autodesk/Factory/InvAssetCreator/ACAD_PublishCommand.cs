@@ -74,8 +74,8 @@ namespace Autodesk.Factory.InvAssetCreator
 				// whatever family ID the read pass set.
 				m_context.PublishInput.FamilyID = new Guid(FamilyID);
 			}
-			// The asset library is the target folder itself, so the asset lands beside its working
-			// folder.
+			// The asset library is the target folder itself, so the working folder already is the
+			// asset's library folder.
 			AssetDataSource dataSource = new AssetDataSource(DataSourceType.Local, new LocalAssetDataAdapter(targetFolder), false);
 			dataSource.Initialize();
 			m_context.PublishInput.TargetDataSource = dataSource;

@@ -5,7 +5,8 @@ using Autodesk.Factory.Core.AssetPublish.Objects;
 
 namespace Autodesk.Factory.Core.AssetPublish.IO
 {
-    /// <summary>Writes the publish settings to the context's settings file (XML), and reads them back.</summary>
+    /// <summary>Writes the publish settings to the context's output settings file (XML); reads them from its input's
+    /// settings file (the one saved with an edited asset).</summary>
     public class PublishSettingIO : IPublishIO
     {
         public override void Write(PublishContext context)
@@ -17,10 +18,10 @@ namespace Autodesk.Factory.Core.AssetPublish.IO
 
         public override void Read(PublishContext context)
         {
-            if (!File.Exists(context.PublishOutput.PublishSettingsFilePath))
+            if (!File.Exists(context.PublishInput.PublishSettingsFilePath))
                 return;
             var serializer = new XmlSerializer(typeof(PublishSettings));
-            using (var stream = File.OpenRead(context.PublishOutput.PublishSettingsFilePath))
+            using (var stream = File.OpenRead(context.PublishInput.PublishSettingsFilePath))
                 context.PublishSettings = (PublishSettings)serializer.Deserialize(stream);
         }
     }

@@ -61,16 +61,20 @@ namespace Autodesk.Factory.Core.AssetPublish.Objects
             File.Delete(probe);
         }
 
-        /// <summary>Copies the built asset folder into the library (folder named after the asset); true when done.</summary>
+        /// <summary>Copies the built asset folder into the library (folder named after the asset); true when done.
+        /// A folder built in place (it already is the target) has nothing to copy.</summary>
         public bool PublishAsset(string sourceDirectory, PublishProcessArg arg, Family family)
         {
             string target = Path.Combine(TargetLibraryDirectory, family.Name ?? PublishInput.AssetName);
             Directory.CreateDirectory(target);
-            foreach (string file in Directory.GetFiles(sourceDirectory, "*", SearchOption.AllDirectories))
+            if (!string.Equals(Path.GetFullPath(sourceDirectory).TrimEnd(Path.DirectorySeparatorChar), Path.GetFullPath(target).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
             {
-                string dest = Path.Combine(target, file.Substring(sourceDirectory.Length).TrimStart(Path.DirectorySeparatorChar));
-                Directory.CreateDirectory(Path.GetDirectoryName(dest));
-                File.Copy(file, dest, true);
+                foreach (string file in Directory.GetFiles(sourceDirectory, "*", SearchOption.AllDirectories))
+                {
+                    string dest = Path.Combine(target, file.Substring(sourceDirectory.Length).TrimStart(Path.DirectorySeparatorChar));
+                    Directory.CreateDirectory(Path.GetDirectoryName(dest));
+                    File.Copy(file, dest, true);
+                }
             }
             PublishOutput.FamilyDirectory = target;
             arg?.StepForwardProgressHandler?.Invoke(arg.CurrentFraction, null);

@@ -7,7 +7,8 @@ namespace Autodesk.Factory.Core.AssetPublish.Objects
         public string Sketch { get; set; }
         public bool IsPublish2D { get; set; }
         public bool GenerateNWCModel { get; set; }
-        public bool UsingCreateNWCModelEXE { get; set; }
+        /// <summary>The NWC is made by the NWC creator program, by default.</summary>
+        public bool UsingCreateNWCModelEXE { get; set; } = true;
         public string DesignViewRepresentation { get; set; }
         public string PositionalRepresentation { get; set; }
         public string LevelOfDetailRepresentation { get; set; }
