@@ -84,6 +84,23 @@ namespace Factory.Tests.InventorFDM
         }
 
         [Fact]
+        public void A_stored_floor_takes_the_model_name_in_a_sync_and_the_layout_is_then_up_to_date()
+        {
+            using (var layout = new Layout())
+            {
+                var floors = Layout.Handler(typeof(FactoryFloor));
+                ((IEntityStorage<FactoryFloor>)floors).StoreEntities(layout.Doc, new List<FactoryFloor> { new FactoryFloor { EntityId = "f2", Name = "Mezzanine" } });
+                var model = new FactoryModel();
+                model.Domains.Add(new FactoryLayoutModel { FactoryFloorList = new List<FactoryFloor> { new FactoryFloor { EntityId = "f2", Name = "Upper deck" } } });
+
+                Assert.True(FDM_InventorAPI.FactoryData.NeedToUpdateFromDataModel(layout.Doc, model));
+                FDM_InventorAPI.FactoryData.UpdateFromDataModel(layout.Doc, model);
+                Assert.Equal("Upper deck", floors.GetAllEntities(layout.Doc).Single().Name);
+                Assert.False(FDM_InventorAPI.FactoryData.NeedToUpdateFromDataModel(layout.Doc, model));
+            }
+        }
+
+        [Fact]
         public void Floor_handler_adds_nothing_and_needs_paired_lists()
         {
             using (var layout = new Layout())

@@ -184,8 +184,7 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
                 }
                 else
                 {
-                    // IndexOf matches by reference or Equals, so a stored entry is replaced only
-                    // when currentEntity matches it under that test.
+                    // IndexOf finds the stored entry of the same EntityId (entity equality).
                     int changeIndex = nonCADInstances.IndexOf(currentEntity);
                     if (changeIndex >= 0)
                         nonCADInstances[changeIndex] = updatedInstance;

@@ -443,8 +443,7 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
                 }
                 else
                 {
-                    // IndexOf relies on the equality of PointCloudEntity. If it does not match the
-                    // stored instance, the update is dropped without notice.
+                    // IndexOf finds the stored entry of the same EntityId (entity equality).
                     int pos = nonCADPointClouds.IndexOf(currentEntity);
                     if (pos >= 0)
                         nonCADPointClouds[pos] = updatedEntity;

@@ -35,6 +35,26 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel.Entities
         public object NativeObject { get; set; }
 
         /// <summary>
+        /// Entities are equal when they are the same entity: of the same type, with the same
+        /// EntityId (an entity without an id equals only itself). The native object and the other
+        /// data are not compared; EqualsByDeepComparison compares those.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            FactoryEntity other = obj as FactoryEntity;
+            if (ReferenceEquals(this, other))
+            {
+                return true;
+            }
+            return other != null && other.GetType() == GetType() && !String.IsNullOrEmpty(EntityId) && EntityId == other.EntityId;
+        }
+
+        public override int GetHashCode()
+        {
+            return String.IsNullOrEmpty(EntityId) ? System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this) : EntityId.GetHashCode();
+        }
+
+        /// <summary>
         /// True when both entities are of the same type and hold the same serialized data. The
         /// native object is not compared.
         /// </summary>
