@@ -59,8 +59,14 @@ namespace Autodesk.Factory.Core.PublicAPIImpl
                     Name = target.Name,
                     NativeObject = target.NativeObject,
                     Recipe = target.Recipe,
+                    // What the row does not carry stays as the target has it.
+                    InstanceName = target.InstanceName,
+                    VariantID = target.VariantID,
+                    NPLS_Model = target.NPLS_Model,
+                    BoundingBox = target.BoundingBox,
+                    Pivot = target.Pivot,
                     NonKeyParameterList = target.NonKeyParameterList,
-                    KeyParameterList = target.KeyParameterList.Select(k => new AssetKeyParameter { Name = k.Name, FactoryName = k.FactoryName, GroupName = k.GroupName, Value = k.Value, Expression = k.Expression, Type = k.Type, UnitsType = k.UnitsType }).ToList(),
+                    KeyParameterList = target.KeyParameterList.Select(k => new AssetKeyParameter { Name = k.Name, FactoryName = k.FactoryName, GroupName = k.GroupName, ParameterTips = k.ParameterTips, Value = k.Value, Expression = k.Expression, Values = k.Values, AllowCustomValue = k.AllowCustomValue, Type = k.Type, UnitsType = k.UnitsType }).ToList(),
                     InstanceProperties = new FactoryAssetInstancePropertyModel
                     {
                         InstancePropertyGroups = target.InstanceProperties.InstancePropertyGroups.Select(g => new PropertyGroup(g)).ToList()
