@@ -1,17 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Windows.Media.Media3D;
+using Autodesk.Factory.AssetLibrary;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Core.DataModel;
 using Autodesk.Factory.Core.FDMUtils;
 using Autodesk.Factory.Core.Main;
+using Autodesk.Factory.FactoryApiCurrency;
+using Autodesk.Factory.FactoryApiCurrency.AssetLibrary;
 using Inventor;
 using File = System.IO.File;
 using Path = System.IO.Path;
@@ -286,8 +290,8 @@ namespace FDM_InventorAPI
         #region Placing and updating instances
 
         /// <summary>
-        /// Places each asset from its family's component file and writes its instance data; the
-        /// new occurrence is set as the entity's NativeObject. Entities whose family or file is
+        /// Places each asset from the file GetInstanceFilePath gives and writes its instance data;
+        /// the new occurrence is set as the entity's NativeObject. Entities whose family or file is
         /// not found are left without one. Returns the new occurrences.
         /// </summary>
         public static IList<object> AddAssetInstances(Document document, IList<FactoryAssetInstanceModel> instances)
@@ -303,15 +307,15 @@ namespace FDM_InventorAPI
                 if (instance.Recipe == null || !Guid.TryParse(instance.Recipe.AssetID, out familyId))
                     continue;
                 Family family = FactoryCore.AssetDataService.SearchResult(familyId);
-                if (family == null || String.IsNullOrEmpty(family.Component))
+                if (family == null)
                     continue;
-                string componentPath = Path.Combine(family.DirectoryPath, family.Component);
-                if (!File.Exists(componentPath))
+                if (String.IsNullOrEmpty(instance.EntityId))
+                    instance.EntityId = Guid.NewGuid().ToString();
+                string componentPath = GetInstanceFilePath(instance, family);
+                if (componentPath == null)
                     continue;
 
                 ComponentOccurrence occurrence = assembly.ComponentDefinition.Occurrences.Add(componentPath, GetOccurrenceTransform(app, instance.Position, instance.Pivot));
-                if (String.IsNullOrEmpty(instance.EntityId))
-                    instance.EntityId = Guid.NewGuid().ToString();
                 if (!String.IsNullOrEmpty(instance.InstanceName))
                     occurrence.Name = instance.InstanceName;
                 WriteAssetInstanceData(app, occurrence, instance);
@@ -322,8 +326,9 @@ namespace FDM_InventorAPI
         }
 
         /// <summary>
-        /// Writes the updated asset onto the current one's occurrence. True when the position
-        /// changed; false also when the current asset has no occurrence.
+        /// Writes the updated asset onto the current one's occurrence; changed key parameters
+        /// replace the occurrence's file by the one GetInstanceFilePath gives. True when the
+        /// position changed; false also when the current asset has no occurrence.
         /// </summary>
         public static bool UpdateAssetInstance(FactoryAssetInstanceModel updatedInstance, FactoryAssetInstanceModel currentInstance)
         {
@@ -331,6 +336,14 @@ namespace FDM_InventorAPI
             if (occurrence == null)
                 return false;
             Application app = GetApplication(occurrence);
+            Guid familyId;
+            if (!updatedInstance.EqualKeyParameterList(currentInstance) && updatedInstance.Recipe != null && Guid.TryParse(updatedInstance.Recipe.AssetID, out familyId))
+            {
+                Family family = FactoryCore.AssetDataService.SearchResult(familyId);
+                string instancePath = family == null ? null : GetInstanceFilePath(updatedInstance, family);
+                if (instancePath != null)
+                    occurrence.Replace(instancePath, false);
+            }
             bool positionChanged = updatedInstance.Position != currentInstance.Position || updatedInstance.Pivot != currentInstance.Pivot;
             if (positionChanged)
                 occurrence.Transformation = GetOccurrenceTransform(app, updatedInstance.Position, updatedInstance.Pivot);
@@ -486,6 +499,26 @@ namespace FDM_InventorAPI
         private static Application GetApplication(ComponentOccurrence occurrence)
         {
             return occurrence.Parent.Application as Application;
+        }
+
+        /// <summary>
+        /// The file an asset is placed from: for its key-parameter values, the library's instance
+        /// of them in the Inventor format (as the AutoCAD side asks for its DWG); without values,
+        /// its family's component file. Null when there is none.
+        /// </summary>
+        private static string GetInstanceFilePath(FactoryAssetInstanceModel instance, Family family)
+        {
+            if (instance.KeyParameterList == null || instance.KeyParameterList.Count == 0)
+            {
+                string componentPath = String.IsNullOrEmpty(family.Component) ? null : Path.Combine(family.DirectoryPath, family.Component);
+                return componentPath != null && File.Exists(componentPath) ? componentPath : null;
+            }
+            Dictionary<string, string> parameters = new Dictionary<string, string>();
+            foreach (AssetKeyParameter parameter in instance.KeyParameterList)
+                parameters.Add(parameter.Name, parameter.Value);
+            IRepresentationInstance made = Library.GetAssetInstance(new AssetInstanceServiceOptions(instance.EntityId, family.Id,
+                new ReadOnlyDictionary<string, string>(parameters), instance.InstanceProperties, FactoryApiWellKnownFormats.InventorFormat, null, instance.NPLS_Model));
+            return made == null ? null : made.RootContentPiece.AbsolutePath;
         }
 
         /// <summary>The occurrence placement for a model position that includes the pivot.</summary>
