@@ -1,6 +1,7 @@
 // Part 002's jobs that run here, on drawings of the stand-in database: floors and layers through
 // their handlers, xdata, hide, the Inventor project link, file types, asset tag attributes, data
-// migration (sub-layout xrefs), and process translation where WPF is present.
+// migration (sub-layout xrefs), process translation where WPF is present, and at its end the
+// host's data-model handler and current handler registry.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +12,9 @@ using Autodesk.Factory.AutoCAD.Core.DwgResources;
 using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
+using Autodesk.Factory.Core.DataModel;
 using Autodesk.Factory.DwgUtils;
+using Autodesk.Factory.FactoryHost;
 
 namespace AcadSide
 {
@@ -112,6 +115,27 @@ namespace AcadSide
             {
                 Console.WriteLine("  process translation: not here (needs WPF's PresentationCore)");
             }
+
+            // The host's part for the data-model jobs (a drawing read as a layout, sync, copy,
+            // update to latest): 002's handler, whose first use fills the "ACAD" handler registry,
+            // then that registry as the current host's.
+            try
+            {
+                SetDataModelHandler();
+                Console.WriteLine("  data-model handler: " + Host.FactoryDataModelHandler.GetType().Name + ", current handler registry: ACAD");
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("  data-model handler: not set here; Mono says: " + e.GetType().FullName + ": " + e.Message);
+                if (e.InnerException != null)
+                    Console.WriteLine("    " + e.InnerException.GetType().FullName + ": " + e.InnerException.Message);
+            }
+        }
+
+        static void SetDataModelHandler()
+        {
+            Host.FactoryDataModelHandler = new AutoCADFactoryDataModelUtility();
+            EntityHandlerRegistry.CurrentHostHandlerRegistry = EntityHandlerRegistry.RegistryCache[EntityHandlerRegistry.AutoCADHostName];
         }
 
         static void ProcessTranslation()
