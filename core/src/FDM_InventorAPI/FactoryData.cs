@@ -355,8 +355,9 @@ namespace FDM_InventorAPI
 
         /// <summary>
         /// Makes the instance's occurrence a factory asset of its recipe's family at the family's
-        /// latest version: an occurrence stored at another version is replaced by the family's
-        /// component file (replaceAll as for ComponentOccurrence.Replace), and with
+        /// latest version: an occurrence stored at another version or with other key-parameter
+        /// values is replaced by the file GetInstanceFilePath gives (replaceAll as for
+        /// ComponentOccurrence.Replace), and with
         /// writeInstanceData the instance data is written. False when there is no occurrence or
         /// the family is not found.
         /// </summary>
@@ -370,18 +371,19 @@ namespace FDM_InventorAPI
             if (family == null)
                 return false;
 
+            if (String.IsNullOrEmpty(instance.EntityId))
+                instance.EntityId = Guid.NewGuid().ToString();
             string storedVersion = GetFamilyVersion(occurrence);
-            if (!String.IsNullOrEmpty(storedVersion) && storedVersion != family.Version && !String.IsNullOrEmpty(family.Component))
+            bool newValues = !instance.EqualKeyParameterList(new FactoryAssetInstanceModel { KeyParameterList = GetAssetKeyParameterList(occurrence) });
+            if ((newValues || !String.IsNullOrEmpty(storedVersion) && storedVersion != family.Version) && !String.IsNullOrEmpty(family.Component))
             {
-                string componentPath = Path.Combine(family.DirectoryPath, family.Component);
-                if (!File.Exists(componentPath))
+                string componentPath = GetInstanceFilePath(instance, family);
+                if (componentPath == null)
                     return false;
                 occurrence.Replace(componentPath, replaceAll);
             }
             instance.Recipe.Version = family.Version;
             instance.Recipe.FamilyName = family.Name;
-            if (String.IsNullOrEmpty(instance.EntityId))
-                instance.EntityId = Guid.NewGuid().ToString();
             if (writeInstanceData)
                 WriteAssetInstanceData(GetApplication(occurrence), occurrence, instance);
             return true;
