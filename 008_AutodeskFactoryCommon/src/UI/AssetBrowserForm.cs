@@ -22,6 +22,9 @@ namespace Autodesk.Factory.Common.UI
 
 		BrowserStateRestore browserStateRestore;
 
+		// 007's AssetBrowserEventHandler (Autodesk.Factory.Common.Native, which references this assembly).
+		IDisposable browserEventHandler;
+
 		/// <summary>
 		/// Default constructor
 		/// </summary>
@@ -57,6 +60,11 @@ namespace Autodesk.Factory.Common.UI
 			// Registers UI updating message handlers.
 			FactoryCore.Messenger.Register("DataSourceBeforeUpdate", DataSourceBeforeUpdate);
 			FactoryCore.Messenger.Register<AssetInfoViewModel>("DataSourceUpdated", DataSourceUpdated);
+
+			// The browser's events go to 007's handler, which drags and places families through this form.
+			Type handlerType = Type.GetType("Autodesk.Factory.Common.AssetBrowserEventHandler, Autodesk.Factory.Common.Native", true);
+			browserEventHandler = (IDisposable)Activator.CreateInstance(handlerType, true);
+			handlerType.GetField("m_assetBrowserForm").SetValue(browserEventHandler, this);
 		}
 
 		private void EditAsset(Autodesk.Factory.Core.AssetService.Objects.Family family)
@@ -155,6 +163,9 @@ namespace Autodesk.Factory.Common.UI
 
 			if (browserStateRestore != null)
 				browserStateRestore.Dispose();
+
+			if (disposing && browserEventHandler != null)
+				browserEventHandler.Dispose();
 		}
 	}
 }

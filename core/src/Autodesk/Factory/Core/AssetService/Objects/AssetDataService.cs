@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Autodesk.Factory.Core.AssetService.Browser.ViewModels;
+using Autodesk.Factory.Core.Main;
 
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
@@ -71,11 +73,16 @@ namespace Autodesk.Factory.Core.AssetService.Objects
 
         public void LoadDataSources(DataSourceType dataSourceType, bool refresh = false, bool wait = false)
         {
+            // A refresh tells the browsers before and after (no asset to select), so they keep their state across it.
+            if (refresh)
+                FactoryCore.Messenger.Send("DataSourceBeforeUpdate");
             foreach (DataSourceType kind in Enum.GetValues(typeof(DataSourceType)))
             {
                 if (kind != DataSourceType.None && (dataSourceType & kind) == kind)
                     AssetDataSource.Load(kind);
             }
+            if (refresh)
+                FactoryCore.Messenger.Send<AssetInfoViewModel>("DataSourceUpdated", null);
         }
 
         public void Refresh(DataSourceType dataSourceType) => LoadDataSources(dataSourceType, true);

@@ -1,5 +1,7 @@
 // The product's own asset browser view model (missing from the sources), in its plainest form: the
-// data service it browses, its tree and its state.
+// data service it browses, its tree and its state, and the libraries it lists.
+using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Utils.Wpf.MvvmFoundation;
 
@@ -16,5 +18,8 @@ namespace Autodesk.Factory.Core.AssetService.Browser.ViewModels
         public AssetDataService DataService { get; }
         public AssetBrowserContext AssetBrowserContext { get; }
         public object TreeViewModel { get; set; } = new BrowserViewModel();
+
+        /// <summary>The top categories (folders) of the registered libraries, read anew each time.</summary>
+        public IEnumerable<Category> Libraries => AssetDataService.GetAllAssetLibraries().Select(l => new Category(l.Path));
     }
 }
