@@ -1,6 +1,11 @@
 // The product's own annotation search view model (missing from the sources), in its plainest form:
-// the search text and its results, which ClearState empties.
+// the search text and its results, which ClearState empties; Search lists the families of the
+// registered libraries that match the text.
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
+using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Utils.Wpf.MvvmFoundation;
 
 namespace Autodesk.Factory.Core.Search.ViewModels
@@ -16,5 +21,20 @@ namespace Autodesk.Factory.Core.Search.ViewModels
             Results.Clear();
             RaisePropertyChanged(nameof(SearchText));
         }
+
+        /// <summary>Lists the families of the registered libraries whose name or display name holds the search text (case ignored).</summary>
+        public void Search()
+        {
+            Results.Clear();
+            foreach (Family family in AssetDataService.GetAllAssetLibraries().SelectMany(l => Families(new Category(l.Path))))
+            {
+                if (Holds(family.Name) || Holds(family.DisplayName))
+                    Results.Add(family);
+            }
+        }
+
+        private bool Holds(string name) => name != null && name.IndexOf(SearchText, StringComparison.CurrentCultureIgnoreCase) >= 0;
+
+        private static IEnumerable<Family> Families(Category category) => category.Families.Concat(category.SubCategories.SelectMany(Families));
     }
 }

@@ -1,5 +1,6 @@
 // The product's own key parameter palette view model (missing from the sources): the document's
-// parameters, grouped; the row being edited; what the form does after an edit and on refresh.
+// parameters, grouped; the row being edited; what the form does after an edit and on refresh, run in
+// that order by UpdateKeyParameter.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +26,14 @@ namespace Autodesk.Factory.Core.Wpf.Controls
             Groups.Clear();
             Groups.AddRange(KeyParameters.Select(p => p.ParameterGroup?.GroupName).Where(g => g != null).Distinct().OrderBy(g => g, StringComparer.CurrentCultureIgnoreCase));
             RaisePropertyChanged(nameof(Groups));
+        }
+
+        /// <summary>After an edit of a row: makes it the active one, posts it, then refreshes the rows, so the instance is updated.</summary>
+        public void UpdateKeyParameter(KeyParameter keyParameter)
+        {
+            ActiveKeyParameter = keyParameter;
+            PostKeyParameterUpdateAction?.Invoke();
+            RefreshPropertiesAction?.Invoke();
         }
     }
 }

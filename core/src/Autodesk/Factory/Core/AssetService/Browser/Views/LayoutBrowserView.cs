@@ -1,10 +1,26 @@
-// The product's own WPF view (missing from the sources), in its plainest form: an empty user control
-// shown through its DataContext.
+// The product's own WPF layout browser view (missing from the sources), in its plainest working form:
+// the instances of its view model's layout by name, in the view model's font; the list is read again
+// whenever the view is shown.
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
+using Autodesk.Factory.Core.AssetService.Browser.ViewModels;
+using Autodesk.Factory.Core.Data.FactoryDataModel;
 
 namespace Autodesk.Factory.Core.AssetService.Browser.Views
 {
     public class LayoutBrowserView : UserControl
     {
+        private readonly ListBox m_list = new ListBox { DisplayMemberPath = nameof(FactoryInstance.InstanceName) };
+
+        public LayoutBrowserView()
+        {
+            m_list.SetBinding(Control.FontFamilyProperty, new Binding(nameof(LayoutBrowserViewModel.Font)));
+            Content = m_list;
+            DataContextChanged += (s, e) => Fill();
+            IsVisibleChanged += (s, e) => { if (IsVisible) Fill(); };
+        }
+
+        private void Fill() => m_list.ItemsSource = (DataContext as LayoutBrowserViewModel)?.Instances;
     }
 }
