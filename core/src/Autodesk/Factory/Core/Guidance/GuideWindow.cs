@@ -1,6 +1,7 @@
 // The product's own guide window (missing from the sources), in its plainest form: a window showing
-// the guide's current page address. Links whose scheme is a registered host name go to that host's
-// handler (with the link's path); others become the current page.
+// the guide's current page in a web browser control. Links (navigated to or clicked in the page) whose
+// scheme is a registered host name go to that host's handler (with the link's path); others become the
+// current page.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -10,13 +11,21 @@ namespace Autodesk.Factory.Core.Guidance
     public class GuideWindow : Form
     {
         private readonly Dictionary<string, IGuideLinkHandler> m_handlers = new Dictionary<string, IGuideLinkHandler>(StringComparer.OrdinalIgnoreCase);
-        private readonly Label m_page = new Label { Dock = DockStyle.Fill };
+        private readonly WebBrowser m_page = new WebBrowser { Dock = DockStyle.Fill };
         private Uri m_homePage;
 
         public GuideWindow()
         {
             FormBorderStyle = FormBorderStyle.None;
             Controls.Add(m_page);
+            m_page.Navigating += (s, e) =>
+            {
+                if (e.Url != null && e.Url.IsAbsoluteUri && m_handlers.ContainsKey(e.Url.Scheme))
+                {
+                    e.Cancel = true;
+                    Navigate(e.Url);
+                }
+            };
         }
 
         public Uri HomePage
@@ -38,7 +47,8 @@ namespace Autodesk.Factory.Core.Guidance
                 return;
             }
             CurrentPage = link;
-            m_page.Text = link?.ToString() ?? string.Empty;
+            if (link != null)
+                m_page.Navigate(link.OriginalString);
         }
     }
 }
