@@ -51,7 +51,7 @@ namespace Autodesk.Factory.Design.AddIn
             Host.FactoryDataModelHandler = new InventorFactoryDataModelUtility();
             PublishUtilitiesWrapper.Implementation = new MgdPublishUtility();
             PublishUtilitiesWrapper.Implementation.AddInventorServerObject(m_app);
-            m_automation = new FactoryAutomation();
+            m_automation = new FactoryAutomation(new FactoryDesignApi(m_app));
             API.Instance = new FactoryFDSAPI();
             // Core's asset library asks the host for instances of other parameter values.
             Autodesk.Factory.AssetLibrary.Library.InstanceGenerator = new Autodesk.Factory.Design.AssetInstance.InProcessInstanceGenerator();

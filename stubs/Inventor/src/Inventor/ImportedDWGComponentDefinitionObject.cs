@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the definition of an imported DWG: its file and placement.
 namespace Inventor
 {
-    internal class ImportedDWGComponentDefinitionObject : ImportedDWGComponentDefinition
+    internal partial class ImportedDWGComponentDefinitionObject : ImportedDWGComponentDefinition
     {
         private readonly MatrixObject m_transformation = new MatrixObject();
 
