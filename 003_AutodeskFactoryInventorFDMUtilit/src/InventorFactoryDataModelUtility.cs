@@ -530,9 +530,8 @@ namespace Autodesk.Factory.InventorFDMUtility
 
             //Get Pivot Tranform from native object
             Inventor.Matrix mat = FDM_InventorAPI.FactoryData.GetPivotTransform(compOcc);
-            // Unlike the read path, this has no null fallback, so the converter receives whatever
-            // GetPivotTransform returns.
-            Matrix3D pivot = FDMSyncUtils.ConvertMatrixToMatrix3D(mat);
+            // A plain occurrence has no pivot yet: Identity, as on the read path.
+            Matrix3D pivot = mat != null ? FDMSyncUtils.ConvertMatrixToMatrix3D(mat) : Matrix3D.Identity;
 
             // Upgraded instances start with no variant id, empty key and non-key parameter lists,
             // a fresh property model and no NPLS model.

@@ -83,7 +83,7 @@ namespace Autodesk.Factory.Design.AddIn
             Variant variant = variantId == Guid.Empty ? family.DefaultVariant : family.Variants.FirstOrDefault(v => v.Id == variantId);
             FactoryAssetInstanceModel instance = new FactoryAssetInstanceModel();
             instance.EntityId = Guid.NewGuid().ToString();
-            instance.Recipe = new RecipeDefinition() { AssetID = familyId.ToString() };
+            instance.Recipe = new RecipeDefinition() { AssetID = familyId.ToString(), Version = family.Version, FamilyName = family.Name };
             instance.VariantID = variant == null ? string.Empty : variant.Id.ToString();
             instance.KeyParameterList = KeyParameterList(family, variant == null ? null : family.GetVariantWithName(variant.VariantName));
             instance.LayerName = FDM_InventorAPI.FactoryData.GetCurrentLayerName(document);
