@@ -85,7 +85,7 @@ namespace Autodesk.Factory.Design.AddIn
             instance.EntityId = Guid.NewGuid().ToString();
             instance.Recipe = new RecipeDefinition() { AssetID = familyId.ToString(), Version = family.Version, FamilyName = family.Name };
             instance.VariantID = variant == null ? string.Empty : variant.Id.ToString();
-            instance.KeyParameterList = KeyParameterList(family, variant == null ? null : family.GetVariantWithName(variant.VariantName));
+            instance.KeyParameterList = KeyParameterList(family, variant == null ? null : variant.Parameters);
             instance.LayerName = FDM_InventorAPI.FactoryData.GetCurrentLayerName(document);
             instance.Position = FDMSyncUtils.ConvertMatrixToMatrix3D(transform);
             Host.FactoryDataModelHandler.AddAssetInstances(document, new List<FactoryAssetInstanceModel> { instance });
@@ -171,7 +171,7 @@ namespace Autodesk.Factory.Design.AddIn
             Family family = FactoryCore.AssetDataService.SearchResult(new Guid(instance.Recipe.AssetID));
             VariantInfo variant = family.GetVariantWithName(variantName);
             instance.VariantID = family.Variants.First(v => v.VariantName == variant.Name).Id.ToString();
-            instance.KeyParameterList = KeyParameterList(family, variant);
+            instance.KeyParameterList = KeyParameterList(family, variant.Parameters);
             Host.FactoryDataModelHandler.AddAssetInstances(document, new List<FactoryAssetInstanceModel> { instance });
             InstanceUtility.ReplaceAssetComponentOccurrence(document, componentOccurrence, instance.NativeObject as ComponentOccurrence);
             document.Update();
@@ -202,7 +202,7 @@ namespace Autodesk.Factory.Design.AddIn
         /// <summary>
         /// The family's key parameters with the variant's values where it has them.
         /// </summary>
-        private static List<AssetKeyParameter> KeyParameterList(Family family, VariantInfo variant)
+        private static List<AssetKeyParameter> KeyParameterList(Family family, IDictionary<string, VariantParameterInfo> variantValues)
         {
             List<AssetKeyParameter> keyParameters = new List<AssetKeyParameter>();
             foreach (InventorParameter parameter in family.FamilyParameters.Where(p => p.IsKey))
@@ -211,7 +211,7 @@ namespace Autodesk.Factory.Design.AddIn
                 keyParameters.Add(new AssetKeyParameter
                 {
                     Name = parameter.ParameterName,
-                    Value = variant != null && variant.Parameters.TryGetValue(parameter.ParameterName, out value) ? value.Value : parameter.ParameterValue
+                    Value = variantValues != null && variantValues.TryGetValue(parameter.ParameterName, out value) ? value.Value : parameter.ParameterValue
                 });
             }
             return keyParameters;
