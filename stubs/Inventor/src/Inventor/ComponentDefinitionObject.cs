@@ -5,7 +5,7 @@ namespace Inventor
 {
     internal partial class ComponentDefinitionObject : PartComponentDefinition, AssemblyComponentDefinition
     {
-        internal ComponentDefinitionObject(DocumentObject document) { Document = document; }
+        internal ComponentDefinitionObject(DocumentObject document) { Document = document; SketchesHeld.Parameters = ParameterList; }
 
         internal readonly ParametersObject ParameterList = new ParametersObject();
         internal readonly FeaturesObject FeatureList = new FeaturesObject();
@@ -24,7 +24,7 @@ namespace Inventor
         AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
 
         internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
-            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))));
+            SketchesHeld.Items.ConvertAll(k => k.ToXml()));
 
         internal void ReadXml(XElement e)
         {
@@ -33,7 +33,7 @@ namespace Inventor
             FeatureList.ReadXml(e.Element("ClientFeatures"));
             ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
             foreach (XElement k in e.Elements("Sketch"))
-                SketchesHeld.Items.Add(new PlanarSketchObject { Name = (string)k.Attribute("Name") });
+                SketchesHeld.Items.Add(PlanarSketchObject.FromXml(k, ParameterList));
         }
     }
 }

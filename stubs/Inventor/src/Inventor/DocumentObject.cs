@@ -26,7 +26,7 @@ namespace Inventor
         public void SaveAs(string FileName, bool SaveCopyAs)
         {
             string fullName = Path.GetFullPath(FileName);
-            ToXml().Save(fullName);
+            Write(fullName);
             if (!SaveCopyAs)
                 FullFileName = fullName;
         }
@@ -34,9 +34,12 @@ namespace Inventor
         public void Close(bool SkipSave = false)
         {
             if (!SkipSave && FullFileName.Length != 0)
-                ToXml().Save(FullFileName);
+                Write(FullFileName);
             m_owner.Remove(this);
         }
+
+        /// <summary>Writes the document to that file (a drawing saved as .dwg writes its own form).</summary>
+        internal virtual void Write(string fullName) => ToXml().Save(fullName);
 
         /// <summary>The document in the stand-in's file form.</summary>
         internal XElement ToXml() => new XElement("InventorDocument", new XAttribute("Type", DocumentType), ContentXml(),

@@ -34,6 +34,8 @@ namespace Inventor
                 return new PartDocumentObject(owner, fullFileName);
             if (type == DocumentTypeEnum.kAssemblyDocumentObject)
                 return new AssemblyDocumentObject(owner, fullFileName);
+            if (type == DocumentTypeEnum.kDrawingDocumentObject)
+                return new DrawingDocumentObject(owner, fullFileName);
             return new DocumentObject(owner, type, fullFileName);
         }
 

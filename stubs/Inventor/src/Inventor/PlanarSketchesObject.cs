@@ -8,6 +8,7 @@ namespace Inventor
     internal class PlanarSketchesObject : PlanarSketches
     {
         internal readonly List<PlanarSketchObject> Items = new List<PlanarSketchObject>();
+        internal ParametersObject Parameters;
 
         public int Count => Items.Count;
 
@@ -27,7 +28,7 @@ namespace Inventor
         /// <summary>The plane is not kept by the stand-in.</summary>
         public PlanarSketch Add(object PlanarEntity, bool UseFaceEdges = false)
         {
-            var sketch = new PlanarSketchObject { Name = "Sketch" + (Items.Count + 1) };
+            var sketch = new PlanarSketchObject { Name = "Sketch" + (Items.Count + 1), Parameters = Parameters };
             Items.Add(sketch);
             return sketch;
         }

@@ -4,5 +4,6 @@ namespace Inventor
     public interface SketchLines
     {
         void AddAsTwoPointRectangle(object PointOne, object PointTwo);
+        SketchLine AddByTwoPoints(object StartPoint, object EndPoint);
     }
 }

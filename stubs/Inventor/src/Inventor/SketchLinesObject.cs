@@ -16,5 +16,14 @@ namespace Inventor
             m_sketch.Segments.Add(new SketchSegment(b.X, b.Y, a.X, b.Y));
             m_sketch.Segments.Add(new SketchSegment(a.X, b.Y, a.X, a.Y));
         }
+
+        public SketchLine AddByTwoPoints(object StartPoint, object EndPoint)
+        {
+            var a = (Point2d)StartPoint;
+            var b = (Point2d)EndPoint;
+            var segment = new SketchSegment(a.X, a.Y, b.X, b.Y);
+            m_sketch.Segments.Add(segment);
+            return new SketchLineObject(m_sketch, segment);
+        }
     }
 }
