@@ -21,8 +21,8 @@ namespace Factory.Tests.Programs
         private readonly string m_dir = ProgramRunner.TempDir();
         public void Dispose() => Directory.Delete(m_dir, true);
 
-        private static string Option(string familyId, string asset, string folder, bool nwc, string length) =>
-            "<AssetInstanceOptions><FamilyId>" + familyId + "</FamilyId><InstanceType><Type>Inventor</Type></InstanceType>" +
+        private static string Option(string familyId, string asset, string folder, bool nwc, string length, string format = "Inventor") =>
+            "<AssetInstanceOptions><FamilyId>" + familyId + "</FamilyId><InstanceType><Type>" + format + "</Type></InstanceType>" +
             "<AssetFilePath>" + asset + "</AssetFilePath><InstanceFileTargetFolder>" + folder + "</InstanceFileTargetFolder>" +
             "<Parameters><AssetInstanceParameter><Name>Length</Name><Value>" + length + "</Value></AssetInstanceParameter></Parameters>" +
             "<NWCOption><GenerateNWC>" + (nwc ? "true" : "false") + "</GenerateNWC></NWCOption></AssetInstanceOptions>";
@@ -57,7 +57,7 @@ namespace Factory.Tests.Programs
         [Fact]
         public void GenerateAssetInstances_PrintsEachInstanceAndBatchesTheNwcList()
         {
-            string asset = ProgramRunner.Model(Path.Combine(m_dir, "Pump.ipt"));
+            string asset = DwgAssetCreatorTests.Pump(Path.Combine(m_dir, "Pump.ipt"));
             string folder = Path.Combine(m_dir, "instances");
 
             string[] lines = Generate(
@@ -71,11 +71,26 @@ namespace Factory.Tests.Programs
             Assert.All(lines.Skip(1), l => Assert.EndsWith(".ipt;", l));
             string first = lines[1].TrimEnd(';'), second = lines[2].TrimEnd(';');
             Assert.NotEqual(first, second);
-            Assert.Equal("120 mm", new InventorServerClass().Documents.Open(first).PropertySets["Inventor User Defined Properties"]["Length"].Value);
+            Document instance = new InventorServerClass().Documents.Open(first);
+            Assert.Equal("120 mm", instance.PropertySets["Inventor User Defined Properties"]["Length"].Value);
+            Assert.Equal("120 mm", ((PartDocument)instance).ComponentDefinition.Parameters["Length"].Expression);
             // Only the instance that asked for a review model is in the batch list.
             Assert.Equal(new[] { first }, File.ReadAllLines(Path.Combine(m_dir, "nwcAssetInstancesList.txt")));
             // The NWC creator program (013) made its review model, and only that one.
             Assert.Equal(new[] { Path.ChangeExtension(first, ".nwc") }, Directory.GetFiles(folder, "*.nwc"));
+        }
+
+        /// <summary>A DWG-format instance is the model's drawing with the instance's values.</summary>
+        [Fact]
+        public void GenerateAssetInstances_DwgFormatMakesTheInstancesDrawing()
+        {
+            string asset = DwgAssetCreatorTests.Pump(Path.Combine(m_dir, "Pump.ipt"));
+
+            string[] lines = Generate(Option("8f2a3c1e-0000-4000-8000-000000000001", asset, Path.Combine(m_dir, "instances"), false, "150 mm", "DWG"));
+
+            string drawing = lines.Single().TrimEnd(';');
+            Assert.Equal(Path.Combine(m_dir, "instances"), Path.GetDirectoryName(drawing));
+            Assert.Equal(new[] { "0,0 15,0", "15,0 15,4", "15,4 0,4", "0,4 0,0" }, DwgAssetCreatorTests.Lines(drawing, Autodesk.AutoCAD.DatabaseServices.BlockTableRecord.ModelSpace));
         }
     }
 }

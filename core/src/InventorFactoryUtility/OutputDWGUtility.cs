@@ -1,7 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.Dwg;
 using Inventor;
+using Transaction = Autodesk.AutoCAD.DatabaseServices.Transaction;
 
 namespace InventorFactoryUtility
 {
@@ -29,32 +34,74 @@ namespace InventorFactoryUtility
         }
 
         /// <summary>
-        /// Opens the asset model in the given server, makes a drawing document of it and saves that
-        /// as &lt;AssetVariantBaseFileName&gt;.dwg. Gives the drawing's path.
+        /// Makes a drawing of the asset model's top view (only the sketch named by ViewSketchName when one is given) with the
+        /// variant's values (the options' VariantParameters, else the variant's) set on the model, and saves it as
+        /// &lt;AssetVariantBaseFileName&gt;.dwg; with a VariantBlockName the view's lines go into a block of that name.
+        /// A model that is already open (the user's, in-process) stays open and gets its values back. Gives the drawing's path.
         /// </summary>
-        private static string Generate2DAsset(Publish2dDWGOptions options2d, InventorServerObject server, Variant variant)
+        internal static string Generate2DAsset(Publish2dDWGOptions options2d, InventorServerObject server, Variant variant)
         {
-            _Document model = server.Documents.Open(options2d.AssetModelFileName, false);
+            string modelFile = Path.GetFullPath(options2d.AssetModelFileName);
+            _Document model = server.Documents.Cast<_Document>().FirstOrDefault(d => string.Equals(d.FullFileName, modelFile, StringComparison.OrdinalIgnoreCase));
+            bool wasOpen = model != null;
+            if (!wasOpen)
+                model = server.Documents.Open(modelFile, false);
+            var previous = new Dictionary<Parameter, object>();
             try
             {
-                if (variant != null)
+                ComponentDefinition definition = model is PartDocument part ? (ComponentDefinition)part.ComponentDefinition : ((AssemblyDocument)model).ComponentDefinition;
+                IDictionary<string, string> values = options2d.VariantParameters ?? variant?.Parameters.ToDictionary(p => p.Key, p => (string)p.Value);
+                if (values != null)
                 {
-                    ComponentDefinition definition = model is PartDocument part ? (ComponentDefinition)part.ComponentDefinition : ((AssemblyDocument)model).ComponentDefinition;
                     foreach (Parameter parameter in definition.Parameters)
-                        if (variant.Parameters.ContainsKey(parameter.Name))
-                            parameter.Expression = variant.Parameters[parameter.Name];
+                        if (values.ContainsKey(parameter.Name))
+                        {
+                            previous[parameter] = parameter.Value;
+                            parameter.Expression = values[parameter.Name];
+                        }
                 }
-                string dwgFile = options2d.AssetVariantBaseFileName + ".dwg";
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(dwgFile)));
-                _Document drawing = server.Documents.Add(DocumentTypeEnum.kDrawingDocumentObject, "", false);
-                drawing.ReferencedOLEFileDescriptors.Add(model.FullFileName, OLEDocumentTypeEnum.kOLEDocumentLinkObject);
-                drawing.SaveAs(dwgFile, false);
+                string dwgFile = Path.GetFullPath(options2d.AssetVariantBaseFileName + ".dwg");
+                Directory.CreateDirectory(Path.GetDirectoryName(dwgFile));
+                var drawing = (DrawingDocument)server.Documents.Add(DocumentTypeEnum.kDrawingDocumentObject, "", false);
+                DrawingView view = drawing.ActiveSheet.DrawingViews.AddBaseView(model, server.TransientGeometry.CreatePoint2d(0, 0), 1.0,
+                    ViewOrientationTypeEnum.kTopViewOrientation, DrawingViewStyleEnum.kHiddenLineRemovedDrawingViewStyle);
+                if (!string.IsNullOrEmpty(options2d.ViewSketchName))
+                    view.SetIncludeStatus(definition.Sketches[options2d.ViewSketchName], true);
+                drawing.SaveAs(dwgFile, true);
                 drawing.Close(true);
-                return Path.GetFullPath(dwgFile);
+                if (!string.IsNullOrEmpty(options2d.VariantBlockName))
+                    MoveIntoBlock(dwgFile, options2d.VariantBlockName);
+                return dwgFile;
             }
             finally
             {
-                model.Close(true);
+                foreach (KeyValuePair<Parameter, object> p in previous)
+                    p.Key.Value = p.Value;
+                if (!wasOpen)
+                    model.Close(true);
+            }
+        }
+
+        /// <summary>Moves the drawing's model space entities into a new block of that name, placed at the origin.</summary>
+        private static void MoveIntoBlock(string dwgFile, string blockName)
+        {
+            using (var database = new Database(false, true))
+            {
+                database.ReadDwgFile(dwgFile, FileShare.Read, true, null);
+                using (Transaction transaction = database.TransactionManager.StartTransaction())
+                {
+                    var blockTable = (BlockTable)transaction.GetObject(database.BlockTableId, OpenMode.ForWrite);
+                    var modelSpace = (BlockTableRecord)transaction.GetObject(blockTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                    var entities = new ObjectIdCollection();
+                    foreach (ObjectId id in modelSpace)
+                        entities.Add(id);
+                    var block = new BlockTableRecord { Name = blockName };
+                    ObjectId blockId = blockTable.Add(block);
+                    block.AssumeOwnershipOf(entities);
+                    modelSpace.AppendEntity(new BlockReference(Autodesk.AutoCAD.Geometry.Point3d.Origin, blockId));
+                    transaction.Commit();
+                }
+                database.SaveAs(dwgFile, DwgVersion.Current);
             }
         }
     }

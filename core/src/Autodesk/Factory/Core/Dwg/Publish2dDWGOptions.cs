@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using Autodesk.Factory.Collections;
 
 namespace Autodesk.Factory.Core.Dwg
 {
@@ -32,8 +33,7 @@ namespace Autodesk.Factory.Core.Dwg
         public int VariantIndex { get; set; }
         public string VariantName { get; set; }
         public string VariantBlockName { get; set; }
-        [XmlIgnore]
-        public Dictionary<string, object> VariantParameters { get; set; }
+        public SerializableDictionary<string, string> VariantParameters { get; set; }
 
         public static Publish2dDWGOptions Load2dDwgOptionsFromXml(string fileName)
         {

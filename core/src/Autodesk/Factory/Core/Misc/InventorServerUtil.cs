@@ -13,5 +13,8 @@ namespace Autodesk.Factory.Core.Misc
 
         /// <summary>The NWC model creator program (part 013).</summary>
         public static string AssetInstanceNWCModelCreatorExecutable => Path.Combine(SharedUtilitiesLocation, "InvAssetInstanceNWCCreator.exe");
+
+        /// <summary>The out-of-process 2D drawing generator (part 015).</summary>
+        public static string DwgAssetCreatorExecutable => Path.Combine(SharedUtilitiesLocation, "Autodesk.Factory.DwgAssetCreator.exe");
     }
 }

@@ -23,6 +23,8 @@ namespace Autodesk.Factory.Core.AssetPublish.Objects
         /// <summary>Raised with the variants that failed; a handler may cancel the publish.</summary>
         public event EventHandler<VariantGenerationErrorArgs> VariantGenerationErrors;
 
+        internal void OnVariantGenerationErrors(VariantGenerationErrorArgs args) => VariantGenerationErrors?.Invoke(this, args);
+
         /// <summary>A new, empty temporary folder for this run (a cancelled run leaves the old one).</summary>
         public void GenerateTempPublishDirectory()
         {
