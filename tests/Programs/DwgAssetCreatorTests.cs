@@ -56,14 +56,14 @@ namespace Factory.Tests.Programs
             }
         }
 
-        private ProgramRunner Generate(string options)
+        private ProgramRunner Generate(string options, InventorServer server = null)
         {
             File.WriteAllText(Path.Combine(m_dir, "opts.xml"), "<Publish2dDWGOptions><AssetName>Pump</AssetName><AssetModelFileName>" + Pump(Path.Combine(m_dir, "Pump.ipt")) +
                 "</AssetModelFileName><AssetVariantName>Large</AssetVariantName><AssetVariantBaseFileName>" + Path.Combine(m_dir, "Pump_Large") + "</AssetVariantBaseFileName>" +
                 options + "</Publish2dDWGOptions>");
             ProgramRunner program = Program();
             program.Call("ReadOptionsInformation");
-            program.Connect();
+            program.Set("m_serverApp", server ?? new InventorServerClass());
             program.Call("Generate2dAsset");
             return program;
         }
@@ -76,17 +76,21 @@ namespace Factory.Tests.Programs
             Assert.Equal(new[] { "0,0 10,0", "10,0 10,4", "10,4 0,4", "0,4 0,0" }, Lines(Path.Combine(m_dir, "Pump_Large.dwg"), BlockTableRecord.ModelSpace));
         }
 
-        /// <summary>Without a sketch the drawing is the model's outline in plan, with the variant's values, in the variant's block.</summary>
+        /// <summary>Without a sketch the drawing is the model's outline in plan, with the variant's values, in the variant's
+        /// block; a model already open in the server stays open with its own values.</summary>
         [Fact]
         public void Generate2dAsset_TheVariantsValuesAndBlockNameReachTheDrawing()
         {
-            Generate("<VariantBlockName>Pump_Large</VariantBlockName><VariantParameters><item><key><string>Length</string></key><value><string>150 mm</string></value></item></VariantParameters>");
+            var server = new InventorServerClass();
+            var open = (PartDocument)server.Documents.Open(Pump(Path.Combine(m_dir, "Pump.ipt")));
+
+            Generate("<VariantBlockName>Pump_Large</VariantBlockName><VariantParameters><item><key><string>Length</string></key><value><string>150 mm</string></value></item></VariantParameters>", server);
 
             string dwg = Path.Combine(m_dir, "Pump_Large.dwg");
             Assert.Equal(new[] { "0,0 15,0", "15,0 15,4", "15,4 0,4", "0,4 0,0" }, Lines(dwg, "Pump_Large"));
             Assert.Empty(Lines(dwg, BlockTableRecord.ModelSpace));
-            // The model file keeps the family's value.
-            Assert.Equal(10.0, ((PartDocument)new InventorServerClass().Documents.Open(Path.Combine(m_dir, "Pump.ipt"))).ComponentDefinition.Parameters["Length"]._Value);
+            Assert.Same(open, server.Documents.Open(Path.Combine(m_dir, "Pump.ipt")));
+            Assert.Equal(10.0, open.ComponentDefinition.Parameters["Length"]._Value);
         }
 
         /// <summary>The publish's parallel path runs this program once per variant on the variant's options and gives the runs
