@@ -17,7 +17,13 @@ namespace Autodesk.Factory.AutoCAD.Models
         public double PercentUptime { get; set; }
         public double EnergyConsumptionRate { get; set; }
         public ObjectId<BasePoint>? BasePointId { get; set; }
-        public ObjectId[] Entities { get; set; } = new ObjectId[0];
+        private ObjectId[] m_entities = new ObjectId[0];
+        /// <summary>The station's base point first (when it has one), then the 2D entities that draw it; set, the 2D entities (its base point stays BasePointId's).</summary>
+        public ObjectId[] Entities
+        {
+            get => (BasePointId.HasValue ? new[] { BasePointId.Value.Id } : new ObjectId[0]).Concat(m_entities).ToArray();
+            set => m_entities = value.Where(id => !BasePointId.HasValue || id != BasePointId.Value.Id).ToArray();
+        }
         private List<ObjectId<Resource>> m_children = new List<ObjectId<Resource>>();
         public ObjectId<Resource> Parent { get; set; }
         public IEnumerable<ObjectId<Resource>> Children => m_children.Where(id => !id.IsErased).ToList();

@@ -7,7 +7,8 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
     [Serializable]
     public partial class MFAStation
     {
-        public string EntityId { get; set; }
+        /// <summary>A new station gets an id of its own (operations name their station by it).</summary>
+        public string EntityId { get; set; } = Guid.NewGuid().ToString();
         public long CADEntityHandle { get; set; }
         public string Identifier { get; set; }
         public double SetupCostRate { get; set; }
