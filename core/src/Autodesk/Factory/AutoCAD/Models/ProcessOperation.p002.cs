@@ -63,7 +63,12 @@ namespace Autodesk.Factory.AutoCAD.Models
         internal void AddStationOperation(Database database, ProcessStationOperation stationOperation) =>
             m_stationOperations.Add(new ObjectId<ProcessStationOperation>(stationOperation.Database == null ? database.AddDBObject(stationOperation) : stationOperation.ObjectId));
 
-        public void AssignStation(ObjectId stationId) => Station = stationId;
+        /// <summary>Runs the operation on the station, which lists it too (as its AssignOperation does).</summary>
+        public void AssignStation(ObjectId stationId)
+        {
+            Station = stationId;
+            ((ProcessStation)stationId.GetObject(OpenMode.ForWrite)).AssignOperation(ObjectId);
+        }
 
         /// <summary>Connects this operation to the next: a new connection, an output here and an input there.</summary>
         public void ConnectTo(ObjectId<ProcessOperation> next)
