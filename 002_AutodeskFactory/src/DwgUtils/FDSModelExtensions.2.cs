@@ -127,6 +127,7 @@ namespace Autodesk.Factory.DwgUtils
                     ExplicitPathUtil.AddResourcePathConstraints(operationConnection.ObjectId, polylineId);
 
                 }
+                tr2.Commit();
             }
         }
 

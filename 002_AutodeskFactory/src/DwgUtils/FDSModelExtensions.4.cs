@@ -336,11 +336,11 @@ namespace Autodesk.Factory.DwgUtils
             sourceStation.CADEntityHandle = processID.Handle.Value;
 
 
-            foreach (var op in sourceStation.Operations)
+            foreach (var op in sourceStation.Operations.ToList())
             {
                 var paOperation = CreatePAOperationForStation(processModel, op, sourceStation, processID);
 
-                sourceStation.Operations.Add(paOperation);
+                sourceStation.Operations[sourceStation.Operations.IndexOf(op)] = paOperation;
             }
 
             // The source station object itself is added to the target model, not a copy, so later

@@ -3,6 +3,8 @@ using System.Linq;
 using Autodesk.Factory.AutoCAD.Core.DwgResources;
 using Autodesk.Factory.Models;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.Factory.AutoCAD.DatabaseServices;
 using Autodesk.Factory.Models.API;
 
 namespace Autodesk.Factory.AutoCAD.Models
@@ -28,11 +30,31 @@ namespace Autodesk.Factory.AutoCAD.Models
             return resource;
         }
 
-        /// <summary>Sets the resource's name and the entities of its 2D representation.</summary>
+        /// <summary>Sets the resource's name, its base point (when the arguments give a position) and the entities of its 2D representation.</summary>
         public void UpdateResourceInstance(DwgResourceEntityArgs args, ResourceInstance resource, string displayName)
         {
             resource.ObjectId.UseForWrite(r => r.DisplayName = displayName);
+            if (args.BasePoint.HasValue)
+                SetBasePoint(resource, args.BasePoint.Value);
             resource.Representation2DData.EntityHandles = args.EntityIds.Select(id => id.Handle.Value).ToList();
+        }
+
+        /// <summary>Moves the resource's base point to the position, or adds one there in model space.</summary>
+        private void SetBasePoint(ResourceInstance resource, Point3d position)
+        {
+            var basePointId = resource.ObjectId.Use(r => r.BasePointId);
+            if (basePointId.HasValue && !basePointId.Value.IsErased)
+            {
+                basePointId.Value.UseForWrite(p => p.Position = position);
+                return;
+            }
+            using (var transaction = Database.TransactionManager.StartTransaction())
+            {
+                var modelSpace = (BlockTableRecord)transaction.GetObject(SymbolUtilityServices.GetBlockModelSpaceId(Database), OpenMode.ForWrite);
+                basePointId = new ObjectId<BasePoint>(modelSpace.AppendEntity(new BasePoint { Position = position }));
+                transaction.Commit();
+            }
+            resource.ObjectId.UseForWrite(r => r.BasePointId = basePointId);
         }
 
         /// <summary>Erases the resource's base point, if it has one.</summary>

@@ -347,10 +347,12 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
             string entityId;
             string handle;
             ObjectUtilities.GetFactoryData(transaction, blockReference, factApplicationName, out entityId, out handle);
-            // If there is no stored id or handle, the data is written with the id as read, which
-            // may be empty.
+            // If there is no stored id or handle, the data is written with the id as read, or a
+            // new one when none was stored.
             if (string.IsNullOrWhiteSpace(entityId) || string.IsNullOrEmpty(handle))
             {
+                if (string.IsNullOrWhiteSpace(entityId))
+                    entityId = Guid.NewGuid().ToString();
                 ObjectUtilities.SetFactoryData(transaction, blockReference, entityId, factApplicationName);
             }
             else if (blockReference.Handle.ToString() != handle)
