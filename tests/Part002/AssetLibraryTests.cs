@@ -17,7 +17,7 @@ namespace Factory.Tests.Part002
             new AssetInstanceServiceOptions(instanceId, familyId, new ReadOnlyDictionary<string, string>(new Dictionary<string, string>()), null, FactoryApiWellKnownFormats.DWGFormat, null, null);
 
         [Fact]
-        public void TheLibraryFolderGivesEachFamilysDrawingAndLeavesOutUnknownFamilies()
+        public void TheLibraryGivesOneResultPerRequestInOrder()
         {
             string library = Dwg.TempFolder();
             string robotFolder = Directory.CreateDirectory(Path.Combine(library, "Robot")).FullName;
@@ -25,14 +25,20 @@ namespace Factory.Tests.Part002
             FamilySerializer.SaveFamilyToXml(robot, Path.Combine(robotFolder, "Family.xml"));
             File.WriteAllText(Path.Combine(robotFolder, "Other.dwg"), "");
             File.WriteAllText(Path.Combine(robotFolder, "Robot.dwg"), "");
+            // A family whose folder holds no drawing.
+            string pumpFolder = Directory.CreateDirectory(Path.Combine(library, "Pump")).FullName;
+            var pump = new Family { Id = Guid.NewGuid(), Name = "Pump", Component = "Pump.iam" };
+            FamilySerializer.SaveFamilyToXml(pump, Path.Combine(pumpFolder, "Family.xml"));
 
             FactoryCore.AssetDataService = new AssetDataService();
             FactoryCore.AssetDataService.AssetDataSources.AddLibraryFolder(library);
 
             Assert.Equal("Robot", FactoryCore.AssetDataService.SearchResult(robot.Id).Name);
-            var instances = Library.GetAssetInstances(new List<AssetInstanceServiceOptions> { Ask("i1", robot.Id), Ask("i2", Guid.NewGuid()) });
-            Assert.Equal(new[] { "i1" }, instances.Keys);
-            Assert.Equal(Path.Combine(robotFolder, "Robot.dwg"), instances["i1"].RootContentPiece.AbsolutePath);
+            var instances = Library.GetAssetInstances(new List<AssetInstanceServiceOptions> { Ask("pump-1", pump.Id), Ask("robot-1", robot.Id), Ask("robot-2", robot.Id), Ask("x", Guid.NewGuid()) });
+            Assert.Equal(new[] { "pump-1", "robot-1", "robot-2", "x" }, instances.Keys);
+            Assert.Null(instances["pump-1"].RootContentPiece);
+            Assert.Null(instances["x"].RootContentPiece);
+            Assert.Equal(Path.Combine(robotFolder, "Robot.dwg"), instances["robot-2"].RootContentPiece.AbsolutePath);
         }
     }
 }

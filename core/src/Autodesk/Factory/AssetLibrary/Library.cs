@@ -19,7 +19,7 @@ namespace Autodesk.Factory.AssetLibrary
         public static IRepresentationInstance GetAssetInstance(AssetInstanceServiceOptions options) =>
             GetAssetInstances(new List<AssetInstanceServiceOptions> { options }).Values.FirstOrDefault();
 
-        /// <summary>The instances found, by instance id (in the order asked); options whose family or file is missing are left out.</summary>
+        /// <summary>One instance per instance id, in the order asked; one whose family or file is missing has no content piece.</summary>
         public static IDictionary<string, IRepresentationInstance> GetAssetInstances(IList<AssetInstanceServiceOptions> options)
         {
             var result = new Dictionary<string, IRepresentationInstance>();
@@ -35,12 +35,15 @@ namespace Autodesk.Factory.AssetLibrary
                     continue;
                 }
                 var family = FactoryCore.AssetDataService.SearchResult(option.AssetID);
-                if (family == null || string.IsNullOrEmpty(family.DirectoryPath) || !Directory.Exists(family.DirectoryPath)) continue;
-                string extension = "." + option.Format.Type.ToLowerInvariant();
-                string named = Path.Combine(family.DirectoryPath, Path.GetFileNameWithoutExtension(family.Component ?? string.Empty) + extension);
-                string file = File.Exists(named) ? named
-                    : Directory.GetFiles(family.DirectoryPath, "*" + extension).OrderBy(f => f, StringComparer.OrdinalIgnoreCase).FirstOrDefault();
-                if (file != null && !result.ContainsKey(option.InstanceID))
+                string file = null;
+                if (family != null && !string.IsNullOrEmpty(family.DirectoryPath) && Directory.Exists(family.DirectoryPath))
+                {
+                    string extension = "." + option.Format.Type.ToLowerInvariant();
+                    string named = Path.Combine(family.DirectoryPath, Path.GetFileNameWithoutExtension(family.Component ?? string.Empty) + extension);
+                    file = File.Exists(named) ? named
+                        : Directory.GetFiles(family.DirectoryPath, "*" + extension).OrderBy(f => f, StringComparer.OrdinalIgnoreCase).FirstOrDefault();
+                }
+                if (!result.ContainsKey(option.InstanceID))
                     result.Add(option.InstanceID, new LocalRepresentationInstance(option.InstanceID, option.Format, file));
             }
             return result;

@@ -35,7 +35,7 @@ namespace Autodesk.Factory.AssetLibrary
                 new AssetInstanceServiceOptions(instanceId, assetId, null, null, format, null, null)
             });
             IRepresentationInstance file;
-            return found.TryGetValue(instanceId, out file) ? new LocalRepresentationDefinition(format, file.RootContentPiece.AbsolutePath) : null;
+            return found.TryGetValue(instanceId, out file) && file.RootContentPiece != null ? new LocalRepresentationDefinition(format, file.RootContentPiece.AbsolutePath) : null;
         }
 
         /// <summary>Where instance files of a format go when the caller names no folder.</summary>
