@@ -49,6 +49,7 @@ namespace Autodesk.Factory.Design.AddIn
             m_app = addInSiteObject.Application;
             FactoryCore.InventorApplication = m_app;
             Host.FactoryDataModelHandler = new InventorFactoryDataModelUtility();
+            Host.StringValueConverter = new InventorStringValueConverter(m_app);
             PublishUtilitiesWrapper.Implementation = new MgdPublishUtility();
             PublishUtilitiesWrapper.Implementation.AddInventorServerObject(m_app);
             m_automation = new FactoryAutomation();

@@ -15,5 +15,9 @@ namespace Inventor
 
         public virtual TransientGeometry TransientGeometry => m_transientGeometry;
         public virtual DesignProjectManager DesignProjectManager => m_designProjectManager;
+
+        private readonly UnitsOfMeasureObject m_units = new UnitsOfMeasureObject();
+        /// <summary>The active document's units; the application's own (millimetres) without an open document.</summary>
+        public virtual UnitsOfMeasure UnitsOfMeasure => (m_documents.Active as DocumentObject)?.UnitsOfMeasure ?? m_units;
     }
 }

@@ -5,5 +5,7 @@ namespace Inventor
     {
         UnitsTypeEnum LengthUnits { get; set; }
         double GetValueFromExpression(string Expression, object UnitsSpecifier);
+        string GetStringFromValue(double Value, object UnitsSpecifier);
+        bool CompatibleUnits(object UnitsSpecifierOne, object UnitsSpecifierTwo);
     }
 }
