@@ -53,6 +53,8 @@ namespace Autodesk.Factory.Design.AddIn
             PublishUtilitiesWrapper.Implementation.AddInventorServerObject(m_app);
             m_automation = new FactoryAutomation();
             API.Instance = new FactoryFDSAPI();
+            // New workbooks of Export Layout are copies of this template.
+            ExportLayoutCommand.InstallTemplate();
             // Core's asset library asks the host for instances of other parameter values.
             Autodesk.Factory.AssetLibrary.Library.InstanceGenerator = new Autodesk.Factory.Design.AssetInstance.InProcessInstanceGenerator();
 
@@ -173,17 +175,17 @@ namespace Autodesk.Factory.Design.AddIn
         }
 
         /// <summary>
-        /// Shows the refresh dialog; families left marked for update are refreshed once their
-        /// files are editable.
+        /// Shows the refresh dialog; after its Refresh, families left marked for update are
+        /// refreshed once their files are editable.
         /// </summary>
         private void RefreshAssets(Document doc)
         {
             RefreshAssetsCommand command = new RefreshAssetsCommand(doc);
-            command.ShowDialog();
+            bool refresh = command.ShowDialog();
             bool anyToUpdate = false;
             foreach (var family in command.RefreshAssetsViewModel.AssetFamilies)
                 anyToUpdate = anyToUpdate || family.ToUpdate;
-            if (anyToUpdate && command.MakeFilesEditable(doc))
+            if (refresh && anyToUpdate && command.MakeFilesEditable(doc))
                 command.ExecuteRequest();
         }
 

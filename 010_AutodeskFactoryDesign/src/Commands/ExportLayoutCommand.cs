@@ -90,6 +90,21 @@ namespace Autodesk.Factory.Design.Commands
         }
 
         /// <summary>
+        /// Puts the workbook template that ships with the add-in where a new workbook is copied
+        /// from, unless a template is there already.
+        /// </summary>
+        internal static void InstallTemplate()
+        {
+            string templateFileName = Path.Combine(FactoryCoreSettings.FactorySuiteAppDataPath, "FactoryDataModelTemplate.xlsx");
+            if (File.Exists(templateFileName))
+                return;
+            Directory.CreateDirectory(FactoryCoreSettings.FactorySuiteAppDataPath);
+            using (Stream template = typeof(ExportLayoutCommand).Assembly.GetManifestResourceStream("Autodesk.Factory.Design.FactoryDataModelTemplate.xlsx"))
+            using (Stream file = File.Create(templateFileName))
+                template.CopyTo(file);
+        }
+
+        /// <summary>
         /// Gets file type of the give file name.
         /// </summary>
         /// <param name="fileName">Given file name.</param>

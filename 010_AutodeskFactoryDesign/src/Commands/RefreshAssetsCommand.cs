@@ -42,19 +42,19 @@ namespace Autodesk.Factory.Design.Commands
 
         }
         /// <summary>
-        /// ShowDialog for Refresh Assets.
+        /// ShowDialog for Refresh Assets. True only when the dialog's Refresh was pressed.
         /// </summary>
-        public void ShowDialog()
+        public bool ShowDialog()
         {
             // When every instance is already current, an information box replaces the dialog and
             // nothing is refreshed.
             if (RefreshAssetsViewModel.IsUpToDate())
             {
                 MessageBox.Show(Resource.RefreshAssets_AllUpToDate, Resource.RefreshAssets_Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                return;
+                return false;
             }
             RefreshAssetsDialog dialog = new RefreshAssetsDialog { ViewModel = this.RefreshAssetsViewModel };
-            dialog.ShowDialogWithinMainWindow();
+            return dialog.ShowDialogWithinMainWindow() == true;
         }
         /// <summary>
         /// Execute the request
