@@ -104,6 +104,7 @@ namespace Autodesk.Factory.Design.AddIn
             AddButton("Save Asset", "FactoryContentBuilderSaveAsset", doc => Publish(doc, true));
             AddButton("Refresh Assets", "RefreshAssetsCmd", RefreshAssets);
             AddButton("Replace with Asset", "ReplaceWithAssetCmd", ReplaceWithAsset);
+            AddButton("Place Asset Chain", "PlaceAssetChainCmd", PlaceAssetChain);
             AddButton("Send to Navisworks", "SendToNavisworksCmd", doc =>
             {
                 // One command object is kept, so its automation connection is reused.
@@ -206,6 +207,31 @@ namespace Autodesk.Factory.Design.AddIn
             command.ShowDialog();
             if (command.SelectAssetViewModel.SelectedFamily != null)
                 command.ExecuteRequest(command.SelectAssetViewModel.SelectedFamily);
+        }
+
+        /// <summary>
+        /// Turns the selected sketch lines and arcs, in the order they were selected, into a chain
+        /// of the asset family picked in the dialog, as the native place-asset-chain command did.
+        /// </summary>
+        private void PlaceAssetChain(Document doc)
+        {
+            AssemblyDocument assembly = doc as AssemblyDocument;
+            if (assembly == null)
+                return;
+            List<SketchEntity> sketchEntities = new List<SketchEntity>();
+            foreach (object item in assembly.SelectSet)
+            {
+                if (item is SketchLine || item is SketchArc)
+                    sketchEntities.Add((SketchEntity)item);
+            }
+            if (sketchEntities.Count == 0)
+                return;
+
+            var picker = new Autodesk.Factory.Core.AssetBrowser.ViewModels.SelectAssetViewModel { IsAutoCAD = false };
+            Autodesk.Factory.Utils.WindowExtensions.ShowDialogWithinMainWindow(
+                new Autodesk.Factory.Core.AssetBrowser.Views.SelectAssetDialog { Title = "Place Asset Chain", ViewModel = picker });
+            if (picker.SelectedFamily != null)
+                Autodesk.Factory.Design.AssetInstance.InventorAssetChainUtils.ConvertAssetChains(doc, picker.SelectedFamily.Id.ToString(), sketchEntities);
         }
 
         private static void Publish(Document doc, bool editMode)

@@ -17,17 +17,20 @@ namespace FDM_InventorAPI
             return string.IsNullOrEmpty(name) ? "0" : name;
         }
 
-        /// <summary>A connector's frame on the placed asset (kept like the pivot, as 16 numbers); null when
-        /// the asset has no connector of that name.</summary>
+        /// <summary>A connector's frame on the placed asset: the asset document's user coordinate system
+        /// named by the connector, placed with the occurrence; null when the asset has no connector of that
+        /// name.</summary>
         public static Matrix GetConnectorTransform(ComponentOccurrence occurrence, string connectorName)
         {
-            string data = GetInstanceValue(occurrence, "Connector_" + connectorName);
-            if (String.IsNullOrEmpty(data))
-                return null;
-            double[] values = data.Split(' ').Select(v => Double.Parse(v, CultureInfo.InvariantCulture)).ToArray();
-            Matrix matrix = GetApplication(occurrence).TransientGeometry.CreateMatrix();
-            matrix.PutMatrixData(ref values);
-            return matrix;
+            foreach (UserCoordinateSystem connector in occurrence.Definition.UserCoordinateSystems)
+            {
+                if (connector.Name != connectorName)
+                    continue;
+                Matrix matrix = connector.Transformation;
+                matrix.TransformBy(occurrence.Transformation);
+                return matrix;
+            }
+            return null;
         }
 
         /// <summary>Records that two assets are joined at these connectors (each side names the other's

@@ -24,7 +24,7 @@ namespace Inventor
         AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
 
         internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
-            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))));
+            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))), UserCoordinateSystemsHeld.ToXml());
 
         internal void ReadXml(XElement e)
         {
@@ -34,6 +34,7 @@ namespace Inventor
             ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
             foreach (XElement k in e.Elements("Sketch"))
                 SketchesHeld.Items.Add(new PlanarSketchObject { Name = (string)k.Attribute("Name") });
+            UserCoordinateSystemsHeld.ReadXml(e.Elements("UserCoordinateSystem"));
         }
     }
 }
