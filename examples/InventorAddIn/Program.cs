@@ -1,8 +1,10 @@
 // Example host for the Inventor add-in (part 010): creates the stand-in application, activates the
 // add-in, opens the layout named on the command line, answers the file dialog with the path given
-// on the command line and executes the command named there.
+// on the command line (and picks of a planar face with the face given there) and executes the command
+// named there.
 //   InventorAddIn new <layout.iam>                       makes a layout: an assembly with one placed part
 //   InventorAddIn <layout.iam> <command> [<file>]        runs a command of the add-in on the layout
+//   InventorAddIn <layout.iam> <command> <file> <x,y,z,nx,ny,nz>   ... picking the face at x,y,z with that normal (cm)
 using System;
 using System.IO;
 using Autodesk.Factory.Design.AddIn;
@@ -28,6 +30,12 @@ namespace InventorAddIn
             app.Documents.Open(Path.GetFullPath(args[0]));
             if (args.Length > 2)
                 app.FileDialogAnswer = Path.GetFullPath(args[2]);
+            if (args.Length > 3)
+            {
+                double[] face = Array.ConvertAll(args[3].Split(','), v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
+                app.PickAnswer = app.TransientGeometry.CreatePlane(app.TransientGeometry.CreatePoint(face[0], face[1], face[2]),
+                    app.TransientGeometry.CreateVector(face[3], face[4], face[5]));
+            }
 
             ControlDefinition command = app.CommandManager.ControlDefinitions[args[1]];
             if (command == null)

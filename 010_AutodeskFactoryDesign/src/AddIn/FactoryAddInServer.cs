@@ -172,7 +172,67 @@ namespace Autodesk.Factory.Design.AddIn
                     m_convertCommand = null;
                 command.Dispose();
             };
+            SetFloorPlaneActions(m_app, vm);
             command.ShowDialog();
+        }
+
+        /// <summary>
+        /// The picked-face floor: Select picks a planar face, whose point and normal give the floor;
+        /// Flip turns the normal round; Measure sets the offset to the distance along the normal to
+        /// another picked face. The floor lies at the picked point moved by the offset along the normal.
+        /// </summary>
+        internal static void SetFloorPlaneActions(Inventor.Application app, ConvertFactoryViewModel vm)
+        {
+            TransientGeometry geometry = app.TransientGeometry;
+            Point picked = null;
+            vm.DoUpdateFloorPlaneOffset = () =>
+            {
+                if (picked == null)
+                    return;
+                double offset = vm.FloorPlaneOffsetValue ?? 0;
+                UnitVector normal = vm.FloorPlaneNormal;
+                vm.FloorPlanePosition = geometry.CreatePoint(picked.X + normal.X * offset, picked.Y + normal.Y * offset, picked.Z + normal.Z * offset);
+            };
+            vm.DoSelectFloorPlane = () =>
+            {
+                Plane plane = PickPlanarFace(app, "Select the floor face");
+                if (plane == null)
+                    return;
+                picked = plane.RootPoint;
+                vm.FloorPlaneNormal = plane.Normal;
+                vm.FloorPlaneSelected = true;
+                vm.DoUpdateFloorPlaneOffset();
+            };
+            vm.DoFlipFloorPlane = () =>
+            {
+                if (!vm.FloorPlaneSelected)
+                    return;
+                UnitVector normal = vm.FloorPlaneNormal;
+                vm.FloorPlaneNormal = geometry.CreateUnitVector(-normal.X, -normal.Y, -normal.Z);
+                vm.FloorPlaneNormalPositive = !vm.FloorPlaneNormalPositive;
+                vm.DoUpdateFloorPlaneOffset();
+            };
+            vm.DoMeasure = () =>
+            {
+                if (!vm.FloorPlaneSelected)
+                    return;
+                Plane plane = PickPlanarFace(app, "Select the face to measure the floor offset to");
+                if (plane == null)
+                    return;
+                UnitVector normal = vm.FloorPlaneNormal;
+                double offset = (plane.RootPoint.X - picked.X) * normal.X + (plane.RootPoint.Y - picked.Y) * normal.Y +
+                    (plane.RootPoint.Z - picked.Z) * normal.Z;
+                vm.SetFloorPlaneOffset(offset, offset.ToString(System.Globalization.CultureInfo.InvariantCulture) + " cm");
+            };
+        }
+
+        /// <summary>
+        /// The plane of a planar face the user picks through the host; null when the pick is cancelled.
+        /// </summary>
+        private static Plane PickPlanarFace(Inventor.Application app, string prompt)
+        {
+            Face face = app.CommandManager.Pick(SelectionFilterEnum.kPartFacePlanarFilter, prompt) as Face;
+            return face == null ? null : face.Geometry as Plane;
         }
 
         /// <summary>

@@ -29,6 +29,7 @@ using Autodesk.Factory.Design.AssetPublish.IO;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.Core.AssetPublish.Objects;
+using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.AssetService.Browser.ViewModels;
 using System.Diagnostics;
 using Autodesk.Factory.Core.Browser;
@@ -624,6 +625,9 @@ namespace Autodesk.Factory.Design.ViewModels
 
       // create thumbnail
       string imagePath = FactoryCommonDataObject.Component.CreateComponentThumbnail(document);
+
+      // The asset properties edited in the dialog go on the document, where the publish reads them.
+      PublishUtilitiesWrapper.Implementation.SetAssetPropertiesDataModel(document, nodeVM.AssetPropertiesDataModel);
 
       // Call Publish API
       PublishIO.Document = document;

@@ -1,7 +1,7 @@
 // Stand-in for the Inventor API: the host's command manager.
 namespace Inventor
 {
-    public interface CommandManager
+    public partial interface CommandManager
     {
         ControlDefinitions ControlDefinitions { get; }
     }
