@@ -23,18 +23,18 @@ namespace Inventor
         PartFeatures PartComponentDefinition.Features => FeatureList;
         AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
 
-        internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
-            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))), UserCoordinateSystemsHeld.ToXml());
+        internal XElement ToXml() => new XElement("ComponentDefinition", UserCoordinateSystemsHeld.ToXml(), ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
+            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))));
 
         internal void ReadXml(XElement e)
         {
             if (e == null) return;
+            UserCoordinateSystemsHeld.ReadXml(e.Elements("UserCoordinateSystem"));
             ParameterList.ReadXml(e.Element("Parameters"));
             FeatureList.ReadXml(e.Element("ClientFeatures"));
             ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
             foreach (XElement k in e.Elements("Sketch"))
                 SketchesHeld.Items.Add(new PlanarSketchObject { Name = (string)k.Attribute("Name") });
-            UserCoordinateSystemsHeld.ReadXml(e.Elements("UserCoordinateSystem"));
         }
     }
 }
