@@ -54,6 +54,8 @@ namespace Autodesk.Factory.Design.AddIn
             PublishUtilitiesWrapper.Implementation.AddInventorServerObject(m_app);
             m_automation = new FactoryAutomation(new FactoryDesignApi(m_app));
             API.Instance = new FactoryFDSAPI();
+            // New workbooks of Export Layout are copies of this template.
+            ExportLayoutCommand.InstallTemplate();
             // Core's asset library asks the host for instances of other parameter values.
             Autodesk.Factory.AssetLibrary.Library.InstanceGenerator = new Autodesk.Factory.Design.AssetInstance.InProcessInstanceGenerator();
 
@@ -103,6 +105,7 @@ namespace Autodesk.Factory.Design.AddIn
             AddButton("Save Asset", "FactoryContentBuilderSaveAsset", doc => Publish(doc, true));
             AddButton("Refresh Assets", "RefreshAssetsCmd", RefreshAssets);
             AddButton("Replace with Asset", "ReplaceWithAssetCmd", ReplaceWithAsset);
+            AddButton("Place Asset Chain", "PlaceAssetChainCmd", PlaceAssetChain);
             AddButton("Send to Navisworks", "SendToNavisworksCmd", doc =>
             {
                 // One command object is kept, so its automation connection is reused.
@@ -170,21 +173,81 @@ namespace Autodesk.Factory.Design.AddIn
                     m_convertCommand = null;
                 command.Dispose();
             };
+            SetFloorPlaneActions(m_app, vm);
             command.ShowDialog();
         }
 
         /// <summary>
-        /// Shows the refresh dialog; families left marked for update are refreshed once their
-        /// files are editable.
+        /// The picked-face floor: Select picks a planar face, whose point and normal give the floor;
+        /// Flip turns the normal round; Measure sets the offset to the distance along the normal to
+        /// another picked face. The floor lies at the picked point moved by the offset along the normal.
+        /// </summary>
+        internal static void SetFloorPlaneActions(Inventor.Application app, ConvertFactoryViewModel vm)
+        {
+            TransientGeometry geometry = app.TransientGeometry;
+            Point picked = null;
+            vm.DoUpdateFloorPlaneOffset = () =>
+            {
+                if (picked == null)
+                    return;
+                double offset = vm.FloorPlaneOffsetValue ?? 0;
+                UnitVector normal = vm.FloorPlaneNormal;
+                vm.FloorPlanePosition = geometry.CreatePoint(picked.X + normal.X * offset, picked.Y + normal.Y * offset, picked.Z + normal.Z * offset);
+            };
+            vm.DoSelectFloorPlane = () =>
+            {
+                Plane plane = PickPlanarFace(app, "Select the floor face");
+                if (plane == null)
+                    return;
+                picked = plane.RootPoint;
+                vm.FloorPlaneNormal = plane.Normal;
+                vm.FloorPlaneSelected = true;
+                vm.DoUpdateFloorPlaneOffset();
+            };
+            vm.DoFlipFloorPlane = () =>
+            {
+                if (!vm.FloorPlaneSelected)
+                    return;
+                UnitVector normal = vm.FloorPlaneNormal;
+                vm.FloorPlaneNormal = geometry.CreateUnitVector(-normal.X, -normal.Y, -normal.Z);
+                vm.FloorPlaneNormalPositive = !vm.FloorPlaneNormalPositive;
+                vm.DoUpdateFloorPlaneOffset();
+            };
+            vm.DoMeasure = () =>
+            {
+                if (!vm.FloorPlaneSelected)
+                    return;
+                Plane plane = PickPlanarFace(app, "Select the face to measure the floor offset to");
+                if (plane == null)
+                    return;
+                UnitVector normal = vm.FloorPlaneNormal;
+                double offset = (plane.RootPoint.X - picked.X) * normal.X + (plane.RootPoint.Y - picked.Y) * normal.Y +
+                    (plane.RootPoint.Z - picked.Z) * normal.Z;
+                vm.SetFloorPlaneOffset(offset, offset.ToString(System.Globalization.CultureInfo.InvariantCulture) + " cm");
+            };
+        }
+
+        /// <summary>
+        /// The plane of a planar face the user picks through the host; null when the pick is cancelled.
+        /// </summary>
+        private static Plane PickPlanarFace(Inventor.Application app, string prompt)
+        {
+            Face face = app.CommandManager.Pick(SelectionFilterEnum.kPartFacePlanarFilter, prompt) as Face;
+            return face == null ? null : face.Geometry as Plane;
+        }
+
+        /// <summary>
+        /// Shows the refresh dialog; after its Refresh, families left marked for update are
+        /// refreshed once their files are editable.
         /// </summary>
         private void RefreshAssets(Document doc)
         {
             RefreshAssetsCommand command = new RefreshAssetsCommand(doc);
-            command.ShowDialog();
+            bool refresh = command.ShowDialog();
             bool anyToUpdate = false;
             foreach (var family in command.RefreshAssetsViewModel.AssetFamilies)
                 anyToUpdate = anyToUpdate || family.ToUpdate;
-            if (anyToUpdate && command.MakeFilesEditable(doc))
+            if (refresh && anyToUpdate && command.MakeFilesEditable(doc))
                 command.ExecuteRequest();
         }
 
@@ -205,6 +268,31 @@ namespace Autodesk.Factory.Design.AddIn
             command.ShowDialog();
             if (command.SelectAssetViewModel.SelectedFamily != null)
                 command.ExecuteRequest(command.SelectAssetViewModel.SelectedFamily);
+        }
+
+        /// <summary>
+        /// Turns the selected sketch lines and arcs, in the order they were selected, into a chain
+        /// of the asset family picked in the dialog, as the native place-asset-chain command did.
+        /// </summary>
+        private void PlaceAssetChain(Document doc)
+        {
+            AssemblyDocument assembly = doc as AssemblyDocument;
+            if (assembly == null)
+                return;
+            List<SketchEntity> sketchEntities = new List<SketchEntity>();
+            foreach (object item in assembly.SelectSet)
+            {
+                if (item is SketchLine || item is SketchArc)
+                    sketchEntities.Add((SketchEntity)item);
+            }
+            if (sketchEntities.Count == 0)
+                return;
+
+            var picker = new Autodesk.Factory.Core.AssetBrowser.ViewModels.SelectAssetViewModel { IsAutoCAD = false };
+            Autodesk.Factory.Utils.WindowExtensions.ShowDialogWithinMainWindow(
+                new Autodesk.Factory.Core.AssetBrowser.Views.SelectAssetDialog { Title = "Place Asset Chain", ViewModel = picker });
+            if (picker.SelectedFamily != null)
+                Autodesk.Factory.Design.AssetInstance.InventorAssetChainUtils.ConvertAssetChains(doc, picker.SelectedFamily.Id.ToString(), sketchEntities);
         }
 
         private static void Publish(Document doc, bool editMode)

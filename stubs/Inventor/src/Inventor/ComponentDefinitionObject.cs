@@ -23,12 +23,13 @@ namespace Inventor
         PartFeatures PartComponentDefinition.Features => FeatureList;
         AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
 
-        internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
+        internal XElement ToXml() => new XElement("ComponentDefinition", UserCoordinateSystemsHeld.ToXml(), ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
             SketchesHeld.Items.ConvertAll(k => k.ToXml()));
 
         internal void ReadXml(XElement e)
         {
             if (e == null) return;
+            UserCoordinateSystemsHeld.ReadXml(e.Elements("UserCoordinateSystem"));
             ParameterList.ReadXml(e.Element("Parameters"));
             FeatureList.ReadXml(e.Element("ClientFeatures"));
             ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
