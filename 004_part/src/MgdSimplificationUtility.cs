@@ -10,6 +10,8 @@ public sealed class MgdSimplificationUtility : ISimplificationUtilities
 {
     public MgdSimplificationUtility()
     {
+        // Registers itself as the host's simplification utilities, as MgdPublishUtility does for publishing.
+        SimplificationUtilitiesWrapper.Implementation = this;
     }
 
     private static Inventor.ComponentDefinition Definition(Inventor.Document document)

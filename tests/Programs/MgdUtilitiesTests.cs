@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Common.Utility;
 using Autodesk.Factory.Core.Main;
 using Inventor;
 using Xunit;
@@ -57,7 +58,8 @@ namespace Factory.Tests.Programs
             string temp = Directory.CreateDirectory(Path.Combine(m_dir, "temp")).FullName;
             File.Copy(Pump(), Path.Combine(temp, "Pump.iam"));
             Document original = server.Documents.Open(Path.Combine(m_dir, "Pump.ipt"));
-            var simplification = new MgdSimplificationUtility();
+            new MgdSimplificationUtility();
+            ISimplificationUtilities simplification = SimplificationUtilitiesWrapper.Implementation;
             string derivedFile = Path.Combine(temp, "Pump_simplified.ipt");
 
             Assert.True(simplification.CreateDerivedPartForContentBuilderDocument(original, derivedFile, null));

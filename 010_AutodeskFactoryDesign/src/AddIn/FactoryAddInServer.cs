@@ -7,17 +7,18 @@ using Inventor;
 using Autodesk.Factory.Common.Automation;
 using Autodesk.Factory.ContentBuilder.Publish;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
+using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Entities;
 using Autodesk.Factory.Core.DataModel;
 using Autodesk.Factory.Core.Main;
 using Autodesk.Factory.Core.PublicAPIImpl;
+using Autodesk.Factory.Core.Settings;
 using Autodesk.Factory.Design.Commands;
 using Autodesk.Factory.Design.ViewModels;
 using Autodesk.Factory.FactoryHost;
 using Autodesk.Factory.PublicAPI;
 using Autodesk.Factory.InventorFDMUtility;
-using Acad = Autodesk.Factory.AutoCAD.Core.DataModel;
 using Inv = Autodesk.Factory.InventorFDMUtility.DataModel;
 
 namespace Autodesk.Factory.Design.AddIn
@@ -51,6 +52,13 @@ namespace Autodesk.Factory.Design.AddIn
             Host.FactoryDataModelHandler = new InventorFactoryDataModelUtility();
             PublishUtilitiesWrapper.Implementation = new MgdPublishUtility();
             PublishUtilitiesWrapper.Implementation.AddInventorServerObject(m_app);
+            // Registers itself as SimplificationUtilitiesWrapper.Implementation.
+            new MgdSimplificationUtility();
+            FactoryCore.DialogService = new MessageBoxDialogService();
+            Host.HostApplicationUtility = new InventorHostApplicationUtility(m_app);
+            // The user's asset libraries, as the host loads its data sources.
+            foreach (AssetLibrarySetting library in AssetLibrarySettings.Load().Libraries)
+                AssetDataService.AddAssetLibrary(new LibraryInfo(library.Name, library.Path));
             m_automation = new FactoryAutomation();
             API.Instance = new FactoryFDSAPI();
             // Core's asset library asks the host for instances of other parameter values.
@@ -64,13 +72,6 @@ namespace Autodesk.Factory.Design.AddIn
             inventor.RegisterHandler(typeof(FactoryLayerModel), new Inv.LayerHandler());
             inventor.RegisterHandler(typeof(FactoryFloor), new Inv.FloorHandler());
             EntityHandlerRegistry.CurrentHostHandlerRegistry = inventor;
-
-            // The "ACAD" handlers, for the drawings (underlays) a layout reads through part 002.
-            EntityHandlerRegistry acad = EntityHandlerRegistry.RegistryCache[EntityHandlerRegistry.AutoCADHostName];
-            acad.RegisterHandler(typeof(DWGUnderlayEntity), new Acad.DWGUnderlayHandler());
-            acad.RegisterHandler(typeof(PointCloudEntity), new Acad.PointCloudHandler());
-            acad.RegisterHandler(typeof(FactoryLayerModel), new Acad.LayerHandler());
-            acad.RegisterHandler(typeof(FactoryFloor), new Acad.FloorHandler());
 
             AddButton("Convert to Assets", "ConvertFactoryCmd", ConvertFactory);
             AddButton("Export Layout", "ExportLayoutCmd", doc =>

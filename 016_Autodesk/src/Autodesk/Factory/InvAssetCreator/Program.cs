@@ -487,6 +487,8 @@ namespace Autodesk.Factory.InvAssetCreator
                 // Constructed again for the same effect on PublishUtilitiesWrapper.Implementation,
                 // which the following lines wrap.
                 new MgdPublishUtility();
+                // Sets SimplificationUtilitiesWrapper.Implementation, which a simplified publish uses.
+                new MgdSimplificationUtility();
                 ACADPublisherContext apc = new ACADPublisherContext();
                 apc.Descriptor = m_publishInfo.InstanceProperties.Descriptor;
                 apc.ExtendedDescriptor = m_publishInfo.InstanceProperties.DescriptorExt;
