@@ -1,10 +1,14 @@
 // Example host for the Inventor add-in (part 010): creates the stand-in application, activates the
 // add-in, opens the layout named on the command line, answers the file dialog with the path given
 // on the command line and executes the command named there.
-//   InventorAddIn new <layout.iam>                       makes a layout: an assembly with one placed part
+//   InventorAddIn new <layout.iam>                       makes a layout: an assembly with one asset placed from a
+//                                                        library folder that it registers in the library settings
 //   InventorAddIn <layout.iam> <command> [<file>]        runs a command of the add-in on the layout
 using System;
 using System.IO;
+using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Core.AssetService.Utility;
+using Autodesk.Factory.Core.Settings;
 using Autodesk.Factory.Design.AddIn;
 using Inventor;
 
@@ -47,18 +51,33 @@ namespace InventorAddIn
         {
             string folder = Path.GetDirectoryName(file);
             Directory.CreateDirectory(folder);
+
+            // An asset library beside the layout, with one family (its folder, Family.xml and model), registered
+            // in the user's asset library settings, which the add-in reads when it starts.
+            string library = Path.Combine(folder, "Library");
+            string familyFolder = Directory.CreateDirectory(Path.Combine(library, "Conveyors", "Conveyor")).FullName;
+            var family = new Family { Id = Guid.NewGuid(), Name = "Conveyor", Version = "1", Component = "Conveyor.ipt" };
+            FamilySerializer.SaveFamilyToXml(family, Path.Combine(familyFolder, "Family.xml"));
             var part = app.Documents.Add(DocumentTypeEnum.kPartDocumentObject);
-            string partFile = Path.Combine(folder, "Conveyor.ipt");
+            string partFile = Path.Combine(familyFolder, family.Component);
             part.SaveAs(partFile, false);
             part.Close(true);
+            var settings = AssetLibrarySettings.Load();
+            settings.Libraries.RemoveAll(l => string.Equals(l.Path, library, StringComparison.OrdinalIgnoreCase));
+            settings.Libraries.Add(new AssetLibrarySetting { Name = "Example library", Path = library });
+            settings.Save();
 
+            // The family's model placed with instance data naming the family: an asset of the layout.
             var layout = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
             var occurrence = layout.ComponentDefinition.Occurrences.Add(partFile, app.TransientGeometry.CreateMatrix());
             occurrence.AttributeSets.Add("com.autodesk.inventor.NWMFactory").Add("ObjectData", ValueTypeEnum.kStringType,
                 "<Inventor_Factory><ObjectData Type=\"38\" Version=\"3\"><Id VAL=\"" + Guid.NewGuid() +
-                "\"/><ComponentType VAL=\"0\"/></ObjectData></Inventor_Factory>");
+                "\"/><InstanceType VAL=\"3\"/><ComponentType VAL=\"0\"/><FamilyId VAL=\"" + family.Id +
+                "\"/><FamilyName VAL=\"" + family.Name + "\"/><FamilyVersion VAL=\"" + family.Version +
+                "\"/></ObjectData></Inventor_Factory>");
             layout.SaveAs(file, false);
-            Console.WriteLine("Layout " + file + " with " + layout.ComponentDefinition.Occurrences.Count + " occurrence");
+            Console.WriteLine("Layout " + file + " with " + layout.ComponentDefinition.Occurrences.Count + " occurrence, an asset of "
+                + family.Name + " from " + library + " (in " + AssetLibrarySettings.SettingsFilePath + ")");
             return 0;
         }
     }
