@@ -1,8 +1,7 @@
 // Example host for the Inventor add-in (part 010): creates the stand-in application, activates the
 // add-in, opens the layout named on the command line, answers the file dialog with the path given
 // on the command line and executes the command named there.
-//   InventorAddIn new <layout.iam>                       makes a layout: an assembly with one asset placed from a
-//                                                        library folder that it registers in the library settings
+//   InventorAddIn new <layout.iam>                       makes a layout: an assembly with one placed part
 //   InventorAddIn <layout.iam> <command> [<file>]        runs a command of the add-in on the layout
 using System;
 using System.IO;

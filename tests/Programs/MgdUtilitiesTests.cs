@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.AssetService.Objects;
-using Autodesk.Factory.Common.Utility;
 using Autodesk.Factory.Core.Main;
 using Inventor;
 using Xunit;
@@ -59,7 +58,7 @@ namespace Factory.Tests.Programs
             File.Copy(Pump(), Path.Combine(temp, "Pump.iam"));
             Document original = server.Documents.Open(Path.Combine(m_dir, "Pump.ipt"));
             new MgdSimplificationUtility();
-            ISimplificationUtilities simplification = SimplificationUtilitiesWrapper.Implementation;
+            var simplification = Autodesk.Factory.Common.Utility.SimplificationUtilitiesWrapper.Implementation;
             string derivedFile = Path.Combine(temp, "Pump_simplified.ipt");
 
             Assert.True(simplification.CreateDerivedPartForContentBuilderDocument(original, derivedFile, null));

@@ -52,6 +52,10 @@ namespace Autodesk.Factory.Design.AddIn
             Host.FactoryDataModelHandler = new InventorFactoryDataModelUtility();
             PublishUtilitiesWrapper.Implementation = new MgdPublishUtility();
             PublishUtilitiesWrapper.Implementation.AddInventorServerObject(m_app);
+            m_automation = new FactoryAutomation();
+            API.Instance = new FactoryFDSAPI();
+            // Core's asset library asks the host for instances of other parameter values.
+            Autodesk.Factory.AssetLibrary.Library.InstanceGenerator = new Autodesk.Factory.Design.AssetInstance.InProcessInstanceGenerator();
             // Registers itself as SimplificationUtilitiesWrapper.Implementation.
             new MgdSimplificationUtility();
             FactoryCore.DialogService = new MessageBoxDialogService();
@@ -59,10 +63,6 @@ namespace Autodesk.Factory.Design.AddIn
             // The user's asset libraries, as the host loads its data sources.
             foreach (AssetLibrarySetting library in AssetLibrarySettings.Load().Libraries)
                 AssetDataService.AddAssetLibrary(new LibraryInfo(library.Name, library.Path));
-            m_automation = new FactoryAutomation();
-            API.Instance = new FactoryFDSAPI();
-            // Core's asset library asks the host for instances of other parameter values.
-            Autodesk.Factory.AssetLibrary.Library.InstanceGenerator = new Autodesk.Factory.Design.AssetInstance.InProcessInstanceGenerator();
 
             EntityHandlerRegistry inventor = EntityHandlerRegistry.RegistryCache[EntityHandlerRegistry.InventorHostName];
             inventor.RegisterHandler(typeof(FactoryAssetInstanceModel), new Inv.AssetInstanceHandler());

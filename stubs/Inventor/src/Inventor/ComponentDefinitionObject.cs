@@ -1,5 +1,4 @@
-// Stand-in for the Inventor API: the definition of a part or assembly document, held in memory and kept in the
-// stand-in's file form.
+// Stand-in for the Inventor API: the definition of a part or assembly document, held in memory.
 using System.Xml.Linq;
 
 namespace Inventor
@@ -25,7 +24,7 @@ namespace Inventor
         AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
 
         internal XElement ToXml() => new XElement("ComponentDefinition", ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
-            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))), OccurrenceList.ToXml());
+            SketchesHeld.Items.ConvertAll(k => new XElement("Sketch", new XAttribute("Name", k.Name))));
 
         internal void ReadXml(XElement e)
         {
@@ -35,8 +34,6 @@ namespace Inventor
             ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
             foreach (XElement k in e.Elements("Sketch"))
                 SketchesHeld.Items.Add(new PlanarSketchObject { Name = (string)k.Attribute("Name") });
-            OccurrenceList.Owner = this;
-            OccurrenceList.ReadXml(e.Element("Occurrences"), ((DocumentObject)Document).Owner);
         }
     }
 }

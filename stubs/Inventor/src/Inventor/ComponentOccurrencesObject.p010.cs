@@ -18,9 +18,11 @@ namespace Inventor
                 ((AttributeSetsObject)o.AttributeSets).ToXml());
         }));
 
-        internal void ReadXml(XElement e, DocumentsObject documents)
+        internal void ReadXml(XElement e, ComponentDefinitionObject owner)
         {
             if (e == null) return;
+            Owner = owner;
+            DocumentsObject documents = ((DocumentObject)owner.Document).Owner;
             foreach (XElement x in e.Elements("Occurrence"))
             {
                 string file = (string)x.Attribute("File");

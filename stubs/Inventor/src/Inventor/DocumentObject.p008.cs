@@ -41,7 +41,8 @@ namespace Inventor
 
         private object[] ContentXml() => new object[]
         {
-            new XAttribute("LengthUnits", m_units.LengthUnits), m_propertySets.ToXml(), m_attributeSets.ToXml(), Definition?.ToXml()
+            new XAttribute("LengthUnits", m_units.LengthUnits), m_propertySets.ToXml(), m_attributeSets.ToXml(), Definition?.ToXml(),
+            Definition?.OccurrenceList.ToXml()
         };
 
         private void ReadContent(XElement root)
@@ -51,6 +52,7 @@ namespace Inventor
             m_propertySets.ReadXml(root.Element("PropertySets"));
             m_attributeSets.ReadXml(root.Element("AttributeSets"));
             Definition?.ReadXml(root.Element("ComponentDefinition"));
+            Definition?.OccurrenceList.ReadXml(root.Element("Occurrences"), Definition);
         }
     }
 }
