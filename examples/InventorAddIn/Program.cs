@@ -7,6 +7,9 @@
 //   InventorAddIn <layout.iam> <command> <file> <x,y,z,nx,ny,nz>   ... picking the face at x,y,z with that normal (cm)
 using System;
 using System.IO;
+using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Core.AssetService.Utility;
+using Autodesk.Factory.Core.Settings;
 using Autodesk.Factory.Design.AddIn;
 using Inventor;
 
@@ -55,18 +58,33 @@ namespace InventorAddIn
         {
             string folder = Path.GetDirectoryName(file);
             Directory.CreateDirectory(folder);
+
+            // An asset library beside the layout, with one family (its folder, Family.xml and model), registered
+            // in the user's asset library settings, which the add-in reads when it starts.
+            string library = Path.Combine(folder, "Library");
+            string familyFolder = Directory.CreateDirectory(Path.Combine(library, "Conveyors", "Conveyor")).FullName;
+            var family = new Family { Id = Guid.NewGuid(), Name = "Conveyor", Version = "1", Component = "Conveyor.ipt" };
+            FamilySerializer.SaveFamilyToXml(family, Path.Combine(familyFolder, "Family.xml"));
             var part = app.Documents.Add(DocumentTypeEnum.kPartDocumentObject);
-            string partFile = Path.Combine(folder, "Conveyor.ipt");
+            string partFile = Path.Combine(familyFolder, family.Component);
             part.SaveAs(partFile, false);
             part.Close(true);
+            var settings = AssetLibrarySettings.Load();
+            settings.Libraries.RemoveAll(l => string.Equals(l.Path, library, StringComparison.OrdinalIgnoreCase));
+            settings.Libraries.Add(new AssetLibrarySetting { Name = "Example library", Path = library });
+            settings.Save();
 
+            // The family's model placed with instance data naming the family: an asset of the layout.
             var layout = (AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject);
             var occurrence = layout.ComponentDefinition.Occurrences.Add(partFile, app.TransientGeometry.CreateMatrix());
             occurrence.AttributeSets.Add("com.autodesk.inventor.NWMFactory").Add("ObjectData", ValueTypeEnum.kStringType,
                 "<Inventor_Factory><ObjectData Type=\"38\" Version=\"3\"><Id VAL=\"" + Guid.NewGuid() +
-                "\"/><ComponentType VAL=\"0\"/></ObjectData></Inventor_Factory>");
+                "\"/><InstanceType VAL=\"3\"/><ComponentType VAL=\"0\"/><FamilyId VAL=\"" + family.Id +
+                "\"/><FamilyName VAL=\"" + family.Name + "\"/><FamilyVersion VAL=\"" + family.Version +
+                "\"/></ObjectData></Inventor_Factory>");
             layout.SaveAs(file, false);
-            Console.WriteLine("Layout " + file + " with " + layout.ComponentDefinition.Occurrences.Count + " occurrence");
+            Console.WriteLine("Layout " + file + " with " + layout.ComponentDefinition.Occurrences.Count + " occurrence, an asset of "
+                + family.Name + " from " + library + " (in " + AssetLibrarySettings.SettingsFilePath + ")");
             return 0;
         }
     }

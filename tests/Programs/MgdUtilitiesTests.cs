@@ -86,7 +86,8 @@ namespace Factory.Tests.Programs
             string temp = Directory.CreateDirectory(Path.Combine(m_dir, "temp")).FullName;
             File.Copy(Pump(), Path.Combine(temp, "Pump.iam"));
             Document original = server.Documents.Open(Path.Combine(m_dir, "Pump.ipt"));
-            var simplification = new MgdSimplificationUtility();
+            new MgdSimplificationUtility();
+            var simplification = Autodesk.Factory.Common.Utility.SimplificationUtilitiesWrapper.Implementation;
             string derivedFile = Path.Combine(temp, "Pump_simplified.ipt");
 
             Assert.True(simplification.CreateDerivedPartForContentBuilderDocument(original, derivedFile, null));

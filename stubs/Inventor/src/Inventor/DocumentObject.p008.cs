@@ -43,7 +43,8 @@ namespace Inventor
 
         private object[] ContentXml() => new object[]
         {
-            new XAttribute("LengthUnits", m_units.LengthUnits), m_propertySets.ToXml(), m_attributeSets.ToXml(), Definition?.ToXml()
+            new XAttribute("LengthUnits", m_units.LengthUnits), m_propertySets.ToXml(), m_attributeSets.ToXml(), Definition?.ToXml(),
+            Definition?.OccurrenceList.ToXml()
         };
 
         private void ReadContent(XElement root)
@@ -53,6 +54,7 @@ namespace Inventor
             m_propertySets.ReadXml(root.Element("PropertySets"));
             m_attributeSets.ReadXml(root.Element("AttributeSets"));
             Definition?.ReadXml(root.Element("ComponentDefinition"));
+            Definition?.OccurrenceList.ReadXml(root.Element("Occurrences"), Definition);
         }
     }
 }
