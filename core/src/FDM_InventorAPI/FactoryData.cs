@@ -520,7 +520,7 @@ namespace FDM_InventorAPI
                 parameters.Add(parameter.Name, parameter.Value);
             IRepresentationInstance made = Library.GetAssetInstance(new AssetInstanceServiceOptions(instance.EntityId, family.Id,
                 new ReadOnlyDictionary<string, string>(parameters), instance.InstanceProperties, FactoryApiWellKnownFormats.InventorFormat, null, instance.NPLS_Model));
-            return made == null ? null : made.RootContentPiece.AbsolutePath;
+            return made == null || made.RootContentPiece == null ? null : made.RootContentPiece.AbsolutePath;
         }
 
         /// <summary>The occurrence placement for a model position that includes the pivot.</summary>
