@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 using Inventor;
 
 using Autodesk.Factory.Common.Automation;
+using Autodesk.Factory.Common.Guidance;
+using Autodesk.Factory.Common.UI;
 using Autodesk.Factory.ContentBuilder.Publish;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.AssetService.Objects;
@@ -39,6 +41,9 @@ namespace Autodesk.Factory.Design.AddIn
         private FactoryAutomation m_automation;
         private ConvertFactoryCommand m_convertCommand;
         private SendToNavisworksCommand m_sendToNavisworksCommand;
+        private readonly List<IDisposable> m_palettes = new List<IDisposable>();
+        private KeyParameterPaletteForm m_keyParameterPalette;
+        private AssetPropertyPaletteForm m_assetPropertyPalette;
 
         public object Automation
         {
@@ -114,6 +119,7 @@ namespace Autodesk.Factory.Design.AddIn
                     m_sendToNavisworksCommand = new SendToNavisworksCommand();
                 m_sendToNavisworksCommand.ExecuteRequest(doc);
             });
+            AddPalettes();
         }
 
         public void Deactivate()
@@ -122,6 +128,12 @@ namespace Autodesk.Factory.Design.AddIn
                 m_convertCommand.Dispose();
             m_convertCommand = null;
             m_buttons.Clear();
+            m_app.ApplicationEvents.OnActivateDocument -= OnActivateDocument;
+            m_app.CommandManager.UserInputEvents.OnSelect -= OnSelect;
+            m_app.CommandManager.UserInputEvents.OnUnSelect -= OnUnSelect;
+            foreach (IDisposable palette in m_palettes)
+                palette.Dispose();
+            m_palettes.Clear();
             m_automation = null;
             m_app = null;
         }
@@ -141,6 +153,83 @@ namespace Autodesk.Factory.Design.AddIn
                     run(doc);
             };
             m_buttons.Add(button);
+        }
+
+        /// <summary>
+        /// The palettes, each in a dockable window of the host, as the native add-in made them. The key
+        /// parameters follow the active document; the asset properties, the active assembly's selection.
+        /// </summary>
+        private void AddPalettes()
+        {
+            AssetBrowserForm assetBrowser = new AssetBrowserForm();
+            assetBrowser.Initialize();
+            AddPalette(assetBrowser, "FactoryAssetBrowser", "Asset Browser");
+            LayoutBrowserForm layoutBrowser = new LayoutBrowserForm();
+            layoutBrowser.Initialize();
+            AddPalette(layoutBrowser, "FactoryLayoutBrowser", "Layout Browser");
+            AnnotationSearchForm search = new AnnotationSearchForm();
+            search.Initialize();
+            AddPalette(search, "FactoryAnnotationSearch", "Search");
+            m_keyParameterPalette = new KeyParameterPaletteForm();
+            m_keyParameterPalette.Initialize();
+            AddPalette(m_keyParameterPalette, "FactoryKeyParameters", "Key Parameters");
+            m_assetPropertyPalette = new AssetPropertyPaletteForm();
+            m_assetPropertyPalette.Initialize();
+            AddPalette(m_assetPropertyPalette, "FactoryAssetProperties", "Asset Properties");
+            FactoryGuide guide = new FactoryGuide();
+            guide.CreateGuideWindow(m_app.UserInterfaceManager.DockableWindows.Add(ClientId, "FactoryGuide", "Factory Guide"));
+            m_palettes.Add(guide);
+
+            m_app.ApplicationEvents.OnActivateDocument += OnActivateDocument;
+            m_app.CommandManager.UserInputEvents.OnSelect += OnSelect;
+            m_app.CommandManager.UserInputEvents.OnUnSelect += OnUnSelect;
+        }
+
+        /// <summary>
+        /// Puts the form in a new dockable window of the host, as FactoryGuide puts its window.
+        /// </summary>
+        private void AddPalette(CommonForm form, string internalName, string title)
+        {
+            DockableWindow window = m_app.UserInterfaceManager.DockableWindows.Add(ClientId, internalName, title);
+            window.AddChild(form.Handle);
+            window.ShowTitleBar = true;
+            form.Visible = true;
+            window.Visible = true;
+            m_palettes.Add(form);
+        }
+
+        private void OnActivateDocument(_Document document, EventTimingEnum beforeOrAfter, NameValueMap context, out HandlingCodeEnum handlingCode)
+        {
+            handlingCode = HandlingCodeEnum.kEventNotHandled;
+            if (beforeOrAfter != EventTimingEnum.kAfter)
+                return;
+            m_keyParameterPalette.PopulateKeyParameters();
+            UpdateAssetPropertyPalette();
+        }
+
+        private void OnSelect(ObjectsEnumerator justSelected, ref ObjectCollection moreSelected, SelectionDeviceEnum device, Point modelPosition, Point2d viewPosition, View view)
+        {
+            UpdateAssetPropertyPalette();
+        }
+
+        private void OnUnSelect(ObjectsEnumerator unselected, SelectionDeviceEnum device, Point modelPosition, Point2d viewPosition, View view)
+        {
+            UpdateAssetPropertyPalette();
+        }
+
+        /// <summary>
+        /// Shows the asset instances of the active assembly's selection (the handler skips what is not an asset occurrence).
+        /// </summary>
+        private void UpdateAssetPropertyPalette()
+        {
+            List<object> selected = new List<object>();
+            AssemblyDocument assembly = m_app.ActiveDocument as AssemblyDocument;
+            if (assembly != null)
+            {
+                foreach (object item in assembly.SelectSet)
+                    selected.Add(item);
+            }
+            m_assetPropertyPalette.UpdatePropertiesWindow(Host.FactoryDataModelHandler.GetAssetInstanceModels(selected));
         }
 
         /// <summary>

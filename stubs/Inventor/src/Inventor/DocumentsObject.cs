@@ -13,6 +13,8 @@ namespace Inventor
         {
             var doc = DocumentObject.New(this, DocumentType, "");
             m_open.Add(doc);
+            if (CreateVisible)
+                Events.Activated(doc);
             return doc;
         }
 
@@ -25,6 +27,8 @@ namespace Inventor
             {
                 doc = DocumentObject.Read(this, fullName);
                 m_open.Add(doc);
+                if (OpenVisible)
+                    Events.Activated(doc);
             }
             return doc;
         }

@@ -1,0 +1,8 @@
+// Stand-in for the Inventor API: where the user selected.
+namespace Inventor
+{
+    public enum SelectionDeviceEnum
+    {
+        kGraphicsWindowSelection
+    }
+}
