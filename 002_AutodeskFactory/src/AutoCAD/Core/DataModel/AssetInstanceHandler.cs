@@ -89,31 +89,7 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                 throw new FactoryDataModelException("AssetInstanceHandler.DeleteEntitiesMethod() - not an AutoCAD database.");
             }
 
-            var storedInstances = GetStoredEntities(nativeDocument);
-            using (Transaction transaction = database.TransactionManager.StartTransaction())
-            {
-                foreach (var entity in entitiesToDelete)
-                {
-                    if (entity.NativeObject is ObjectId && !((ObjectId)entity.NativeObject).IsErased)
-                    {
-                        transaction.GetObject((ObjectId)entity.NativeObject, OpenMode.ForWrite).Erase();
-                        // A null native object tells that the drawing object is gone.
-                        entity.NativeObject = null;
-                    }
-                    else
-                    {
-                        var storedInstance = storedInstances.FirstOrDefault(inst => inst.EntityId == entity.EntityId);
-                        if (storedInstance != null)
-                        {
-                            storedInstances.Remove(storedInstance);
-                        }
-                    }
-                }
-
-                transaction.Commit();
-            }
-
-            StoreEntities(nativeDocument, storedInstances);
+            EraseOrUnstoreEntities(database, entitiesToDelete);
         }
 
         protected override IList<FactoryAssetInstanceModel> UpdateEntitiesMethod(object nativeDocument, IList<FactoryAssetInstanceModel> currentEntities, IList<FactoryAssetInstanceModel> updatedEntities)

@@ -150,6 +150,38 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
         }
 
         /// <summary>
+        /// Deletes each entity: a placed one is erased from the drawing (its native object becomes null, telling that
+        /// the drawing object is gone), a stored one is removed from the stored list.
+        /// </summary>
+        protected void EraseOrUnstoreEntities(Database database, IList<TRuntimeEntityType> entitiesToDelete)
+        {
+            var storedEntities = GetStoredEntities(database);
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                foreach (var entity in entitiesToDelete)
+                {
+                    if (entity.NativeObject is ObjectId && !((ObjectId)entity.NativeObject).IsErased)
+                    {
+                        transaction.GetObject((ObjectId)entity.NativeObject, OpenMode.ForWrite).Erase();
+                        entity.NativeObject = null;
+                    }
+                    else
+                    {
+                        var storedEntity = storedEntities.FirstOrDefault(stored => stored.EntityId == entity.EntityId);
+                        if (storedEntity != null)
+                        {
+                            storedEntities.Remove(storedEntity);
+                        }
+                    }
+                }
+
+                transaction.Commit();
+            }
+
+            StoreEntities(database, storedEntities);
+        }
+
+        /// <summary>
         /// save the serialized string to the autocad dictionary
         /// </summary>
         /// <param name="database">the AutoCAD active document database</param>

@@ -145,30 +145,7 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                 throw new FactoryDataModelException("SublayoutInstanceHandler.DeleteEntitiesMethod() - not an AutoCAD database.");
             }
 
-            var storedInstances = GetStoredEntities(nativeDocument);
-            using (Transaction transaction = database.TransactionManager.StartTransaction())
-            {
-                foreach (var entity in entitiesToDelete)
-                {
-                    if (entity.NativeObject is ObjectId && !((ObjectId)entity.NativeObject).IsErased)
-                    {
-                        transaction.GetObject((ObjectId)entity.NativeObject, OpenMode.ForWrite).Erase();
-                        entity.NativeObject = null;
-                    }
-                    else
-                    {
-                        var storedInstance = storedInstances.FirstOrDefault(inst => inst.EntityId == entity.EntityId);
-                        if (storedInstance != null)
-                        {
-                            storedInstances.Remove(storedInstance);
-                        }
-                    }
-                }
-
-                transaction.Commit();
-            }
-
-            StoreEntities(nativeDocument, storedInstances);
+            EraseOrUnstoreEntities(database, entitiesToDelete);
         }
 
         protected override IList<FactorySublayoutInstanceModel> UpdateEntitiesMethod(object nativeDocument, IList<FactorySublayoutInstanceModel> currentEntities, IList<FactorySublayoutInstanceModel> updatedEntities)
