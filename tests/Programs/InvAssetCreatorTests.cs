@@ -6,6 +6,8 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.Factory.Core.AssetPublish.Objects;
 using Autodesk.Factory.Core.AssetService.Objects;
 using Autodesk.Factory.Core.AssetService.Utility;
+using Autodesk.Factory.Core.Data.FactoryDataModel;
+using Autodesk.Factory.Core.Data.FactoryDataModel.Enumerations;
 using Autodesk.Factory.Core.Utilities;
 using Xunit;
 
@@ -68,6 +70,23 @@ namespace Factory.Tests.Programs
             Inventor.PropertySet set = PublishSet(Path.Combine(m_dir, "Pump.ipt"));
             Assert.Equal("XY Plane", set.Cast<Inventor.Property>().Single(p => p.Name == "LandingSurface").Value);
             Assert.Contains(set.Cast<Inventor.Property>(), p => p.Name == "InstanceProperties");
+        }
+
+        /// <summary>The info file carries the simulation category, which the publish properties then hold.</summary>
+        [Fact]
+        public void InfoFile_SimulationCategoryReachesThePublishProperties()
+        {
+            var info = new Acad3dAssetPublishInformation { CreateExtrusion = true, maxX = 100, maxY = 50, ExtrusionHeight = 20 };
+            info.SimulationProperty.Add(new SimulationCategoryData { Category = SimulationCategory.Buffer, Values = { ["Capacity"] = "12" } });
+            ProgramRunner program = Program(info);
+
+            program.Call("CreateInventorAsset");
+            program.Call("AddPublishPropertiesToInventorDocument");
+
+            var read = new AssetPropertiesDataModel();
+            new MgdPublishUtility().GetAssetPropertiesDataModel(new Inventor.InventorServerClass().Documents.Open(Path.Combine(m_dir, "Pump.ipt")), read);
+            Assert.Equal(SimulationCategory.Buffer, read.DefinitionPropertiesDataModel.SimulationPropeties.CurrentCategory.Category);
+            Assert.Equal("12", read.DefinitionPropertiesDataModel.SimulationPropeties.CurrentCategory.Values["Capacity"]);
         }
 
         [Fact]

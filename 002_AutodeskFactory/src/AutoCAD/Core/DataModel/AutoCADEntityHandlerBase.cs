@@ -155,7 +155,6 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
         /// </summary>
         protected void EraseOrUnstoreEntities(Database database, IList<TRuntimeEntityType> entitiesToDelete)
         {
-            var storedEntities = GetStoredEntities(database);
             using (Transaction transaction = database.TransactionManager.StartTransaction())
             {
                 foreach (var entity in entitiesToDelete)
@@ -167,18 +166,12 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                     }
                     else
                     {
-                        var storedEntity = storedEntities.FirstOrDefault(stored => stored.EntityId == entity.EntityId);
-                        if (storedEntity != null)
-                        {
-                            storedEntities.Remove(storedEntity);
-                        }
+                        RemoveStoredEntity(database, entity.EntityId);
                     }
                 }
 
                 transaction.Commit();
             }
-
-            StoreEntities(database, storedEntities);
         }
 
         /// <summary>

@@ -87,6 +87,8 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                             // belongs to the database.
                             UpdateCropping(blockReference, entity, conversionFactor, transaction);
 
+                            // The model entity's id goes on the reference, so the next sync pairs them.
+                            ObjectUtilities.SetFactoryData(transaction, blockReference, entity.EntityId, factApplicationName);
                             addedEntities.Add(CreateDWGUnderlayEntity(blockReference, conversionFactor, transaction));
 
                             transaction.Commit();

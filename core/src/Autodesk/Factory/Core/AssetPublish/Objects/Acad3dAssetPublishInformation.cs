@@ -34,8 +34,6 @@ namespace Autodesk.Factory.Core.AssetPublish.Objects
         public LengthUnit ExtrusionUnit { get; set; } = LengthUnit.Default;
         public LengthUnit DocumentUnit { get; set; } = LengthUnit.Default;
         public FactoryAssetInstancePropertyModel InstanceProperties { get; set; } = new FactoryAssetInstancePropertyModel();
-        /// <summary>Not in the XML: the category values are a dictionary, which the serializer cannot write.</summary>
-        [XmlIgnore]
         public List<SimulationCategoryData> SimulationProperty { get; set; } = new List<SimulationCategoryData>();
         public FactoryLayer LayerProperty { get; set; }
 

@@ -18,10 +18,7 @@ namespace Autodesk.Factory.Core.AssetService.Objects
         public int SavedByVersionEnum { get; set; }
         public int ConsumableByVersionEnum { get; set; }
         public string InstanceEditor { get; set; }
-        /// <summary>Not written to Family.xml.</summary>
-        [XmlIgnore]
         public SimulationProperties SimulationProperty { get; set; }
-        [XmlIgnore]
         public FactoryLayer LayerProperty { get; set; }
         public bool HasVariants => Variants.Count > 0;
 

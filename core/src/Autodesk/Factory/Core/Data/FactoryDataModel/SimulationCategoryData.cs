@@ -1,5 +1,5 @@
 // The product's own simulation data of an asset (missing from the sources): its category and values.
-using System.Collections.Generic;
+using Autodesk.Factory.Collections;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Enumerations;
 
 namespace Autodesk.Factory.Core.Data.FactoryDataModel
@@ -7,8 +7,8 @@ namespace Autodesk.Factory.Core.Data.FactoryDataModel
     public class SimulationCategoryData
     {
         public SimulationCategory Category { get; set; }
-        public Dictionary<string, string> Values { get; set; } = new Dictionary<string, string>();
+        public SerializableDictionary<string, string> Values { get; set; } = new SerializableDictionary<string, string>();
 
-        public SimulationCategoryData Clone() => new SimulationCategoryData { Category = Category, Values = new Dictionary<string, string>(Values) };
+        public SimulationCategoryData Clone() => new SimulationCategoryData { Category = Category, Values = new SerializableDictionary<string, string>(Values) };
     }
 }
