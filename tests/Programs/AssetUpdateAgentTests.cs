@@ -23,7 +23,7 @@ namespace Factory.Tests.Programs
         private string Part(string relativePath, string length) => ProgramRunner.Model(Path.Combine(m_dir, relativePath), fill: doc =>
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(m_dir, relativePath)));
-            ((PartDocument)doc).ComponentDefinition.Parameters.UserParameters.AddByExpression("Length", length, "mm");
+            ((PartDocument)doc).ComponentDefinition.Parameters.UserParameters.AddByExpression("Length", length, "mm").IsKey = true;
         });
 
         /// <summary>The agent's job on one folder, behind the licence handshake (Main's next step).</summary>
@@ -61,7 +61,7 @@ namespace Factory.Tests.Programs
             Update();
 
             Family family = FamilySerializer.LoadFromFamilyXml(familyXml);
-            Assert.Equal((UnitType.Metric, "250 mm"), (family.Unit, family.FamilyParameters[0].ParameterExpression));
+            Assert.Equal((UnitType.Metric, "250 mm", true, "250 mm"), (family.Unit, family.FamilyParameters[0].ParameterExpression, family.FamilyParameters[0].IsKey, family.FamilyParameters[0].ParameterValue));
             Assert.False(File.Exists(Path.Combine(m_dir, "Metric", "family.unit.metric.xml")));
         }
 

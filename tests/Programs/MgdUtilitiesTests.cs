@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using Autodesk.Factory.Core.AssetPublish.Utilities;
 using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Core.AssetService.Utility;
 using Autodesk.Factory.Core.Data.AssetService.Objects;
 using Autodesk.Factory.Core.Data.FactoryDataModel;
 using Autodesk.Factory.Core.Data.FactoryDataModel.Enumerations;
@@ -21,7 +22,7 @@ namespace Factory.Tests.Programs
         {
             var parameters = ((PartDocument)doc).ComponentDefinition.Parameters.UserParameters;
             parameters.AddByExpression("d0", "10 mm", "mm");
-            parameters.AddByExpression("Length", "120 mm", "mm");
+            parameters.AddByExpression("Length", "120 mm", "mm").IsKey = true;
             ((PartDocument)doc).ComponentDefinition.Sketches.Add(null).Name = "PlanView";
             doc.PropertySets.Add("autodesk.factory.inventor.asset.connector").Add(@"Conveyors\Belt", "ConnectorClass");
         });
@@ -47,6 +48,12 @@ namespace Factory.Tests.Programs
             Assert.Equal("Long", Assert.Single(family.Variants).VariantName);
             Assert.Equal("200 mm", family.Variants[0].Parameters["Length"]);
             Assert.Equal("Length", Assert.Single(family.FamilyParameters).ParameterName);   // d0 is a generated name
+            // Family.xml keeps the key mark, the value and the variant's id from the document's variant data.
+            FamilySerializer.SaveFamilyToXml(family, Path.Combine(m_dir, "family", "Family.xml"));
+            Family read = FamilySerializer.LoadFromFamilyXml(Path.Combine(m_dir, "family", "Family.xml"));
+            Assert.Equal((true, "120 mm"), (read.FamilyParameters[0].IsKey, read.FamilyParameters[0].ParameterValue));
+            Assert.NotEqual(Guid.Empty, variants[0].Id);
+            Assert.Equal(variants[0].Id, read.Variants[0].Id);
             Document published = new InventorServerClass().Documents.Open(copy);
             Assert.Equal(3, utilities.GetComponentType(published));
             Assert.True(utilities.HasVariants(published));

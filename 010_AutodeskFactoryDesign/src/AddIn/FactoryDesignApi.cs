@@ -110,7 +110,17 @@ namespace Autodesk.Factory.Design.AddIn
                 if (isDatabaseValue)
                     keyParameter.Value = value;
                 else
+                {
+                    // The expression's value in the asset document's units, as the asset editor sets it.
                     keyParameter.Expression = value;
+                    UnitsOfMeasure units = ((Document)componentOccurrence.Definition.Document).UnitsOfMeasure;
+                    if (keyParameter.UnitsType == "Length")
+                        keyParameter.Value = units.GetValueFromExpression(value, UnitsTypeEnum.kDefaultDisplayLengthUnits).ToString(CultureInfo.InvariantCulture);
+                    else if (keyParameter.UnitsType == "Angularity")
+                        keyParameter.Value = units.GetValueFromExpression(value, UnitsTypeEnum.kDefaultDisplayAngleUnits).ToString(CultureInfo.InvariantCulture);
+                    else
+                        keyParameter.Value = value;
+                }
                 count++;
             }
             Host.FactoryDataModelHandler.UpdateAssetInstances(componentOccurrence.Parent.Document,

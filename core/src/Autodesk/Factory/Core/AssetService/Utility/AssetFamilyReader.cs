@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.IO;
 using Autodesk.Factory.Core.AssetService.Objects;
+using Autodesk.Factory.Core.AssetVariant.Utilities;
 using Inventor;
 
 namespace Autodesk.Factory.Core.AssetService.Utility
@@ -34,7 +35,8 @@ namespace Autodesk.Factory.Core.AssetService.Utility
                     : ((AssemblyDocument)document).ComponentDefinition;
                 family.FamilyParameters = new Collection<InventorParameter>();
                 foreach (Parameter parameter in definition.Parameters)
-                    family.FamilyParameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string });
+                    family.FamilyParameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string,
+                        IsKey = AssetVariantsHelper.IsFactoryKey(parameter), ParameterValue = System.Convert.ToString(parameter.Value, System.Globalization.CultureInfo.InvariantCulture) });
             }
             finally
             {

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Autodesk.Factory.Core.AssetService.Objects;
 
@@ -22,7 +24,8 @@ namespace Autodesk.Factory.Core.AssetVariant.Utilities
             {
                 if (Regex.IsMatch(parameter.Name, @"^d\d+$"))
                     continue;
-                parameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string });
+                parameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string,
+                    IsKey = IsFactoryKey(parameter), ParameterValue = Convert.ToString(parameter.Value, CultureInfo.InvariantCulture) });
                 found = true;
             }
             return found;
