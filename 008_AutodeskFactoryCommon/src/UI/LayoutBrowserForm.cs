@@ -54,6 +54,14 @@ namespace Autodesk.Factory.Common.UI
 
 
 		/// <summary>
+		/// Reads the active document's layout again (a document was activated)
+		/// </summary>
+		public void UpdateInstances()
+		{
+			browserViewModel.UpdateInstances();
+		}
+
+		/// <summary>
 		/// Update the Font family when changed
 		/// </summary>
 		private void UpdateFontFamily()

@@ -35,6 +35,8 @@ namespace Autodesk.Factory.Design.AddIn
         private const string ClientId = "{24a2ab50-f3a8-420e-97fc-9c56fd2efa44}";
         private const string LayoutFilter = "Layout files (*.xml;*.xlsx;*.xls)|*.xml;*.xlsx;*.xls";
         private const string PropertiesFilter = "Spreadsheets (*.xlsx;*.xls)|*.xlsx;*.xls";
+        /// <summary>The guide's home page, shipped beside the add-in: its links run the add-in's commands.</summary>
+        internal static readonly string GuidePage = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FactoryAddInServer).Assembly.Location), "FactoryGuide.html");
 
         private Inventor.Application m_app;
         private readonly List<ButtonDefinition> m_buttons = new List<ButtonDefinition>();
@@ -42,6 +44,7 @@ namespace Autodesk.Factory.Design.AddIn
         private ConvertFactoryCommand m_convertCommand;
         private SendToNavisworksCommand m_sendToNavisworksCommand;
         private readonly List<IDisposable> m_palettes = new List<IDisposable>();
+        private LayoutBrowserForm m_layoutBrowser;
         private KeyParameterPaletteForm m_keyParameterPalette;
         private AssetPropertyPaletteForm m_assetPropertyPalette;
 
@@ -164,9 +167,9 @@ namespace Autodesk.Factory.Design.AddIn
             AssetBrowserForm assetBrowser = new AssetBrowserForm();
             assetBrowser.Initialize();
             AddPalette(assetBrowser, "FactoryAssetBrowser", "Asset Browser");
-            LayoutBrowserForm layoutBrowser = new LayoutBrowserForm();
-            layoutBrowser.Initialize();
-            AddPalette(layoutBrowser, "FactoryLayoutBrowser", "Layout Browser");
+            m_layoutBrowser = new LayoutBrowserForm();
+            m_layoutBrowser.Initialize();
+            AddPalette(m_layoutBrowser, "FactoryLayoutBrowser", "Layout Browser");
             AnnotationSearchForm search = new AnnotationSearchForm();
             search.Initialize();
             AddPalette(search, "FactoryAnnotationSearch", "Search");
@@ -178,6 +181,7 @@ namespace Autodesk.Factory.Design.AddIn
             AddPalette(m_assetPropertyPalette, "FactoryAssetProperties", "Asset Properties");
             FactoryGuide guide = new FactoryGuide();
             guide.CreateGuideWindow(m_app.UserInterfaceManager.DockableWindows.Add(ClientId, "FactoryGuide", "Factory Guide"));
+            guide.HomePage = GuidePage;
             m_palettes.Add(guide);
 
             m_app.ApplicationEvents.OnActivateDocument += OnActivateDocument;
@@ -203,6 +207,7 @@ namespace Autodesk.Factory.Design.AddIn
             handlingCode = HandlingCodeEnum.kEventNotHandled;
             if (beforeOrAfter != EventTimingEnum.kAfter)
                 return;
+            m_layoutBrowser.UpdateInstances();
             m_keyParameterPalette.PopulateKeyParameters();
             UpdateAssetPropertyPalette();
         }

@@ -17,6 +17,9 @@ namespace Autodesk.Factory.Core.AssetService.Browser.ViewModels
         /// <summary>Tells the view that Font changed.</summary>
         public void UpdateFontFamily() => RaisePropertyChanged(nameof(Font));
 
+        /// <summary>Tells the view that Instances changed (another document is active).</summary>
+        public void UpdateInstances() => RaisePropertyChanged(nameof(Instances));
+
         /// <summary>
         /// The asset and sub-layout instances of the active document's layout, read through the host
         /// each time; none while no layout (assembly) is the active document.
