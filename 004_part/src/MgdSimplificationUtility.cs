@@ -22,7 +22,8 @@ public sealed class MgdSimplificationUtility : ISimplificationUtilities
 
     /// <summary>
     /// Makes the simplified (derived) part of the document at <paramref name="derivedPartFilePath"/>:
-    /// a part with the document's parameters. The simplify options file, when named, must exist.
+    /// a part derived from the document's saved file (it holds the model's bodies), with the document's parameters.
+    /// The simplify options file, when named, must exist.
     /// Needs the host's server (FactoryCore.InventorServerObject); true when the part was written.
     /// </summary>
     public bool CreateDerivedPartForContentBuilderDocument(Inventor.Document document, string derivedPartFilePath, string simplifyOptionFilePath)
@@ -35,6 +36,11 @@ public sealed class MgdSimplificationUtility : ISimplificationUtilities
         var derived = (Inventor.PartDocument)server.Documents.Add(Inventor.DocumentTypeEnum.kPartDocumentObject, "", false);
         try
         {
+            Inventor.ReferenceComponents references = derived.ComponentDefinition.ReferenceComponents;
+            if (document is Inventor.AssemblyDocument)
+                references.DerivedAssemblyComponents.Add(references.DerivedAssemblyComponents.CreateDefinition(document.FullFileName));
+            else
+                references.DerivedPartComponents.Add((Inventor.DerivedPartDefinition)references.DerivedPartComponents.CreateDefinition(document.FullFileName));
             foreach (Inventor.Parameter parameter in source.Parameters)
                 derived.ComponentDefinition.Parameters.UserParameters.AddByExpression(parameter.Name, parameter.Expression, parameter.Units);
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(derivedPartFilePath)));
@@ -63,7 +69,7 @@ public sealed class MgdSimplificationUtility : ISimplificationUtilities
         return true;
     }
 
-    /// <summary>Copies the named sketch into the target document; false when the source has none of that name.</summary>
+    /// <summary>Copies the named sketch and its contents into the target document; false when the source has none of that name.</summary>
     public bool CopySketch(Inventor.Document sourceDoc, Inventor.Document targetDoc, string sketchName)
     {
         Inventor.ComponentDefinition source = Definition(sourceDoc), target = Definition(targetDoc);
@@ -73,7 +79,9 @@ public sealed class MgdSimplificationUtility : ISimplificationUtilities
         {
             if (sketch.Name != sketchName)
                 continue;
-            target.Sketches.Add(null).Name = sketchName;
+            Inventor.PlanarSketch copy = target.Sketches.Add(null);
+            copy.Name = sketchName;
+            sketch.CopyContentsTo((Inventor.Sketch)copy);
             targetDoc.Save();
             return true;
         }

@@ -67,5 +67,15 @@ namespace Factory.Tests.Part010
             Assert.True(System.IO.File.Exists(Path.Combine(m_dir, "Press.png")));
             Assert.True(System.IO.File.Exists(Path.Combine(m_dir, "Press.dwg")));
         }
+
+        [Fact]
+        public void The_thumbnail_pictures_the_given_document_when_the_host_shows_none()
+        {
+            var part = new InventorServerClass().Documents.Add(DocumentTypeEnum.kPartDocumentObject, "", false);   // the host has no active view
+
+            m_automation.GenerateThumbnail((Document)part, Path.Combine(m_dir, "Press.png"));
+
+            Assert.True(System.IO.File.Exists(Path.Combine(m_dir, "Press.png")));
+        }
     }
 }

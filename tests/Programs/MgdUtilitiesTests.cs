@@ -79,13 +79,18 @@ namespace Factory.Tests.Programs
         }
 
         [Fact]
-        public void SimplificationSteps_DeriveAPartCarryingTheAssetDataAndSketchAndDropTheOriginals()
+        public void SimplificationSteps_DeriveAPartCarryingTheBodiesAssetDataAndSketchLinesAndDropTheOriginals()
         {
             var server = new InventorServerClass();
             FactoryCore.InventorServerObject = server;
             string temp = Directory.CreateDirectory(Path.Combine(m_dir, "temp")).FullName;
             File.Copy(Pump(), Path.Combine(temp, "Pump.iam"));
             Document original = server.Documents.Open(Path.Combine(m_dir, "Pump.ipt"));
+            PartComponentDefinition model = ((PartDocument)original).ComponentDefinition;   // PlanView: 10 x 4 cm, extruded 2 cm
+            model.Sketches["PlanView"].SketchLines.AddAsTwoPointRectangle(server.TransientGeometry.CreatePoint2d(0, 0), server.TransientGeometry.CreatePoint2d(10, 4));
+            ExtrudeDefinition extrusion = model.Features.ExtrudeFeatures.CreateExtrudeDefinition(model.Sketches["PlanView"].Profiles.AddForSolid(), PartFeatureOperationEnum.kJoinOperation);
+            extrusion.SetDistanceExtent(2.0, PartFeatureExtentDirectionEnum.kPositiveExtentDirection);
+            model.Features.ExtrudeFeatures.Add(extrusion);
             new MgdSimplificationUtility();
             var simplification = Autodesk.Factory.Common.Utility.SimplificationUtilitiesWrapper.Implementation;
             string derivedFile = Path.Combine(temp, "Pump_simplified.ipt");
@@ -101,6 +106,8 @@ namespace Factory.Tests.Programs
             var reread = (PartDocument)new InventorServerClass().Documents.Open(derivedFile);
             Assert.Equal("120 mm", reread.ComponentDefinition.Parameters["Length"].Expression);
             Assert.Equal("PlanView", reread.ComponentDefinition.Sketches[1].Name);
+            Assert.NotNull(reread.ComponentDefinition.Sketches[1].Profiles.AddForSolid());   // the copied outline (an empty sketch throws)
+            Assert.Equal(80, reread.ComponentDefinition.MassProperties.Volume, 6);
             Assert.Equal(@"Conveyors\Belt", reread.PropertySets["autodesk.factory.inventor.asset.connector"]["ConnectorClass"].Value);
             Assert.Equal(new[] { derivedFile }, Directory.GetFiles(temp));
         }

@@ -24,7 +24,7 @@ namespace Inventor
         AssemblyFeatures AssemblyComponentDefinition.Features => FeatureList;
 
         internal XElement ToXml() => new XElement("ComponentDefinition", UserCoordinateSystemsHeld.ToXml(), ParameterList.ToXml(), FeatureList.ToXml(), ((AttributeSetsObject)AttributeSets).ToXml(),
-            SketchesHeld.Items.ConvertAll(k => k.ToXml()));
+            SketchesHeld.Items.ConvertAll(k => k.ToXml()), m_references?.ToXml());
 
         internal void ReadXml(XElement e)
         {
@@ -35,6 +35,7 @@ namespace Inventor
             ((AttributeSetsObject)AttributeSets).ReadXml(e.Element("AttributeSets"));
             foreach (XElement k in e.Elements("Sketch"))
                 SketchesHeld.Items.Add(PlanarSketchObject.FromXml(k, ParameterList));
+            ((ReferenceComponentsObject)ReferenceComponents).ReadXml(e.Elements("DerivedComponent"));
         }
     }
 }

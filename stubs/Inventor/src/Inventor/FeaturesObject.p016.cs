@@ -1,5 +1,5 @@
 // Stand-in for the Inventor API: the extrusions, imported base features and solid bodies of a part (in memory only: the
-// stand-in's file form keeps none of them).
+// stand-in's file form keeps none of them, only the bodies a derived component brought).
 namespace Inventor
 {
     internal partial class FeaturesObject

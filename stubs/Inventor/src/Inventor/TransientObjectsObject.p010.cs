@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: makes colours and object collections.
+// Stand-in for the Inventor API: makes colours, object collections and cameras.
 using System.Collections;
 
 namespace Inventor
@@ -6,6 +6,8 @@ namespace Inventor
     internal partial class TransientObjectsObject
     {
         public Color CreateColor(byte Red, byte Green, byte Blue) => new ColorObject { Red = Red, Green = Green, Blue = Blue };
+
+        public Camera CreateCamera() => new CameraObject();
 
         public ObjectCollection CreateObjectCollection(object Collection = null)
         {

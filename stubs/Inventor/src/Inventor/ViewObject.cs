@@ -1,8 +1,5 @@
-// Stand-in for the Inventor API: the view of a host without a screen or renderer; its bitmaps are blank
-// (white) images of the asked size.
-using System.Drawing;
-using System.Drawing.Imaging;
-
+// Stand-in for the Inventor API: the view of a host without a screen or renderer; its bitmaps are its
+// camera's (blank images of the asked size).
 namespace Inventor
 {
     internal class ViewObject : View
@@ -16,12 +13,7 @@ namespace Inventor
 
         public void SaveAsBitmap(string FileName, int Width, int Height)
         {
-            using (var bitmap = new Bitmap(Width, Height))
-            {
-                using (var graphics = Graphics.FromImage(bitmap))
-                    graphics.Clear(System.Drawing.Color.White);
-                bitmap.Save(FileName, ImageFormat.Png);
-            }
+            Camera.SaveAsBitmap(FileName, Width, Height);
         }
     }
 }

@@ -6,16 +6,14 @@ namespace Autodesk.Factory.Common.DataObject
 {
     public static partial class Component
     {
-        /// <summary>A thumbnail of the document as the host's active view shows it (a temporary PNG file); null without a view.</summary>
+        /// <summary>A thumbnail of the document itself, pictured through a camera fitted to its definition (a temporary PNG file).</summary>
         public static string CreateComponentThumbnail(Inventor.Document document)
         {
-            Inventor.Application app = FactoryCore.InventorApplication;
-            Inventor.View view = app == null ? null : app.ActiveView;
-            if (view == null)
-                return null;
+            Inventor.Camera camera = FactoryCore.InventorServerObject.TransientObjects.CreateCamera();
+            camera.SceneObject = document is Inventor.AssemblyDocument assembly ? (object)assembly.ComponentDefinition : ((Inventor.PartDocument)document).ComponentDefinition;
             string file = FileUtil.GetTemporaryFilePath("png");
-            view.Fit();
-            view.SaveAsBitmap(file, 256, 256);
+            camera.Fit();
+            camera.SaveAsBitmap(file, 256, 256);
             return file;
         }
 
