@@ -36,7 +36,8 @@ namespace Autodesk.Factory.Core.AssetService.Utility
                 family.FamilyParameters = new Collection<InventorParameter>();
                 foreach (Parameter parameter in definition.Parameters)
                     family.FamilyParameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string,
-                        IsKey = AssetVariantsHelper.IsFactoryKey(parameter), ParameterValue = System.Convert.ToString(parameter.Value, System.Globalization.CultureInfo.InvariantCulture) });
+                        IsKey = AssetVariantsHelper.IsFactoryKey(parameter), ParameterValue = System.Convert.ToString(parameter.Value, System.Globalization.CultureInfo.InvariantCulture),
+                        ParameterType = AssetVariantsHelper.UnitKind(parameter) });
             }
             finally
             {

@@ -106,7 +106,7 @@ namespace Autodesk.Factory.Core.AssetVariant.Utilities
             }
         }
 
-        private static string UnitKind(Inventor.Parameter p)
+        internal static string UnitKind(Inventor.Parameter p)
         {
             if (p == null || !(p.Value is double))
                 return "Text";

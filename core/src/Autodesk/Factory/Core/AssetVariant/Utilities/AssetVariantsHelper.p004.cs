@@ -25,7 +25,7 @@ namespace Autodesk.Factory.Core.AssetVariant.Utilities
                 if (Regex.IsMatch(parameter.Name, @"^d\d+$"))
                     continue;
                 parameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string,
-                    IsKey = IsFactoryKey(parameter), ParameterValue = Convert.ToString(parameter.Value, CultureInfo.InvariantCulture) });
+                    IsKey = IsFactoryKey(parameter), ParameterValue = Convert.ToString(parameter.Value, CultureInfo.InvariantCulture), ParameterType = UnitKind(parameter) });
                 found = true;
             }
             return found;
