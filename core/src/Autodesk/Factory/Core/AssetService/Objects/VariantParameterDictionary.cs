@@ -1,6 +1,6 @@
 // The product's own variant parameters (missing from the sources): parameter name to
-// VariantParameterInfo, written to XML as <Item Key=".." Value=".."/> elements like
-// SerializableStringDictionary.
+// VariantParameterInfo, written to XML through SerializableStringDictionary (<Item Key=".." Value=".."/>
+// elements, the values' text).
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Schema;
@@ -14,27 +14,18 @@ namespace Autodesk.Factory.Core.AssetService.Objects
 
         public void ReadXml(XmlReader reader)
         {
-            bool empty = reader.IsEmptyElement;
-            reader.ReadStartElement();
-            if (empty)
-                return;
-            while (reader.MoveToContent() == XmlNodeType.Element)
-            {
-                this[reader.GetAttribute("Key")] = reader.GetAttribute("Value");
-                reader.Skip();
-            }
-            reader.ReadEndElement();
+            var items = new SerializableStringDictionary();
+            items.ReadXml(reader);
+            foreach (KeyValuePair<string, string> item in items)
+                this[item.Key] = item.Value;
         }
 
         public void WriteXml(XmlWriter writer)
         {
+            var items = new SerializableStringDictionary();
             foreach (KeyValuePair<string, VariantParameterInfo> item in this)
-            {
-                writer.WriteStartElement("Item");
-                writer.WriteAttributeString("Key", item.Key);
-                writer.WriteAttributeString("Value", item.Value?.Value);
-                writer.WriteEndElement();
-            }
+                items[item.Key] = item.Value?.Value;
+            items.WriteXml(writer);
         }
     }
 }
