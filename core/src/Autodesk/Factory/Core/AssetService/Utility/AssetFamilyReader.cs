@@ -35,9 +35,7 @@ namespace Autodesk.Factory.Core.AssetService.Utility
                     : ((AssemblyDocument)document).ComponentDefinition;
                 family.FamilyParameters = new Collection<InventorParameter>();
                 foreach (Parameter parameter in definition.Parameters)
-                    family.FamilyParameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string,
-                        IsKey = AssetVariantsHelper.IsFactoryKey(parameter), ParameterValue = System.Convert.ToString(parameter.Value, System.Globalization.CultureInfo.InvariantCulture),
-                        ParameterType = AssetVariantsHelper.UnitKind(parameter) });
+                    family.FamilyParameters.Add(AssetVariantsHelper.FamilyParameter(parameter));
             }
             finally
             {

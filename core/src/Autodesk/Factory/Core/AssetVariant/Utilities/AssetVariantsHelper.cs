@@ -106,7 +106,7 @@ namespace Autodesk.Factory.Core.AssetVariant.Utilities
             }
         }
 
-        internal static string UnitKind(Inventor.Parameter p)
+        private static string UnitKind(Inventor.Parameter p)
         {
             if (p == null || !(p.Value is double))
                 return "Text";

@@ -24,11 +24,18 @@ namespace Autodesk.Factory.Core.AssetVariant.Utilities
             {
                 if (Regex.IsMatch(parameter.Name, @"^d\d+$"))
                     continue;
-                parameters.Add(new InventorParameter { ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string,
-                    IsKey = IsFactoryKey(parameter), ParameterValue = Convert.ToString(parameter.Value, CultureInfo.InvariantCulture), ParameterType = UnitKind(parameter) });
+                parameters.Add(FamilyParameter(parameter));
                 found = true;
             }
             return found;
         }
+
+        /// <summary>A host parameter as a family parameter: its name, expression and units, its key mark, its value and
+        /// its kind, in the form <see cref="GetInventorCurrentDocumentKeyParameters"/> writes.</summary>
+        internal static InventorParameter FamilyParameter(Inventor.Parameter parameter) => new InventorParameter
+        {
+            ParameterName = parameter.Name, ParameterExpression = parameter.Expression, ParameterUnitsType = parameter.Units as string,
+            IsKey = IsFactoryKey(parameter), ParameterValue = Convert.ToString(parameter.Value, CultureInfo.InvariantCulture), ParameterType = UnitKind(parameter)
+        };
     }
 }
