@@ -30,7 +30,10 @@ namespace Factory.Tests.Part002
             Assert.True(Record(db, "Robots").IsOff);
             Assert.Equal(255, Record(db, "Robots").Color.Blue);
 
-            handler.DeleteEntities(db, Layer("Robots", false, null));
+            // A layer already gone from the table does not stop the deletion of the others.
+            var toDelete = Layer("Gone", false, null);
+            toDelete.AddRange(Layer("Robots", false, null));
+            handler.DeleteEntities(db, toDelete);
             Assert.False(((LayerTable)db.LayerTableId.GetObject(OpenMode.ForRead)).Has("Robots"));
         }
 

@@ -84,7 +84,7 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                 {
                     // The indexer looks up by layer name; the IsNull check guards against a model
                     // whose layer is already gone.
-                    ObjectId existingLayerTableRecordId = layerTable[layerModel.Name];
+                    ObjectId existingLayerTableRecordId = layerTable.Has(layerModel.Name) ? layerTable[layerModel.Name] : ObjectId.Null;
                     if (!existingLayerTableRecordId.IsNull)
                     {
                         LayerTableRecord layerTableRecord = (LayerTableRecord)transaction.GetObject(existingLayerTableRecordId, OpenMode.ForWrite);
