@@ -112,7 +112,7 @@ namespace Autodesk.Factory.AutoCAD.Core.DwgResources
 
             using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = entityId.Database.TransactionManager.StartTransaction())
             {
-                return HasXData(tr.GetObject(entityId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead), applicationName);
+                return HasXData(tr.GetObject(entityId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead, openErased), applicationName);
             }
         }
 
