@@ -413,7 +413,7 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
 
                 //Only reposition if the same parent
 
-                if ((operationInstance.ParentOperationInstance != null) || !operationToReposition.ParentOperationInstance.Equals(operationInstance))
+                if ((operationToReposition.ParentOperationInstance == null) || !operationToReposition.ParentOperationInstance.Equals(operationInstance))
 
                     return;
 
