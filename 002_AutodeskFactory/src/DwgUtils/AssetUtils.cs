@@ -2027,6 +2027,7 @@ namespace Autodesk.Factory.DwgUtils
                     IRepresentationContentPiece contentPiece = representationInstances[assetInstanceModel.EntityId].RootContentPiece;
                     if (null == contentPiece)
                     {
+                        result.Add(blockId);
                         continue;
                     }
 
@@ -2035,6 +2036,7 @@ namespace Autodesk.Factory.DwgUtils
 
                 if (blockRecordId.IsNull)
                 {
+                    result.Add(blockId);
                     continue;
                 }
 
@@ -2481,7 +2483,8 @@ namespace Autodesk.Factory.DwgUtils
 
                         // An empty string is stored when the source has no properties.
                         string instancePropertiesSerialized = (null != sourceInstance.InstanceProperties) ? sourceInstance.InstanceProperties.SaveToString() : "";
-                        AssetUtils.UpdateAssetTagAttributeReference(blockRefId.Database, blockRefId, sourceInstance.InstanceProperties.AssetTag, sourceInstance.InstanceProperties.AssetTagExt);
+                        if (null != sourceInstance.InstanceProperties)
+                            AssetUtils.UpdateAssetTagAttributeReference(blockRefId.Database, blockRefId, sourceInstance.InstanceProperties.AssetTag, sourceInstance.InstanceProperties.AssetTagExt);
 
                         string assetDataBoundingBox = SerializableUtil.SerializeToString(sourceInstance.BoundingBox);
                         string assetDataPivot = SerializableUtil.SerializeToString(sourceInstance.Pivot);
@@ -2525,7 +2528,7 @@ namespace Autodesk.Factory.DwgUtils
         private static ObjectId TryToGetReplaceBlockRefId(List<ObjectId> assetToBeReplacedBlockRefIds, IList<ObjectId> blockRefIds, ObjectId blockRefId)
         {
             // The two lists are matched by index. If the replaced list came back shorter
-            // (ReplaceAssetInstances returns early, or skips an entry that has no content piece),
+            // (ReplaceAssetInstances returns early),
             // an index past its end keeps the original id instead of throwing.
             if (blockRefIds.Count > 0 && assetToBeReplacedBlockRefIds.Contains(blockRefId) && assetToBeReplacedBlockRefIds.IndexOf(blockRefId) < blockRefIds.Count)
             {
