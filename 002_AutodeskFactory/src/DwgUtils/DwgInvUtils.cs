@@ -157,7 +157,10 @@ namespace Autodesk.Factory.DwgUtils
             // Different schemes cannot be related, so the target is returned unchanged.
             if (fromUri.Scheme != toUri.Scheme) return toPath; // path can't be made relative.
 
-            string relativePath = Uri.UnescapeDataString(fromUri.MakeRelativeUri(toUri).ToString());
+            Uri relativeUri = fromUri.MakeRelativeUri(toUri);
+            if (relativeUri.IsAbsoluteUri) return toPath; // path can't be made relative.
+
+            string relativePath = Uri.UnescapeDataString(relativeUri.ToString());
             if (toUri.Scheme.ToUpperInvariant() == "FILE")
             {
                 // Uri relative paths use forward slashes, so file paths are switched back to the
