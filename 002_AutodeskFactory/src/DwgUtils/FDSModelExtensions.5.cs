@@ -123,9 +123,10 @@ namespace Autodesk.Factory.DwgUtils
 				var removedOperations = targetOperations.FindAll(targetOp => sourceStation.Operations.Exists(sourceOp => sourceOp.HandleOfFactOperation == targetOp.HandleOfFactOperation) == false);
 				foreach (var op in newOperations)
 				{
-					// The returned DMOperation carries the new PA handle, so the next update finds
-					// it in the target list instead of creating it again.
+					// The source operation takes the new PA handle, as the source station replaces
+					// the target below, so the next update finds it instead of creating it again.
 					var factOp = CreatePAOperationForStation(container, op, sourceStation, paStationId);
+					op.HandleOfFactOperation = factOp.HandleOfFactOperation;
 					targetStation.Operations.Add(factOp);
 				}
 				foreach (var op in existOperations)
