@@ -188,6 +188,8 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
                     int changeIndex = nonCADInstances.IndexOf(currentEntity);
                     if (changeIndex >= 0)
                         nonCADInstances[changeIndex] = updatedInstance;
+                    else
+                        nonCADInstances.Add(updatedInstance);
                 }
             }   // foreach (AssetInstanceModel currentEntity in currentEntities)
 
