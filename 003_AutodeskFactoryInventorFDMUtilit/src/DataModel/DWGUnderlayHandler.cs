@@ -68,6 +68,7 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
                 if (importedDef != null)
                 {
                     ImportedComponent underlay = assemblyDef.ImportedComponents.Add(importedDef);
+                    SetFactoryData((ImportedDWGComponent)underlay, entity.EntityId);
                     // The result is built after the update so that it reflects the applied
                     // position, visibility and crop.
                     UpdateDWGUnderlay((ImportedDWGComponent)underlay, entity);
