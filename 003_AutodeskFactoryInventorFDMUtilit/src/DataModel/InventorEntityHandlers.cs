@@ -423,6 +423,7 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
 
             // Point clouds that are stored on the non CAD file
             IList<PointCloudEntity> nonCADPointClouds = GetStoredEntities(nativeDocument);
+            List<PointCloudEntity> rtEntities = new List<PointCloudEntity>();
             // Pairs are matched by EntityId, not by position. A current entity with no matching
             // updated entity is skipped.
             foreach (var currentEntity in currentEntities)
@@ -440,18 +441,22 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
                     invPointCloud.Transform = FDMSyncUtils.ConvertMatrix3DToMatrix(app, updatedEntity.Position);
                     invPointCloud.Scale = updatedEntity.Scale;
                     UpdatePointCloudEntity(invPointCloud, updatedEntity);
+                    rtEntities.Add(new PointCloudEntity(updatedEntity) { NativeObject = invPointCloud });
                 }
                 else
                 {
                     // IndexOf finds the stored entry of the same EntityId (entity equality).
                     int pos = nonCADPointClouds.IndexOf(currentEntity);
                     if (pos >= 0)
+                    {
                         nonCADPointClouds[pos] = updatedEntity;
+                        rtEntities.Add(updatedEntity);
+                    }
                 }
             }
             StoreEntities(assemblyDoc, nonCADPointClouds);
-            // The current entities are returned, not the updated ones.
-            return currentEntities;
+            // The updated entities are returned.
+            return rtEntities;
         }
 
         /// <summary>
