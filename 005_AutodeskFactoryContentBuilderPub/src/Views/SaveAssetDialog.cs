@@ -49,8 +49,8 @@ namespace Autodesk.Factory.ContentBuilder.Publish.Views
         {
             try
             {
-                // A failure while applying changes still closes the dialog with OK, so the caller
-                // carries on as if confirmed.
+                // A failure while applying changes keeps the dialog open and reports the error
+                // to the user.
                 m_saveDialogViewModel.ApplyChanges();
 
                 DialogResult = DialogResult.OK;
@@ -59,9 +59,10 @@ namespace Autodesk.Factory.ContentBuilder.Publish.Views
                 // already set to OK.
                 PromptSimplifyWithKeyParameters();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                DialogResult = DialogResult.OK;
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult = DialogResult.None;
             }
         }
         private void PromptSimplifyWithKeyParameters()
