@@ -565,7 +565,7 @@ internal partial class Module1 {
                 constructed = true;
                 return;
             }
-            CreateVariantFromPointer(_Ptr, b);
+            CreateVariantFromPointer(_Ptr, (void*)*(long*)*(CVariantImpl**)b);
             constructed = true;
         } finally {
             if (!constructed) {
