@@ -69,6 +69,21 @@ namespace Factory.Tests.Part008
         }
 
         [Fact]
+        public void The_stronger_mapping_of_the_same_parameters_wins_and_a_condition_set_twice_keeps_one_value()
+        {
+            var context = new ConditionContext(Load(
+@"<connector_class>
+  <width connector_name=""Outlet"">Width</width>
+  <width connector_name=""Outlet"" belt_side=""Left"" value_source=""Constant"" value=""0.8"">Width</width>
+</connector_class>"));
+            context.SetCondition("connector_name", "Inlet");
+            context.SetCondition("connector_name", "Outlet");
+            context.SetCondition("belt_side", "Left");
+            Assert.Equal("Outlet", context.ConnectorName);
+            Assert.Equal("0.8", context.GetMatchingParameterMappings().Single().Value);
+        }
+
+        [Fact]
         public void Validator_reports_missing_asset_parameters()
         {
             var server = new InventorServerClass();

@@ -101,13 +101,15 @@ namespace Autodesk.Factory.Common.Asset
                 if (!ConditionMatchTo(parameterMapping))
                     continue;
 
-                // Checked before the strength comparison, so a weaker mapping picked earlier can
-                // block a stronger later one that shares its asset parameter.
-                if (AssetParameterUsed(assetParameterMapping, parameterMapping.AssetParameter))
+                // Checked before the strength comparison; a mapping already chosen for the same
+                // nominal parameter does not block its own replacement by a stronger one.
+                ParameterMapping found;
+                bool hasFound = assetParameterMapping.TryGetValue(parameterMapping.NominalParameter, out found);
+                if ((!hasFound || found.AssetParameter != parameterMapping.AssetParameter)
+                    && AssetParameterUsed(assetParameterMapping, parameterMapping.AssetParameter))
                     continue;
 
-                ParameterMapping found;
-                if (assetParameterMapping.TryGetValue(parameterMapping.NominalParameter, out found))
+                if (hasFound)
                 {
                     if (parameterMapping.IsStrongerMatchThan(found))
                         assetParameterMapping[parameterMapping.NominalParameter] = parameterMapping;
@@ -133,8 +135,8 @@ namespace Autodesk.Factory.Common.Asset
 
         internal void SetCondition(string conditionProperty, string conditionValue)
         {
-            // Always adds and never replaces, so setting the same name twice makes TryGetCondition
-            // throw, because SingleOrDefault rejects duplicates.
+            // Replaces any condition with the same name, so TryGetCondition never sees duplicates.
+            m_conditions.RemoveAll(c => c.Name == conditionProperty);
             m_conditions.Add(new Condition(conditionProperty, conditionValue));
         }
 
