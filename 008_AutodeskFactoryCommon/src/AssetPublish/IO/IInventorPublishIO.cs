@@ -357,6 +357,9 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
             Document originalDoc = Document;
             #endregion
 
+            Task nwcTask = null;
+            try
+            {
             #region Simplify/Copy Files
             if (context.PublishInput.SimplifyFileStructure)
             {
@@ -428,7 +431,6 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
 
             // When the external NWC process is used, it runs concurrently with DWF, DWG and info
             // generation, and is awaited only after the simplified document is closed.
-            Task nwcTask = null;
             if (context.PublishSettings.UsingCreateNWCModelEXE && context.PublishSettings.GenerateNWCModel)
             {
                 try
@@ -582,6 +584,7 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
                         Document = originalDoc;
                         // Closed simplified file
                         simplifiedDoc.Close(false);
+                        simplifiedDoc = null;
                     }
                 }
                 catch (Exception ex)
@@ -590,6 +593,24 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
                 }
             }
             #endregion
+            }
+            finally
+            {
+                // A simplified part still open after a failed or cancelled step is closed without
+                // saving, and the original document is restored.
+                if (simplifiedDoc != null)
+                {
+                    Document = originalDoc;
+                    try
+                    {
+                        simplifiedDoc.Close(false);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    simplifiedDoc = null;
+                }
+            }
 
             #region Wait for NWC
             if (context.PublishSettings.UsingCreateNWCModelEXE && context.PublishSettings.GenerateNWCModel && nwcTask != null)
