@@ -39,8 +39,8 @@ namespace Autodesk.Factory.Common.Guidance
             set
             {
                 _HomeUrl = value;
-                // Setting the home page before the window exists only stores it. The window does
-                // not pick it up when created later.
+                // Setting the home page before the window exists only stores it. The window
+                // picks it up when created later.
                 if (m_GuideWindow != null)
                     m_GuideWindow.HomePage = new System.Uri(_HomeUrl, System.UriKind.RelativeOrAbsolute);
             }
@@ -58,8 +58,8 @@ namespace Autodesk.Factory.Common.Guidance
             set
             {
                 m_allowRefresh = value;
-                // Setting this before the window exists only stores it. The window does not pick
-                // it up when created later.
+                // Setting this before the window exists only stores it. The window picks it up
+                // when created later.
                 if (m_GuideWindow != null)
                     m_GuideWindow.AllowRefresh = m_allowRefresh;
             }
@@ -87,6 +87,9 @@ namespace Autodesk.Factory.Common.Guidance
             parentWindow.DockingState = DockingStateEnum.kDockBottom;
 
             //apply defaults
+            if (_HomeUrl != null)
+                m_GuideWindow.HomePage = new System.Uri(_HomeUrl, System.UriKind.RelativeOrAbsolute);
+            m_GuideWindow.AllowRefresh = m_allowRefresh;
             m_GuideWindow.Visible = true;
             parentWindow.Visible = true;
         }
