@@ -40,8 +40,8 @@ namespace Autodesk.Factory.Common.IO
             if (PropertyUtils.TryGetProperty(m_doc, m_propertySetName, m_propertyName, out property) == false)
                 return false;
 
-            // A value that is not a string becomes null.
-            m_text = property.Value as string;
+            // A value that is not a string becomes empty text.
+            m_text = property.Value as string ?? string.Empty;
 
             if (m_internalReader != null)
                 m_internalReader.Dispose();
