@@ -213,7 +213,7 @@ namespace Autodesk.Factory.Common.UI
 
 			UpdateButtonState();
 
-			m_propertyNameComboBox.SelectedIndex = 0;
+			m_propertyNameComboBox.SelectedIndex = m_propertyNameComboBox.Items.Count > 0 ? 0 : -1;
 			m_propertyValueComboBox.SelectedIndex = -1;
 		}
 
@@ -237,7 +237,7 @@ namespace Autodesk.Factory.Common.UI
 		{
 			if (m_propertyListView.SelectedItems.Count == 0)
 			{
-				m_propertyNameComboBox.SelectedIndex = 0;
+				m_propertyNameComboBox.SelectedIndex = m_propertyNameComboBox.Items.Count > 0 ? 0 : -1;
 				m_propertyValueComboBox.Text = string.Empty;
 			}
 			else
