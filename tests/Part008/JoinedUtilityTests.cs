@@ -72,7 +72,8 @@ namespace Factory.Tests.Part008
             var db = new Database(true, true);
             string name = PointCloudUtils.ComposePointCloudBTRName("fam");
             ObjectId block = PointCloudUtils.GetOrCreatePointCloudBlockDefintion(db, name);
-            Assert.Equal(block, PointCloudUtils.GetOrCreatePointCloudBlockDefintion(db, "other"));
+            Assert.Equal(block, PointCloudUtils.GetOrCreatePointCloudBlockDefintion(db, name));
+            Assert.NotEqual(block, PointCloudUtils.GetOrCreatePointCloudBlockDefintion(db, "other"));
             ObjectId cloud = PointCloudUtils.AttachPointCloudToModelSpace(db, "scan.rcp", new Point3d(1, 2, 0));
 
             PointCloudUtils.MovePointCloudToBlockTableRecord(db, block, cloud);

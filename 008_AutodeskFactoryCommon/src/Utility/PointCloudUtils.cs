@@ -71,6 +71,7 @@ namespace Autodesk.Factory.Common.Utility
 				{
 					BlockTableRecord btr = tr.GetObject(id, OpenMode.ForRead) as BlockTableRecord;
 					if (btr.IsDependent == false &&
+						string.Equals(btr.Name, btrName, StringComparison.OrdinalIgnoreCase) &&
 						AnnotationUtils.HasAnnotationXData(btr, "PointCloud"))
 					{
 						return id;
@@ -185,7 +186,7 @@ namespace Autodesk.Factory.Common.Utility
 					{
 						// Degenencrated ComponentOccurrence will be aborted and
 						// its children will be ignored.
-						return;
+						continue;
 					}
 				}
 			}
