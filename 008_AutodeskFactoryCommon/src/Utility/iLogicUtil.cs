@@ -69,11 +69,10 @@ namespace Autodesk.Factory.Common.Utility.Inv
         /// <returns>true if there is already a rule with that name, false if there is not.</returns>
         public static bool DoesRuleExist(string ruleName)
         {
-            // With no active document the rule list is null, and this throws
-            // NullReferenceException.
+            // With no active document the rule list is null, and false is returned.
             DocumentRuleList rules = GetActiveDocumentRules();
 
-            return rules.NameIsUsed(ruleName);
+            return rules != null && rules.NameIsUsed(ruleName);
         }
 
         /// <summary>
@@ -205,7 +204,8 @@ namespace Autodesk.Factory.Common.Utility.Inv
         public static void EditRule(string ruleName)
         {
             // Get the rule
-            RuleInDocument rule = GetActiveDocumentRules().GetRuleByName(ruleName);
+            DocumentRuleList rules = GetActiveDocumentRules();
+            RuleInDocument rule = rules == null ? null : rules.GetRuleByName(ruleName);
 
             // Editor failures are swallowed, so a failed edit gives no signal to the caller.
             if (rule != null && rule.IsValid())
