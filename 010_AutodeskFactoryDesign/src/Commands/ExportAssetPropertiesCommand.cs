@@ -51,9 +51,9 @@ namespace Autodesk.Factory.Design.Commands
                 string oldExt = Path.GetExtension(this.FileName);
                 if (string.Compare(ext, oldExt, StringComparison.InvariantCultureIgnoreCase) != 0)
                 {
-                    // Replace changes every occurrence of the old extension text, not only the
-                    // suffix; with no extension the old value is empty and Replace throws.
-                    this.FileName = this.FileName.Replace(oldExt, ext);
+                    // Only the suffix of the file name is changed to the default extension;
+                    // a name without an extension gets the default one appended.
+                    this.FileName = Path.ChangeExtension(this.FileName, ext);
                 }
             }
 
