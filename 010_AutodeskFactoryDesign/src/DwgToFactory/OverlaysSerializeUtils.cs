@@ -52,11 +52,12 @@ namespace Autodesk.Factory.Design.DwgToFactory
             // nested inside other blocks are left in place.
             foreach (ObjectId id in modelSpace)
             {
-                // Every entity is opened for write even when it is not a block reference, so the
-                // model space must be writable within this transaction.
-                BlockReference reference = trans.GetObject(id, OpenMode.ForWrite) as BlockReference;
+                // Entities are opened for read; only matching block references are upgraded for
+                // write before being erased.
+                BlockReference reference = trans.GetObject(id, OpenMode.ForRead) as BlockReference;
                 if (reference != null && reference.BlockTableRecord == xrefId)
                 {
+                    reference.UpgradeOpen();
                     reference.Erase();
                 }
             }
