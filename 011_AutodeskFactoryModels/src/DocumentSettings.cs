@@ -91,8 +91,8 @@ namespace Autodesk.Factory.Models
 
         public static DocumentSettings LoadFromString(string xmlString)
         {
-            // Encoding.ASCII turns every non-ASCII character into '?' before parsing.
-            var byteArr = Encoding.ASCII.GetBytes(xmlString);
+            // Encoding.UTF8 keeps non-ASCII characters intact before parsing.
+            var byteArr = Encoding.UTF8.GetBytes(xmlString);
             var ms = new System.IO.MemoryStream(byteArr);
             var settings = SerializableUtil.Load<DocumentSettings>(ms);
 

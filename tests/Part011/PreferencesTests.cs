@@ -88,9 +88,13 @@ namespace Factory.Tests.Part011
             settings.DistributionSettings.Add(DocumentSettings.CreateNullDistribution());
             settings.DefaultDistribution = normal.InternalName;
             Assert.Equal("normal2", settings.GetUniqueDefaultName(DistributionType.Normal));
+            var localized = settings.CreateDefaultDistribution();
+            localized.Name = "Lärm";
+            settings.DistributionSettings.Add(localized);
 
             var loaded = DocumentSettings.LoadFromString(settings.SaveToString());
             Assert.Equal(normal.InternalName, loaded.DefaultDistributionSetting.InternalName);
+            Assert.Equal("Lärm", loaded.GetDistributionByGUID(localized.InternalName).Name);
             Assert.Equal("Null", loaded.GetDistributionByGUID(loaded.NullDistribution).Name);
             Assert.True(loaded.GetDistributionUnitStatus(Guid.NewGuid()));
         }
