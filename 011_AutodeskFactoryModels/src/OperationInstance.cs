@@ -142,16 +142,16 @@ namespace Autodesk.Factory.Models
 
             double desiredProdRate = ops.DesiredProductionRate.Value;
             createdDWGOperation.DesiredProductionRateUnitPerDay = desiredProdRate;
-            createdDWGOperation.DesiredProductionRateUnitPerMin = desiredProdRate;
+            double desiredProdRatePerMin = Core.Utilities.PropertyUnitConverter.Convert(
+                ops.DesiredProductionRate, Core.Utilities.CostRateUnit.PerMin, hoursPerDay);
+            createdDWGOperation.DesiredProductionRateUnitPerMin = desiredProdRatePerMin;
 
-            // Both rate fields start as the preference value unchanged. The per-minute field is
-            // converted only when the preference is not already per day, so a per-day preference
-            // leaves the same number in both fields.
+            // The per-minute field is always converted from the preference. The per-day field
+            // keeps the preference value when it is already per day, and is otherwise derived
+            // from the per-minute rate over the working day.
             if (ops.DesiredProductionRate.Unit.ToDisplayString() != Utils.Properties.Resources.Units_CostRate_PerDay_Long)
             {
-                desiredProdRate = Core.Utilities.PropertyUnitConverter.Convert(
-                    ops.DesiredProductionRate, Core.Utilities.CostRateUnit.PerMin, hoursPerDay);
-                createdDWGOperation.DesiredProductionRateUnitPerMin = desiredProdRate;
+                createdDWGOperation.DesiredProductionRateUnitPerDay = desiredProdRatePerMin * 60.0 * hoursPerDay;
             }
 
             createdDWGOperation.OperationType = ops.CurrentOperation.OperationID;

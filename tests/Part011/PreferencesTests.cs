@@ -75,6 +75,7 @@ namespace Factory.Tests.Part011
             Assert.Equal("Mill", op.OperationTypeName);
             Assert.Equal(8.0 / 600.0, op.ProcessingTime, 12);          // days of the working day
             Assert.Equal(100, op.DesiredProductionRateUnitPerDay);     // per-day preference left as is
+            Assert.Equal(100.0 / 600.0, op.DesiredProductionRateUnitPerMin.Value, 12);   // the same rate per minute
         }
 
         [Fact]
