@@ -463,6 +463,8 @@ namespace Autodesk.Factory.InvAssetCreator
                     return 160934.4;
                 case Inventor.UnitsTypeEnum.kMillimeterLengthUnits:
                     return 0.1;
+                case Inventor.UnitsTypeEnum.kYardLengthUnits:
+                    return 91.44;
                 default:
                     return 1.0;
             }
