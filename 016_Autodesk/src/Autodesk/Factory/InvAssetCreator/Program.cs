@@ -135,7 +135,10 @@ namespace Autodesk.Factory.InvAssetCreator
                 {
                     // Reached only for SystemException. Other exception types skip the trace dump
                     // and reach the outer catch after cleanup.
-                    ACADProgram.CloseTraceListener(true);
+                    if (ACADProgram.InvAssetCreatorListener != null)
+                    {
+                        ACADProgram.CloseTraceListener(true);
+                    }
 
                     // The trace file name is relative, so it is looked up in the process's current
                     // directory, not in the working directory from the publish information.
