@@ -156,9 +156,8 @@ namespace Autodesk.Factory.InvAssetUpdater
 			}
 			finally
 			{
-				Process currProcess = Process.GetCurrentProcess();
-				// The process is killed here after every run, whether it succeeded or failed.
-				currProcess.Kill();
+				// The process is ended here after every run, whether it succeeded or failed, with exitCode.
+				Environment.Exit(exitCode);
 			}
 		}
 
@@ -347,7 +346,7 @@ namespace Autodesk.Factory.InvAssetUpdater
 			this.m_InvAssetUpdaterListener.WriteLine("");
 
 			Trace.Listeners.Add(m_InvAssetUpdaterListener);
-			// AutoFlush writes every line immediately, so the log survives the Kill at exit.
+			// AutoFlush writes every line immediately, so the log survives the forced exit.
 			Trace.AutoFlush = true; //Format and flush to output file on println()
 		}
 
