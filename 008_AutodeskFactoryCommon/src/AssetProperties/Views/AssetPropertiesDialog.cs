@@ -45,8 +45,8 @@ namespace Autodesk.Factory.Common.AssetProperties.Views
         }
 
         /// <summary>
-        /// Exceptions from applying changes are swallowed, so a failed apply still lets the dialog
-        /// close and the data model may be partly updated.
+        /// A failure while applying changes keeps the dialog open and reports the error to the
+        /// user.
         /// </summary>
         protected override void OnOkButton()
         {
@@ -54,8 +54,10 @@ namespace Autodesk.Factory.Common.AssetProperties.Views
             {
                 m_AssetPropertiesViewModel.ApplyChanges();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult = DialogResult.None;
             }
         }
 
