@@ -41,9 +41,9 @@ namespace Autodesk.Factory.Design.Commands
                     string oldExt = Path.GetExtension(this.FileName);
                     if (string.Compare(ext, oldExt, StringComparison.InvariantCultureIgnoreCase) != 0)
                     {
-                        // Same extension rewrite as export: every occurrence of the old extension
-                        // text is replaced, and an empty extension makes Replace throw.
-                        this.FileName = this.FileName.Replace(oldExt, ext);
+                        // Same extension rewrite as export: only the suffix of the file name is
+                        // changed, and a name without an extension gets the default one appended.
+                        this.FileName = Path.ChangeExtension(this.FileName, ext);
                     }
                 }
                 //retrieve the factory model for the CAD layout.
