@@ -1,4 +1,4 @@
-// The product's own host application contract: what part 003 asks of it (missing from the sources).
+// The product's own host application contract: what its callers ask of it (missing from the sources).
 namespace Autodesk.Factory.FactoryHost
 {
     public partial interface IHostApplicationUtility

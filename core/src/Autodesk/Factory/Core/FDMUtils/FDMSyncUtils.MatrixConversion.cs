@@ -1,4 +1,4 @@
-// The product's own sync helpers (missing from the sources): the matrix conversions part 003 calls.
+// The product's own sync helpers (missing from the sources): the matrix conversions.
 using System.Windows.Media.Media3D;
 
 namespace Autodesk.Factory.Core.FDMUtils

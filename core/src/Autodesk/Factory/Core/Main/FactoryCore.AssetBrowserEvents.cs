@@ -1,4 +1,4 @@
-// The product's own core entry point: the member part 007 uses (missing from the sources).
+// The product's own core entry point (missing from the sources).
 using Autodesk.Factory.Core.Events;
 
 namespace Autodesk.Factory.Core.Main

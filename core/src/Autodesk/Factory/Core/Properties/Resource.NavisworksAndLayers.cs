@@ -1,6 +1,6 @@
 namespace Autodesk.Factory.Core.Properties
 {
-    /// <summary>User-visible strings of the core (part 002's Navisworks sync).</summary>
+    /// <summary>User-visible strings of the core (the Navisworks sync).</summary>
     public static partial class Resource
     {
         public static string SyncNavisworks => "Sync to Navisworks";

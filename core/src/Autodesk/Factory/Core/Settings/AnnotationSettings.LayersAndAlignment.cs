@@ -1,4 +1,4 @@
-// The product's own annotation settings (missing from the sources), written from its callers (part 002).
+// The product's own annotation settings (missing from the sources), written from its callers.
 
 namespace Autodesk.Factory.Core.Settings
 {

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 
 namespace Autodesk.Factory.FileManagementSystem.Common
 {
-    /// <summary>The member part 009 uses.</summary>
     public static partial class FactoryFileManagementSystem
     {
         /// <summary>

@@ -2,7 +2,6 @@ using System.IO;
 
 namespace Autodesk.Factory.FileManagementSystem.Common
 {
-    /// <summary>The member part 004 uses.</summary>
     public static partial class FactoryFileManagementSystem
     {
         /// <summary>

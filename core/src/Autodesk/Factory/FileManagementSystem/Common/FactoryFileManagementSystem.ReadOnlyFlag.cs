@@ -1,4 +1,4 @@
-// The product's own file management: the members part 008 uses (missing from the sources). Without a
+// The product's own file management (missing from the sources). Without a
 // vault, making files writable or read-only sets the files' read-only flag.
 using System.Collections.Generic;
 using System.IO;

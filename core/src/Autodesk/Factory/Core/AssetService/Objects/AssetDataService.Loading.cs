@@ -1,4 +1,4 @@
-// The product's own asset data service: the members part 007 uses (missing from the sources). A
+// The product's own asset data service (missing from the sources). A
 // library's families are its sub-folders, each described by a Family.xml.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// The product's own asset family: the members part 007 uses (missing from the sources).
+// The product's own asset family (missing from the sources).
 using System.IO;
 using System.Linq;
 

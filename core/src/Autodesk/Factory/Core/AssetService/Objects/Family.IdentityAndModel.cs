@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
-    /// <summary>The members of the asset family that part 001 (and 004) use: identity, versions, the
+    /// <summary>The members of the asset family: identity, versions, the
     /// component model, its unit system and its parameters, as Family.xml holds them.</summary>
     public partial class Family
     {

@@ -1,4 +1,4 @@
-// The product's own asset family: members part 008 uses (missing from the sources).
+// The product's own asset family (missing from the sources).
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

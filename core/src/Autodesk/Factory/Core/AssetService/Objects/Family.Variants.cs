@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 
 namespace Autodesk.Factory.Core.AssetService.Objects
 {
-    /// <summary>The members of the asset family that part 004 uses.</summary>
     public partial class Family
     {
         /// <summary>The variants the family is published with.</summary>

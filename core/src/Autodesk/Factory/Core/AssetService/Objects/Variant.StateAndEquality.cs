@@ -1,4 +1,4 @@
-// The product's own asset variant: the members part 007 uses (missing from the sources). Part 007
+// The product's own asset variant (missing from the sources). Part 007
 // tests two variants for the same object first and then for Equals, so Equals compares values: the
 // same name and the same parameter values.
 using System.Linq;

@@ -1,4 +1,4 @@
-// The product's own variant helpers: the member parts 007 and 010 use (missing from the sources).
+// The product's own variant helpers (missing from the sources).
 using System.Globalization;
 using System.Text.RegularExpressions;
 

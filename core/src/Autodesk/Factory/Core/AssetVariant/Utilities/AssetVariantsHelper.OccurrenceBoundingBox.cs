@@ -1,4 +1,4 @@
-// The product's own variant helper: the occurrence bounding box part 003 reads (missing from the sources).
+// The product's own variant helper: the occurrence bounding box (missing from the sources).
 using System.Windows.Media.Media3D;
 
 namespace Autodesk.Factory.Core.AssetVariant.Utilities

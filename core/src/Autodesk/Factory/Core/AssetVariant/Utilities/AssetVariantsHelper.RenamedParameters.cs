@@ -6,7 +6,6 @@ using Autodesk.Factory.Core.AssetService.Objects;
 
 namespace Autodesk.Factory.Core.AssetVariant.Utilities
 {
-    /// <summary>The variant helper part 004 uses.</summary>
     public static partial class AssetVariantsHelper
     {
         /// <summary>

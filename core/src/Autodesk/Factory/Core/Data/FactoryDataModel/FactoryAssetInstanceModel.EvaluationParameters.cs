@@ -1,4 +1,4 @@
-// The product's own asset instance model: the parameters its property expressions may use (part 003).
+// The product's own asset instance model: the parameters its property expressions may use.
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
