@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: assembly definition members that part 003 uses.
+// Stand-in for the Inventor API: assembly definition members.
 namespace Inventor
 {
     public partial interface AssemblyComponentDefinition

@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: the accessor form of the item look-up (part 003).
+// Stand-in for the Inventor API: the accessor form of the item look-up.
 namespace Inventor
 {
     internal partial class AttributeSetsObject

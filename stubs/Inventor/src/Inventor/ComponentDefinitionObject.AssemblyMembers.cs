@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: assembly definition members that part 003 uses. The occurrences are reached
+// Stand-in for the Inventor API: assembly definition members. The occurrences are reached
 // through the interface here so that they know their definition (placing needs the server).
 namespace Inventor
 {

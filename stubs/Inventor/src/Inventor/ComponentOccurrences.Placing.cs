@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: placing occurrences (part 003).
+// Stand-in for the Inventor API: placing occurrences.
 namespace Inventor
 {
     public partial interface ComponentOccurrences

@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: document members used by part 008.
+// Stand-in for the Inventor API: document members.
 namespace Inventor
 {
     public partial interface Document

@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: document members that part 003 uses.
+// Stand-in for the Inventor API: document members.
 namespace Inventor
 {
     public partial interface Document

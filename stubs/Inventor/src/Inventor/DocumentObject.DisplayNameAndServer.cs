@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: the document's display name and server (part 003).
+// Stand-in for the Inventor API: the document's display name and server.
 namespace Inventor
 {
     internal partial class DocumentObject

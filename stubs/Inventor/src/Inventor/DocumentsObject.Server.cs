@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: the server that holds the documents (part 003).
+// Stand-in for the Inventor API: the server that holds the documents.
 namespace Inventor
 {
     internal partial class DocumentsObject

@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: transient geometry and the design project manager (part 003); the documents know
+// Stand-in for the Inventor API: transient geometry and the design project manager; the documents know
 // the server so definitions can name their application.
 namespace Inventor
 {

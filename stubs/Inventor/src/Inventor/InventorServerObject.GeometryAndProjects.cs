@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: server members that part 003 uses.
+// Stand-in for the Inventor API: server members.
 namespace Inventor
 {
     public partial interface InventorServerObject

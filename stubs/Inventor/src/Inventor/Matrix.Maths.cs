@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: matrix maths that part 003 uses (16 values, row by row; column vectors,
+// Stand-in for the Inventor API: matrix maths (16 values, row by row; column vectors,
 // translation in the fourth column).
 namespace Inventor
 {

@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: point cloud members that part 008 uses.
+// Stand-in for the Inventor API: point cloud members.
 namespace Inventor
 {
     public partial interface PointCloud

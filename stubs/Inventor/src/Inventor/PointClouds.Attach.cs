@@ -1,4 +1,4 @@
-// Stand-in for the Inventor API: attaching point clouds (part 003).
+// Stand-in for the Inventor API: attaching point clouds.
 namespace Inventor
 {
     public partial interface PointClouds
