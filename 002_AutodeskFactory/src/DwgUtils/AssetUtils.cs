@@ -1206,14 +1206,14 @@ namespace Autodesk.Factory.DwgUtils
                 return;
             }
 
-            foreach (var ss in blockTableRecord)
+            foreach (var entityId in blockTableRecord)
             {
-                if (ss.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(BlockReference)))
+                if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(BlockReference)))
                 {
                     // Nested references are exploded first, depth first. Asset instances found at
                     // any depth stop the recursion, so they survive as single references at the
                     // top of the exploded content.
-                    BlockReference nestedBlockReference = (BlockReference)transaction.GetObject(ss, OpenMode.ForWrite);
+                    BlockReference nestedBlockReference = (BlockReference)transaction.GetObject(entityId, OpenMode.ForWrite);
                     ExplodeNestedAssetBlock(transaction, nestedBlockReference);
                 }
             }
@@ -1508,20 +1508,20 @@ namespace Autodesk.Factory.DwgUtils
             newBlkRef.XData = rb;
 
             //2. replace the old block in the related 2D views of this resource
-            List<ObjectId> representationBlkRefIds1 = resourceInstance.Representation2DData.GetObjectIdsFromRepresentationData().ToList();
-            if (!representationBlkRefIds1.Contains(oldBlkRefId))
+            List<ObjectId> representationBlkRefIds = resourceInstance.Representation2DData.GetObjectIdsFromRepresentationData().ToList();
+            if (!representationBlkRefIds.Contains(oldBlkRefId))
             {
                 return null;
             }
 
             // The old id is replaced by the new one in the representation list. The order is not
             // kept, because the new id is appended.
-            if (representationBlkRefIds1.Remove(oldBlkRefId))
+            if (representationBlkRefIds.Remove(oldBlkRefId))
             {
-                representationBlkRefIds1.Add(newBlkRef.ObjectId);
+                representationBlkRefIds.Add(newBlkRef.ObjectId);
             }
 
-            return representationBlkRefIds1;
+            return representationBlkRefIds;
         }
 
         /// <summary>
@@ -1540,13 +1540,13 @@ namespace Autodesk.Factory.DwgUtils
                 ResourceInstance resourceInstance = DwgResourceUtilities.GetResourceInstanceFromGeometryId(currentFactoryDatabase.ResourceService.FactoryModel.ModelsContainer, oldBlkRefId);
                 BlockReference newBlkRef = newBlkRefId.GetObject(OpenMode.ForWrite) as BlockReference;
 
-                var representationBlkRefIds1 = UpdateAttachedResourceInfo(oldBlkRefId, newBlkRef, resourceInstance);
+                var representationBlkRefIds = UpdateAttachedResourceInfo(oldBlkRefId, newBlkRef, resourceInstance);
 
                 // Update the resource instance when the ObjectId of the representation block reference changed.
-                if (representationBlkRefIds1 != null)
+                if (representationBlkRefIds != null)
                 {
-                    var drwResource1Args = new DwgResourceEntityArgs(database, representationBlkRefIds1, resourceInstance.BasePoint);
-                    currentFactoryDatabase.ResourceService.UpdateResourceInstance(drwResource1Args, resourceInstance, resourceInstance.DisplayName);
+                    var resourceArgs = new DwgResourceEntityArgs(database, representationBlkRefIds, resourceInstance.BasePoint);
+                    currentFactoryDatabase.ResourceService.UpdateResourceInstance(resourceArgs, resourceInstance, resourceInstance.DisplayName);
                 }
 
                 //3. Commit the transaction

@@ -20,8 +20,8 @@ namespace Autodesk.Factory.DwgUtils
             string projectFile = string.Empty;
             using (Transaction transaction = database.TransactionManager.StartOpenCloseTransaction())
             {
-                var Fac = transaction.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead) as DBDictionary;
-                DBDictionary factoryDictionary = Fac.GetFactoryDictionary(OpenMode.ForRead, transaction);
+                var namedObjectsDictionary = transaction.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead) as DBDictionary;
+                DBDictionary factoryDictionary = namedObjectsDictionary.GetFactoryDictionary(OpenMode.ForRead, transaction);
                 
                 if (factoryDictionary != null)
                 {
@@ -101,8 +101,8 @@ namespace Autodesk.Factory.DwgUtils
             }
             using (Transaction transaction = database.TransactionManager.StartOpenCloseTransaction())
             {
-                var Fac = transaction.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForWrite) as DBDictionary;
-                DBDictionary factoryDictionary = Fac.GetFactoryDictionary(OpenMode.ForWrite, transaction);
+                var namedObjectsDictionary = transaction.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForWrite) as DBDictionary;
+                DBDictionary factoryDictionary = namedObjectsDictionary.GetFactoryDictionary(OpenMode.ForWrite, transaction);
                 if (factoryDictionary != null)
                 {
                     factoryDictionary.SetInventorProjectFile(projectFile,transaction);
@@ -119,8 +119,8 @@ namespace Autodesk.Factory.DwgUtils
         {
             using (Transaction transaction = database.TransactionManager.StartOpenCloseTransaction())
             {
-                var Fac = transaction.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead) as DBDictionary;
-                DBDictionary factoryDictionary = Fac.GetFactoryDictionary(OpenMode.ForRead, transaction);
+                var namedObjectsDictionary = transaction.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead) as DBDictionary;
+                DBDictionary factoryDictionary = namedObjectsDictionary.GetFactoryDictionary(OpenMode.ForRead, transaction);
                 string projectFile = string.Empty;
                 if (factoryDictionary != null)
                 {

@@ -98,7 +98,7 @@ namespace Autodesk.Factory.DwgUtils
                 return;
             }
 
-            using (Transaction tr2 = database.TransactionManager.StartTransaction())
+            using (Transaction tr = database.TransactionManager.StartTransaction())
             {
                 // The path line is created before any vertex is added, and the resource constraint
                 // is attached only after all the vertices are in place.
@@ -127,7 +127,7 @@ namespace Autodesk.Factory.DwgUtils
                     ExplicitPathUtil.AddResourcePathConstraints(operationConnection.ObjectId, polylineId);
 
                 }
-                tr2.Commit();
+                tr.Commit();
             }
         }
 

@@ -34,15 +34,15 @@ namespace Autodesk.Factory.DwgUtils
             processDomain.PADocumentSettingsString = container.ObjectId.Use((Container p) => p.XmlDocumentSettings);
 
             //retrieve other ProcessDomainSettings from the Dictionary
-            ObjectId PADocDictionaryId3 = DatabaseUtilities.GetSubDictionaryInDictionary(database.NamedObjectsDictionaryId, "FactoryProcessAnalysis", false);
+            ObjectId processAnalysisDictionaryId = DatabaseUtilities.GetSubDictionaryInDictionary(database.NamedObjectsDictionaryId, "FactoryProcessAnalysis", false);
             // Each missing dictionary or xrecord leaves the matching processDomain property
             // untouched instead of clearing it.
-            if (!PADocDictionaryId3.IsNull)
+            if (!processAnalysisDictionaryId.IsNull)
             {
-                ObjectId PADocDictionaryId4 = DatabaseUtilities.GetSubDictionaryInDictionary(PADocDictionaryId3, "FactoryProcessAnalysisSubDict", false);
-                if (!PADocDictionaryId4.IsNull)
+                ObjectId processAnalysisSubDictionaryId = DatabaseUtilities.GetSubDictionaryInDictionary(processAnalysisDictionaryId, "FactoryProcessAnalysisSubDict", false);
+                if (!processAnalysisSubDictionaryId.IsNull)
                 {
-                    using (MemoryStream msOptions = PADocDictionaryId4.GetStreamFromXrecord("FactoryProcessAnalysisDocumentOptions"))
+                    using (MemoryStream msOptions = processAnalysisSubDictionaryId.GetStreamFromXrecord("FactoryProcessAnalysisDocumentOptions"))
                     {
                         if (msOptions != null)
                         {
@@ -55,7 +55,7 @@ namespace Autodesk.Factory.DwgUtils
                         }
                     }
 
-                    using (MemoryStream msSerial = PADocDictionaryId4.GetStreamFromXrecord("FactoryProcessAnalysisSequenceNumber"))
+                    using (MemoryStream msSerial = processAnalysisSubDictionaryId.GetStreamFromXrecord("FactoryProcessAnalysisSequenceNumber"))
                     {
                         if (msSerial != null)
                         {
@@ -65,7 +65,7 @@ namespace Autodesk.Factory.DwgUtils
                         }
                     }
 
-                    using (MemoryStream ms = PADocDictionaryId4.GetStreamFromXrecord("FactoryProcessAnalysisDWGUnderlayModel"))
+                    using (MemoryStream ms = processAnalysisSubDictionaryId.GetStreamFromXrecord("FactoryProcessAnalysisDWGUnderlayModel"))
                     {
                         if (ms != null)
                         {
@@ -77,7 +77,7 @@ namespace Autodesk.Factory.DwgUtils
                         }
                     }
 
-                    using (MemoryStream ms = PADocDictionaryId4.GetStreamFromXrecord("FactoryProcessAnalysisBackgroundImage"))
+                    using (MemoryStream ms = processAnalysisSubDictionaryId.GetStreamFromXrecord("FactoryProcessAnalysisBackgroundImage"))
                     {
                         if (ms != null)
                         {

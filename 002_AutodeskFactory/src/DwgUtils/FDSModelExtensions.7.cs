@@ -379,7 +379,7 @@ namespace Autodesk.Factory.DwgUtils
    {
             var scale = transform.GetScale();
             var cs = transform.CoordinateSystem3d;
-            var ip = cs.Origin;
+            var insertionPoint = cs.Origin;
             var origin = new Point3d(0.0, 0.0, 0.0);
             // Dividing by the uniform scale leaves only rotation in the upper 3x3, so a block
             // inserted at scale 2 exports the same orientation as one at scale 1. A zero scale
@@ -403,10 +403,10 @@ namespace Autodesk.Factory.DwgUtils
             // units, because the unscaled matrix above still holds the drawing-unit translation
             // divided by the scale. Example: origin (1000,0,0) with factor 0.001 gives row 3 =
             // (1,0,0).
-            var ip1 = ip.MultiplyBy(unitsConversion);
-            result[3, 0] = FDMUtils.GetFDMRoundedValue(ip1.X);
-            result[3, 1] = FDMUtils.GetFDMRoundedValue(ip1.Y);
-            result[3, 2] = FDMUtils.GetFDMRoundedValue(ip1.Z);
+            var scaledInsertionPoint = insertionPoint.MultiplyBy(unitsConversion);
+            result[3, 0] = FDMUtils.GetFDMRoundedValue(scaledInsertionPoint.X);
+            result[3, 1] = FDMUtils.GetFDMRoundedValue(scaledInsertionPoint.Y);
+            result[3, 2] = FDMUtils.GetFDMRoundedValue(scaledInsertionPoint.Z);
             return result;
         }
 

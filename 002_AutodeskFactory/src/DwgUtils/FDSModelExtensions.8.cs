@@ -45,9 +45,9 @@ namespace Autodesk.Factory.DwgUtils
 
             // Each settings string is deserialized into its own preferences type and then copied
             // into the drawing's stored preferences.
-            var stationPreferance = FactoryPreferences.DeserializeFromString<ResourcePreferences>( settings.StationPreferences ) as ResourcePreferences;
-            var operationReferance = FactoryPreferences.DeserializeFromString<OperationPreferences>( settings.OperatationPreferences ) as OperationPreferences;
-            var meterReferance = FactoryPreferences.DeserializeFromString<MeterPreferences>( settings.MeterPreferences ) as MeterPreferences;
+            var sourceStationPreferences = FactoryPreferences.DeserializeFromString<ResourcePreferences>( settings.StationPreferences ) as ResourcePreferences;
+            var sourceOperationPreferences = FactoryPreferences.DeserializeFromString<OperationPreferences>( settings.OperatationPreferences ) as OperationPreferences;
+            var sourceMeterPreferences = FactoryPreferences.DeserializeFromString<MeterPreferences>( settings.MeterPreferences ) as MeterPreferences;
             var meterUnitDefaults = FactoryPreferences.DeserializeFromString<MeterUnitDefaults>( settings.MeterUnitDefaults ) as MeterUnitDefaults;
 
             // stations settings
@@ -55,15 +55,15 @@ namespace Autodesk.Factory.DwgUtils
             // Station and operation preferences are edited in place on the model container, while
             // meter preferences are created per database. Each one must be saved, or the copied
             // values are not persisted.
-            stationPreferences.CopyData( stationPreferance );
+            stationPreferences.CopyData( sourceStationPreferences );
             stationPreferences.Save();
             //operatation settings
             var operatationPreferences = modelContainer.OperationPreferences;
-            operatationPreferences.CopyData( operationReferance );
+            operatationPreferences.CopyData( sourceOperationPreferences );
             operatationPreferences.Save();
             //meter settings
             var meterPreferences = FactoryPreferences.CreateInstance<MeterPreferences>( database );
-            meterPreferences.CopyData( meterReferance );
+            meterPreferences.CopyData( sourceMeterPreferences );
             meterPreferences.Save();
             //meter defaults settings
             var meterDefaultsPreferences = FactoryPreferences.CreateInstance<MeterUnitDefaults>( database );

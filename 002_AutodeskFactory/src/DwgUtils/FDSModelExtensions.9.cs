@@ -36,8 +36,8 @@ namespace Autodesk.Factory.DwgUtils
             }
             foreach (var targetModel in target)
             {
-                var s = source.FirstOrDefault(n => n.CADEntityHandle == targetModel.CADEntityHandle);
-                if (s == null)
+                var sourceModel = source.FirstOrDefault(n => n.CADEntityHandle == targetModel.CADEntityHandle);
+                if (sourceModel == null)
                     toDeleteInTarget.Add(targetModel);
             }
         }

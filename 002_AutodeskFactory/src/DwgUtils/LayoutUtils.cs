@@ -98,21 +98,21 @@ namespace Autodesk.Factory.DwgUtils
 				var modelSpace = (BlockTableRecord)transaction.GetObject(table[BlockTableRecord.ModelSpace], OpenMode.ForRead);
 				foreach (var objectId in modelSpace)
 				{
-					var r = transaction.GetObject(objectId, OpenMode.ForRead) as BlockReference;
-					if (r == null)
+					var blockReference = transaction.GetObject(objectId, OpenMode.ForRead) as BlockReference;
+					if (blockReference == null)
 					{
 						continue;
 					}
 
 					// References without the Rep3dAppName xdata are skipped, so xrefs placed by
 					// other means are never matched or erased here.
-					if (r.GetXDataForApplication(Rep3dAppName) == null)
+					if (blockReference.GetXDataForApplication(Rep3dAppName) == null)
 					{
 						continue;
 					}
 
 					// Make sure we got the one we want
-					var btrId = r.BlockTableRecord;
+					var btrId = blockReference.BlockTableRecord;
 					if (btrId.IsNull)
 					{
 						continue;
@@ -129,8 +129,8 @@ namespace Autodesk.Factory.DwgUtils
 						// Only the first tagged reference is checked. If its path differs, it is
 						// erased as stale and the loop stops. Returning Null then makes the caller
 						// attach a fresh one.
-						r.UpgradeOpen();
-						r.Erase();
+						blockReference.UpgradeOpen();
+						blockReference.Erase();
 						break;
 					}
 				}

@@ -397,10 +397,10 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                     // go through the GUID conversion that is the reverse of the one used when
                     // reading.
                     var guid = (kvp.Key == InventorUnassignedRegionGuid) ? ACADUnassignedRegionGuid : FDMSyncUtils.ConvertInventorGuidToAutoCAD(kvp.Key);
-                    var it = data.Find(p => String.Compare(p.Guid, guid, StringComparison.OrdinalIgnoreCase) == 0);
-                    if (it != null)
+                    var item = data.Find(p => String.Compare(p.Guid, guid, StringComparison.OrdinalIgnoreCase) == 0);
+                    if (item != null)
                     {
-                        it.Visibility = kvp.Value;
+                        item.Visibility = kvp.Value;
                     }
                 }
             }
