@@ -564,9 +564,7 @@ namespace Autodesk.Factory.DwgUtils
         {
             double textHeight = AnnotationSettings.CurrentSettings.AnnotationFontHeightValue;
 
-            textHeight = GetTextHeightInDatabaseInsunits(database, textHeight);
-
-            return textHeight;
+            return GetTextHeightInDatabaseInsunits(database, textHeight);
         }
 
 

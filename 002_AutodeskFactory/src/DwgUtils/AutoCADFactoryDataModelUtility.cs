@@ -986,8 +986,7 @@ namespace Autodesk.Factory.DwgUtils
             // The point is rotated about the insertion point by the block rotation alone. Scale is
             // removed so that offsets measured in drawing units keep their length.
             Vector3d v = (point - blockRef.Position).TransformBy(bt) + blockRef.Position.GetAsVector();
-            Point3d result = new Point3d(v.X, v.Y, v.Z);
-            return result;
+            return new Point3d(v.X, v.Y, v.Z);
         }
 
         private static Point3d TransformFromBlock(BlockReference blockRef, Point3d point)
@@ -996,8 +995,7 @@ namespace Autodesk.Factory.DwgUtils
             // This is the inverse of TransformToBlock. It rotates a point back into the unrotated
             // frame about the insertion point.
             Vector3d v = (point - blockRef.Position).TransformBy(bt.Inverse()) + blockRef.Position.GetAsVector();
-            Point3d result = new Point3d(v.X, v.Y, v.Z);
-            return result;
+            return new Point3d(v.X, v.Y, v.Z);
         }
 
         /// <summary>

@@ -137,8 +137,7 @@ namespace Autodesk.Factory.DwgUtils
             if (hiddenObjectsDict.Contains(IsolatedObjectsXrecord))
             {
                 var recordId = hiddenObjectsDict.GetAt(IsolatedObjectsXrecord);
-                var record = (Xrecord)trans.GetObject(recordId, OpenMode.ForWrite);
-                return record;
+                return (Xrecord)trans.GetObject(recordId, OpenMode.ForWrite);
             }
             else
             {
