@@ -144,7 +144,7 @@ namespace Autodesk.Factory.DwgUtils
                 OutputConnections = new List<string>(),
                 InputConnectionQuantities = new List<int>(paOperationId.Use(o => o.InputConnectionQuantities).Select(n => (int)n)),
                 OutputConnectionQuantities = new List<int>(paOperationId.Use(o => o.OutputConnectionQuantities).Select(n => (int)n)),
-                TargetQuantity = (int)paOperationId.Use(o => o.Quantity),
+                TargetQuantity = paOperationId.Use(o => o.Quantity),
             };
 
             // Every variability percentage is clamped to the range 0 to 100. For example, -5

@@ -53,7 +53,7 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                         };
 
                         layerTable.Add(layerTableRecord);
-                        transaction.AddNewlyCreatedDBObject((DBObject)layerTableRecord, true);
+                        transaction.AddNewlyCreatedDBObject(layerTableRecord, true);
 
                         // The model is rebuilt from the record so the returned colour and on state
                         // reflect what was actually stored.
