@@ -66,11 +66,11 @@ namespace Autodesk.Factory.InventorFDMUtility
         /// <returns>If successful, returns a new Factory Asset. Null otherwise.</returns>
         public FactoryAssetInstanceModel UpgradeNativeObjectToFactoryInstance(object nativeCADInstanceEntity, string familyId)
         {
-            var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstAsWorkingPointObject == null)
+            var nativeCADInstAsComponentOccurrence = nativeCADInstanceEntity as ComponentOccurrence;
+            if (nativeCADInstAsComponentOccurrence == null)
                 throw new FactoryDataModelException($"Object passed into UpgradeNativeObjectToFactoryInstance routine is not an Inventor ComponentOccurrence. Is it '{nativeCADInstanceEntity.GetType().FullName}'");
 
-            FactoryAssetInstanceModel factoryInst = CreateInstanceModelForNativeInstance(nativeCADInstAsWorkingPointObject, familyId);
+            FactoryAssetInstanceModel factoryInst = CreateInstanceModelForNativeInstance(nativeCADInstAsComponentOccurrence, familyId);
 
             // The model is built first and then upgraded. A failed upgrade drops the model and the
             // caller gets null, not a partial asset.
@@ -119,25 +119,25 @@ namespace Autodesk.Factory.InventorFDMUtility
 
         public FactoryAssetInstanceModel GetAssetInstanceModel(object nativeCADInstanceEntity)
         {
-            var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstAsWorkingPointObject == null)
+            var nativeCADInstAsComponentOccurrence = nativeCADInstanceEntity as ComponentOccurrence;
+            if (nativeCADInstAsComponentOccurrence == null)
                 throw new FactoryDataModelException(string.Format("Object passed into GetAssetInstanceModel routine is not an Inventor ComponentOccurrence. Is it '{0}'", nativeCADInstanceEntity.GetType().FullName));
 
             // Only occurrences already marked as factory assets are accepted.
-            if (!FDM_InventorAPI.FactoryData.GetOccurrenceIsFactoryAsset(nativeCADInstAsWorkingPointObject))
+            if (!FDM_InventorAPI.FactoryData.GetOccurrenceIsFactoryAsset(nativeCADInstAsComponentOccurrence))
             {
                 throw new FactoryDataModelException(string.Format(CultureInfo.CurrentCulture,
-                    "Object passed into GetAssetInstanceModel routine is not a Factory Asset: {0}", nativeCADInstAsWorkingPointObject.Name));
+                    "Object passed into GetAssetInstanceModel routine is not a Factory Asset: {0}", nativeCADInstAsComponentOccurrence.Name));
             }
 
             // The parent layout's schema is brought up to date before the asset data is read from
             // it.
-            if (FDM_InventorAPI.FactoryData.EnsureOccurrenceParentLayoutFactoryDataModelSchemaIsUpToDate(nativeCADInstAsWorkingPointObject))
+            if (FDM_InventorAPI.FactoryData.EnsureOccurrenceParentLayoutFactoryDataModelSchemaIsUpToDate(nativeCADInstAsComponentOccurrence))
             {
                 // It needs to be upgraded to latest for this model to function properly
             }
 
-            var instanceModel = CreateAssetInstanceModel(nativeCADInstAsWorkingPointObject);
+            var instanceModel = CreateAssetInstanceModel(nativeCADInstAsComponentOccurrence);
 
             return instanceModel;
         }
@@ -158,11 +158,11 @@ namespace Autodesk.Factory.InventorFDMUtility
         private FactoryAssetInstancePropertyModel GetAssetInstanceProperties(object nativeCADInstanceEntity)
         {
             if (nativeCADInstanceEntity == null) throw new ArgumentNullException("nativeCADInstanceEntity");
-            var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstAsWorkingPointObject == null)
+            var nativeCADInstAsComponentOccurrence = nativeCADInstanceEntity as ComponentOccurrence;
+            if (nativeCADInstAsComponentOccurrence == null)
                 throw new FactoryDataModelException($"Object passed into GetAssetInstanceProperties routine is not an Inventor ComponentOccurrence. Is it '{nativeCADInstanceEntity.GetType().FullName}'");
 
-            FactoryAssetInstancePropertyModel instancePropertiesModel = FDM_InventorAPI.FactoryData.GetAssetInstancePropertyModel(nativeCADInstAsWorkingPointObject);
+            FactoryAssetInstancePropertyModel instancePropertiesModel = FDM_InventorAPI.FactoryData.GetAssetInstancePropertyModel(nativeCADInstAsComponentOccurrence);
             return instancePropertiesModel;
         }
 
@@ -178,8 +178,8 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (nativeCADInstanceEntity == null) throw new ArgumentNullException("nativeCADInstanceEntity");
             if (string.IsNullOrEmpty(groupName)) throw new ArgumentNullException("groupName");
             if (property == null) throw new ArgumentNullException("property");
-            var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstAsWorkingPointObject == null) throw new FactoryDataModelException("Object passed into AddAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
+            var nativeCADInstAsComponentOccurrence = nativeCADInstanceEntity as ComponentOccurrence;
+            if (nativeCADInstAsComponentOccurrence == null) throw new FactoryDataModelException("Object passed into AddAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
 
             bool bSuccess = false;
 
@@ -204,7 +204,7 @@ namespace Autodesk.Factory.InventorFDMUtility
                     group.AddProperty(property);
 
                     // The whole property model is written back, not just the added property.
-                    FDM_InventorAPI.FactoryData.SetAssetInstancePropertyModel(nativeCADInstAsWorkingPointObject, instancePropertiesModel);
+                    FDM_InventorAPI.FactoryData.SetAssetInstancePropertyModel(nativeCADInstAsComponentOccurrence, instancePropertiesModel);
                     bSuccess = true;
                 }
             }
@@ -224,8 +224,8 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (nativeCADInstanceEntity == null) throw new ArgumentNullException("nativeCADInstanceEntity");
             if (string.IsNullOrEmpty(groupName)) throw new ArgumentNullException("groupName");
             if (property == null) throw new ArgumentNullException("property");
-            var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstAsWorkingPointObject == null) throw new FactoryDataModelException("Object passed into UpdateAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
+            var nativeCADInstAsComponentOccurrence = nativeCADInstanceEntity as ComponentOccurrence;
+            if (nativeCADInstAsComponentOccurrence == null) throw new FactoryDataModelException("Object passed into UpdateAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
 
             Dictionary<string, List<Property>> groupsAndProperties = new Dictionary<string, List<Property>>();
             // A single-property update is wrapped into the batch form, so both paths share the
@@ -246,8 +246,8 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (nativeCADInstanceEntity == null) throw new ArgumentNullException("nativeCADInstanceEntity");
             if (groupsAndProperties == null) throw new ArgumentNullException("groupsAndProperties");
 
-            var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstAsWorkingPointObject == null)
+            var nativeCADInstAsComponentOccurrence = nativeCADInstanceEntity as ComponentOccurrence;
+            if (nativeCADInstAsComponentOccurrence == null)
                 throw new FactoryDataModelException("Object passed into UpdateAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
 
             bool bSuccess = false;
@@ -279,7 +279,7 @@ namespace Autodesk.Factory.InventorFDMUtility
                 }
                 // The write and the true result happen even when nothing matched, so true does not
                 // prove that a property changed.
-                FDM_InventorAPI.FactoryData.SetAssetInstancePropertyModel(nativeCADInstAsWorkingPointObject, instancePropertiesModel);
+                FDM_InventorAPI.FactoryData.SetAssetInstancePropertyModel(nativeCADInstAsComponentOccurrence, instancePropertiesModel);
                 bSuccess = true;
             }
 
@@ -292,8 +292,8 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (nativeCADInstanceEntity == null) throw new ArgumentNullException("nativeCADInstanceEntity");
             if (string.IsNullOrEmpty(groupName)) throw new ArgumentNullException("groupName");
             if (string.IsNullOrEmpty(propertyName)) throw new ArgumentNullException("propertyName");
-            var nativeCADInstAsWorkingPointObject = nativeCADInstanceEntity as ComponentOccurrence;
-            if (nativeCADInstAsWorkingPointObject == null) throw new FactoryDataModelException("Object passed into DeleteAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
+            var nativeCADInstAsComponentOccurrence = nativeCADInstanceEntity as ComponentOccurrence;
+            if (nativeCADInstAsComponentOccurrence == null) throw new FactoryDataModelException("Object passed into DeleteAssetInstanceProperty routine is not an Inventor ComponentOccurrence.");
 
             bool bSuccess = false;
 
@@ -309,7 +309,7 @@ namespace Autodesk.Factory.InventorFDMUtility
                     if (property != null)
                     {
                         group.Properties.Remove(property);
-                        FDM_InventorAPI.FactoryData.SetAssetInstancePropertyModel(nativeCADInstAsWorkingPointObject, instancePropertiesModel);
+                        FDM_InventorAPI.FactoryData.SetAssetInstancePropertyModel(nativeCADInstAsComponentOccurrence, instancePropertiesModel);
                         bSuccess = true;
                     }
                 }

@@ -75,10 +75,10 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
         /// <returns>Returns a list of corresponding FactoryEntity objects.</returns>
         protected override IList<FactorySublayoutInstanceModel> GetEntitiesMethod(IList<object> nativeEntities)
         {
-            var snglFlrFoundtnEntities = new List<FactorySublayoutInstanceModel>();
+            var sublayoutEntities = new List<FactorySublayoutInstanceModel>();
 
             if (!nativeEntities.Any())
-                return snglFlrFoundtnEntities;
+                return sublayoutEntities;
 
             // All occurrences are assumed to share one parent assembly, so the first one fixes the
             // base path for every relative sublayout path. An empty input returns an empty list
@@ -91,10 +91,10 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
             {
                 componentOccurrence = entity as ComponentOccurrence;
                 // Every item is treated as a ComponentOccurrence; no type check is done here.
-                snglFlrFoundtnEntities.Add(CreateSublayoutInstanceEntity(fullFileName, componentOccurrence));
+                sublayoutEntities.Add(CreateSublayoutInstanceEntity(fullFileName, componentOccurrence));
             }
 
-            return snglFlrFoundtnEntities;
+            return sublayoutEntities;
         }
 
         protected override IList<FactorySublayoutInstanceModel> AddEntitiesMethod(object nativeDocument, IList<FactorySublayoutInstanceModel> entitiesToAdd)
