@@ -108,8 +108,7 @@ namespace Autodesk.Factory.InventorFDMUtility
         /// <returns>If successful, returns true.</returns>
         public bool UpdateAssetInstanceToLatestVersion(FactoryAssetInstanceModel assetInstance)
         {
-            bool bSuccess = FDM_InventorAPI.FactoryData.UpdateAssetInstanceToLatestVersion(assetInstance, false, true);
-            return bSuccess;
+            return FDM_InventorAPI.FactoryData.UpdateAssetInstanceToLatestVersion(assetInstance, false, true);
         }
 
         public bool UpdateAssetInstanceLayer(FactoryAssetInstanceModel instance)
@@ -137,9 +136,7 @@ namespace Autodesk.Factory.InventorFDMUtility
                 // It needs to be upgraded to latest for this model to function properly
             }
 
-            var instanceModel = CreateAssetInstanceModel(nativeCADInstAsComponentOccurrence);
-
-            return instanceModel;
+            return CreateAssetInstanceModel(nativeCADInstAsComponentOccurrence);
         }
 
         public void DeleteAssetInstances(object targetDocumentEntity, IList<FactoryAssetInstanceModel> instances, Action progressTicker = null)
@@ -162,8 +159,7 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (nativeCADInstAsComponentOccurrence == null)
                 throw new FactoryDataModelException($"Object passed into GetAssetInstanceProperties routine is not an Inventor ComponentOccurrence. Is it '{nativeCADInstanceEntity.GetType().FullName}'");
 
-            FactoryAssetInstancePropertyModel instancePropertiesModel = FDM_InventorAPI.FactoryData.GetAssetInstancePropertyModel(nativeCADInstAsComponentOccurrence);
-            return instancePropertiesModel;
+            return FDM_InventorAPI.FactoryData.GetAssetInstancePropertyModel(nativeCADInstAsComponentOccurrence);
         }
 
         /// <summary>
@@ -231,8 +227,7 @@ namespace Autodesk.Factory.InventorFDMUtility
             // A single-property update is wrapped into the batch form, so both paths share the
             // same matching and conversion.
             groupsAndProperties.Add(groupName, new List<Property>() { property });
-            var bReturn = UpdateAssetInstanceProperties(nativeCADInstanceEntity, groupsAndProperties);
-            return bReturn;
+            return UpdateAssetInstanceProperties(nativeCADInstanceEntity, groupsAndProperties);
         }
 
         /// <summary>
@@ -671,8 +666,7 @@ namespace Autodesk.Factory.InventorFDMUtility
                 if (pivotMatrix != null)
                     wpMatrix.PostMultiplyBy(pivotMatrix);
             }
-            var position = FDMSyncUtils.ConvertMatrixToMatrix3D(wpMatrix);
-            return position;
+            return FDMSyncUtils.ConvertMatrixToMatrix3D(wpMatrix);
         }
 
         /// <summary>

@@ -16,8 +16,7 @@ namespace Autodesk.Factory.InventorFDMUtility
         /// </summary>
         public object GetCADDataContainer(object cadDocument)
         {
-            Inventor.Document doc = cadDocument as Inventor.Document;
-            return doc;
+            return cadDocument as Inventor.Document;
         }
 
         public void MarkDocumentAsFactoryDocument(object cadDocument)

@@ -56,9 +56,7 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
 
         protected override IList<FactoryFloor> AddEntitiesMethod(object nativeDocument, IList<FactoryFloor> entitiesToAdd)
         {
-            IList<FactoryFloor> entityList = new List<FactoryFloor>();
-
-            return entityList;
+            return new List<FactoryFloor>();
         }
 
         protected override void DeleteEntitiesMethod(Object nativeDocument, IList<FactoryFloor> entitiesToDelete)
