@@ -47,7 +47,7 @@ namespace Autodesk.Factory.InventorFDMUtility
                     "Object passed into ReadFactoryModelFromCADLayout routine is not an Inventor Assembly Document: {0}", inventorDocument.FullFileName));
             }
 
-            //Step 1.0 - ensure that model has latest version of factory data model.
+            // Ensure that model has latest version of factory data model.
             if (FDM_InventorAPI.FactoryData.EnsureDocumentFactoryDataModelSchemaIsUpToDate(inventorDocument))
             {
                 // It needs to be upgraded to latest for this model to function properly
@@ -89,7 +89,7 @@ namespace Autodesk.Factory.InventorFDMUtility
             if (inventorDocument.DocumentType != DocumentTypeEnum.kAssemblyDocumentObject)
                 return false;
 
-            //Step 1.0 - ensure that model has latest version of factory data model.
+            // Ensure that model has latest version of factory data model.
             bool bNeedsSave = FDM_InventorAPI.FactoryData.EnsureDocumentFactoryDataModelSchemaIsUpToDate(inventorDocument);
             // True means the document's schema data was changed and the document should be saved
             // by the caller.
