@@ -134,7 +134,7 @@ namespace Autodesk.Factory.ContentBuilder.Publish
             m_context.StepForwardProgress = UpdateProgressDialog;
             m_context.UpdateVariantProgress = UpdateVariantProgressDialog;
             m_context.EnablePublishCancel = EnablePublishCancel;
-            m_context.VariantGenerationErrors += m_variantGenerationFailed;
+            m_context.VariantGenerationErrors += OnVariantGenerationFailed;
             m_dialogReadyEvent = new ManualResetEventSlim();
 
             try
@@ -171,7 +171,7 @@ namespace Autodesk.Factory.ContentBuilder.Publish
 
                     // Unsubscribing keeps the handler from firing for a later publish that reuses
                     // the same context.
-                    m_context.VariantGenerationErrors -= m_variantGenerationFailed;
+                    m_context.VariantGenerationErrors -= OnVariantGenerationFailed;
                 }
                 catch (Exception)
                 {
@@ -364,7 +364,7 @@ namespace Autodesk.Factory.ContentBuilder.Publish
                 m_PublishDialogViewModel.Dispose();
             }
         }
-        private void m_variantGenerationFailed(object sender, VariantGenerationErrorArgs args)
+        private void OnVariantGenerationFailed(object sender, VariantGenerationErrorArgs args)
         {
             StringBuilder builder = new StringBuilder(
                 string.Format(
