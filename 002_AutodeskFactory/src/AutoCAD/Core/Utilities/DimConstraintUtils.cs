@@ -86,9 +86,9 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
                     ObjectIdCollection asscActCollec = anet.GetActions;
                     // Every coplanar group is matched and none stops the loop, so when several
                     // exist the last one in action order wins.
-                    for (int materialIndex = 0; materialIndex < asscActCollec.Count; materialIndex++)
+                    for (int actionIndex = 0; actionIndex < asscActCollec.Count; actionIndex++)
                     {
-                        ObjectId objId = asscActCollec[materialIndex];
+                        ObjectId objId = asscActCollec[actionIndex];
 
                         if (ObjectId.Null == objId)
                             continue;

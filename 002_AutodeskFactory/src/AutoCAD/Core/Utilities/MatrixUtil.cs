@@ -92,19 +92,19 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
         /// WPF Matrix3D uses row vectors with the translation in OffsetX/Y/Z, while Matrix3d uses
         /// column vectors. The elements are therefore transposed, so OffsetX lands at index 3.
         /// </summary>
-        public static Matrix3d ConvertToMatrix3d(this Matrix3D max)
+        public static Matrix3d ConvertToMatrix3d(this Matrix3D matrix)
 
         {
 
             return new Matrix3d(new[]  {
 
-                              max.M11, max.M21, max.M31, max.OffsetX,
+                              matrix.M11, matrix.M21, matrix.M31, matrix.OffsetX,
 
-                              max.M12, max.M22, max.M32, max.OffsetY,
+                              matrix.M12, matrix.M22, matrix.M32, matrix.OffsetY,
 
-                              max.M13, max.M23, max.M33, max.OffsetZ,
+                              matrix.M13, matrix.M23, matrix.M33, matrix.OffsetZ,
 
-                              max.M14, max.M24, max.M34, max.M44
+                              matrix.M14, matrix.M24, matrix.M34, matrix.M44
 
                             });
 
