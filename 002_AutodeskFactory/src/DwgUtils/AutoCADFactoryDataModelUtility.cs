@@ -664,18 +664,18 @@ namespace Autodesk.Factory.DwgUtils
 			{
 				bool result = false;
 
-				FactoryAssetInstancePropertyModel assetInstanceModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
-				if (assetInstanceModel != null)
+				FactoryAssetInstancePropertyModel instancePropertiesModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
+				if (instancePropertiesModel != null)
 				{
 					// Groups and properties are matched on their invariant names. A missing group
 					// is created and made editable.
-					PropertyGroup propGroup = assetInstanceModel.InstancePropertyGroups.Find((PropertyGroup n) => n.InvariantName == groupName);
+					PropertyGroup propGroup = instancePropertiesModel.InstancePropertyGroups.Find((PropertyGroup n) => n.InvariantName == groupName);
 					if (propGroup == null)
 					{
 						propGroup = new PropertyGroup();
 						propGroup.InvariantName = groupName;
 						propGroup.PropertySetEditable = true;
-						assetInstanceModel.InstancePropertyGroups.Add(propGroup);
+						instancePropertiesModel.InstancePropertyGroups.Add(propGroup);
 					}
 
 					// An existing property of that name is left unchanged and the method returns
@@ -683,7 +683,7 @@ namespace Autodesk.Factory.DwgUtils
 					if (!propGroup.Properties.Any((Property n) => n.InvariantName == property.InvariantName))
 					{
 						propGroup.AddProperty(property);
-						result = GetInstanceObjectId(InstanceHandle).UpdateAssetInstancePropertyModel(assetInstanceModel);
+						result = GetInstanceObjectId(InstanceHandle).UpdateAssetInstancePropertyModel(instancePropertiesModel);
 					}
 				}
 
@@ -1161,15 +1161,15 @@ namespace Autodesk.Factory.DwgUtils
                     bool result = false;
 
                     // Assumption, the model exists.
-                    FactoryAssetInstancePropertyModel assetInstanceModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
+                    FactoryAssetInstancePropertyModel instancePropertiesModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
 
-                    if (assetInstanceModel != null)
+                    if (instancePropertiesModel != null)
                     {
                         foreach (var groupName in groupsAndProperties.Keys)
                         {
                             // Groups or properties that do not exist are skipped without error.
                             // Update never adds new ones.
-                            var propGroup = assetInstanceModel.GetGroup(groupName);
+                            var propGroup = instancePropertiesModel.GetGroup(groupName);
                             if (propGroup != null)
                             {
                                 foreach (Property property in groupsAndProperties[groupName])
@@ -1196,7 +1196,7 @@ namespace Autodesk.Factory.DwgUtils
 
                         // The model is written back even when nothing matched. Display is
                         // refreshed only on success.
-                        result = instanceId.UpdateAssetInstancePropertyModel(assetInstanceModel);
+                        result = instanceId.UpdateAssetInstancePropertyModel(instancePropertiesModel);
                     }
 
                     if (result)
@@ -1231,10 +1231,10 @@ namespace Autodesk.Factory.DwgUtils
 			{
 				bool result = false;
 
-				FactoryAssetInstancePropertyModel assetInstanceModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
-				if (assetInstanceModel != null)
+				FactoryAssetInstancePropertyModel instancePropertiesModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
+				if (instancePropertiesModel != null)
 				{
-					PropertyGroup propGroup = assetInstanceModel.InstancePropertyGroups.Find((PropertyGroup n) => n.InvariantName == groupName);
+					PropertyGroup propGroup = instancePropertiesModel.InstancePropertyGroups.Find((PropertyGroup n) => n.InvariantName == groupName);
 					if (propGroup != null)
 					{
 						Property prop = propGroup.Properties.FirstOrDefault((Property n) => n.InvariantName == propertyName);
@@ -1243,7 +1243,7 @@ namespace Autodesk.Factory.DwgUtils
 							// The property is removed from the in-memory group first, and the
 							// whole model is then written back to the block.
 							propGroup.Properties.Remove(prop);
-							result = GetInstanceObjectId(InstanceHandle).UpdateAssetInstancePropertyModel(assetInstanceModel);
+							result = GetInstanceObjectId(InstanceHandle).UpdateAssetInstancePropertyModel(instancePropertiesModel);
 
 							if (result)
 							{

@@ -302,11 +302,11 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                 return false;
             }
 
-            var blockRef = (BlockTableRecord)transaction.GetObject(blockReference.BlockTableRecord, OpenMode.ForRead);
+            var blockDefinition = (BlockTableRecord)transaction.GetObject(blockReference.BlockTableRecord, OpenMode.ForRead);
 
             // Only attached, loaded and resolved external references count as sub-layouts;
             // overlays are excluded.
-            return blockRef.IsFromExternalReference && !blockRef.IsFromOverlayReference && !blockRef.IsUnloaded && blockRef.XrefStatus == Autodesk.AutoCAD.DatabaseServices.XrefStatus.Resolved;
+            return blockDefinition.IsFromExternalReference && !blockDefinition.IsFromOverlayReference && !blockDefinition.IsUnloaded && blockDefinition.XrefStatus == Autodesk.AutoCAD.DatabaseServices.XrefStatus.Resolved;
         }
     }
 }

@@ -51,8 +51,8 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
             using (Transaction t = doc.TransactionManager.StartTransaction())
             {
                 // Enumerate all objects in model space.
-                ObjectId sapceId = doc.BlockTableId;
-                BlockTable bt = sapceId.GetObject(OpenMode.ForRead) as BlockTable;
+                ObjectId blockTableId = doc.BlockTableId;
+                BlockTable bt = blockTableId.GetObject(OpenMode.ForRead) as BlockTable;
                 ObjectId msId = bt[BlockTableRecord.ModelSpace];
                 BlockTableRecord ms = msId.GetObject(OpenMode.ForRead) as BlockTableRecord;
 

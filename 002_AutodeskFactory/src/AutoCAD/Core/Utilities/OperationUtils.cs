@@ -561,7 +561,7 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
 
             // Computed once outside the job loop. The membership check below is a linear list
             // search.
-            var operationId = GetExplicitPathReferences(modelContainer, pathLineId);
+            var referencingOperationIds = GetExplicitPathReferences(modelContainer, pathLineId);
 
 
 
@@ -591,7 +591,7 @@ namespace Autodesk.Factory.AutoCAD.Core.Utilities
 
 
 
-                    if(operationId.Contains(operInstanceId))
+                    if(referencingOperationIds.Contains(operInstanceId))
 
                     {
 
