@@ -312,7 +312,7 @@ namespace Autodesk.Factory.DwgUtils
         {
             BlockReference blockReference = nativeCADInstanceEntity as BlockReference;
 
-            if (nativeCADInstanceEntity as BlockReference == null)
+            if (blockReference == null)
             {
                 throw new FactoryDataModelException("Object passed into AutoCADFactoryDataModelUtility.EnsureAssetInstanceDataModelSchemaIsUpToDate() routine is not an AutoCAD BlockReference.");
             }

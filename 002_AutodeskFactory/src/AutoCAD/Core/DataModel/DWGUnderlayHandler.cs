@@ -116,7 +116,7 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
         protected override void DeleteEntitiesMethod(object nativeDocument, IList<DWGUnderlayEntity> entitiesToDelete)
         {
             Database database = nativeDocument as Database;
-            if (nativeDocument as Database == null)
+            if (database == null)
             {
                 throw new FactoryDataModelException("DWGUnderlayHandler.DeleteEntitiesMethod() - not an AutoCAD database.");
             }
