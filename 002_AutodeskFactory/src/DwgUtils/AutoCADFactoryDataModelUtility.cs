@@ -70,8 +70,7 @@ namespace Autodesk.Factory.DwgUtils
                 Database acadDatabase = entity as Database;
                 MigrateDocumentDatabase(acadDatabase, true);
 
-                FactoryModel factoryModel = acadDatabase.BuildFactoryDataModel(domainTypes);
-                return (factoryModel);
+                return acadDatabase.BuildFactoryDataModel(domainTypes);
             }
 
         }
