@@ -299,11 +299,11 @@ namespace Autodesk.Factory.DwgUtils
             if (null == originalDatabase)
                 throw new ArgumentNullException("originalDatabase");
 
-            foreach (var btrId in blockDefinition)
+            foreach (var entityId in blockDefinition)
             {
-                if (btrId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.BlockReference)))
+                if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.BlockReference)))
                 {
-                    BlockReference currentBlockRef = transaction.GetObject(btrId, OpenMode.ForRead) as BlockReference;
+                    BlockReference currentBlockRef = transaction.GetObject(entityId, OpenMode.ForRead) as BlockReference;
                     if (null == currentBlockRef)
                         continue;
 
@@ -385,11 +385,11 @@ namespace Autodesk.Factory.DwgUtils
             if (null == blockDefinition)
                 throw new ArgumentNullException("blockDefinition");
 
-            foreach (ObjectId btrId in blockDefinition)
+            foreach (ObjectId entityId in blockDefinition)
             {
-                if (btrId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.AttributeDefinition)))
+                if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.AttributeDefinition)))
                 {
-                    AttributeDefinition attributeDefinition = transaction.GetObject(btrId, OpenMode.ForRead) as AttributeDefinition;
+                    AttributeDefinition attributeDefinition = transaction.GetObject(entityId, OpenMode.ForRead) as AttributeDefinition;
                     if (null == attributeDefinition)
                         continue;
 
@@ -402,9 +402,9 @@ namespace Autodesk.Factory.DwgUtils
                     attributeDefinition.UpgradeOpen();
                     attributeDefinition.Erase();
                 }
-                else if (btrId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.BlockReference)))
+                else if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.BlockReference)))
                 {
-                    BlockReference blkRef = transaction.GetObject(btrId, OpenMode.ForRead) as BlockReference;
+                    BlockReference blkRef = transaction.GetObject(entityId, OpenMode.ForRead) as BlockReference;
                     if (null == blkRef)
                         continue;
 
@@ -890,7 +890,7 @@ namespace Autodesk.Factory.DwgUtils
                     out assetTagAttrRef, out assetTagExtAttrRef, out descriptorAttrRef, out descriptorExtAttrRef);
 
                 bool assetTagAttrRefInvisible = false;
-                bool assetTagExtAttrRefInvisible = false;
+                bool descriptorAttrRefInvisible = false;
 
                 if (null != assetTagAttrRef)
                 {
@@ -911,7 +911,7 @@ namespace Autodesk.Factory.DwgUtils
                 {
                     // Despite its name, this variable holds the descriptor's original visibility.
                     // It is restored to the descriptor below.
-                    assetTagExtAttrRefInvisible = descriptorAttrRef.Invisible;
+                    descriptorAttrRefInvisible = descriptorAttrRef.Invisible;
                     descriptorAttrRef.Invisible = true;
                 }
 
@@ -975,7 +975,7 @@ namespace Autodesk.Factory.DwgUtils
                                     : new Point3d((xmin + xmax) / 2, (ymin + ymax) / 2 - descriptorAttrRef.Height * 0.75, descriptorAttrRef.Position.Z);
                     }
 
-                    descriptorAttrRef.Invisible = assetTagExtAttrRefInvisible;
+                    descriptorAttrRef.Invisible = descriptorAttrRefInvisible;
 
                     if (descriptorAttrRef.IsMTextAttribute)
                     {
@@ -1232,12 +1232,12 @@ namespace Autodesk.Factory.DwgUtils
             if (blockTableRecord.IsFromExternalReference || blockTableRecord.IsFromOverlayReference)
                 return false;
 
-            foreach (ObjectId btrId in blockTableRecord)
+            foreach (ObjectId entityId in blockTableRecord)
             {
-                if (DwgAssetIdentifier.IsAssetInstance(btrId))
+                if (DwgAssetIdentifier.IsAssetInstance(entityId))
                     return true;
 
-                if (btrId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(BlockReference)) && ContainsAsset((BlockReference)btrId.GetObject(OpenMode.ForRead)))
+                if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(BlockReference)) && ContainsAsset((BlockReference)entityId.GetObject(OpenMode.ForRead)))
                     return true;
             }
 
@@ -1861,12 +1861,12 @@ namespace Autodesk.Factory.DwgUtils
                 //update display in cad flag to the current model
                 if (preserveDisplayInCAD && currentGroup != null)
                 {
-                    foreach (var newProperty in currentGroup.Properties)
+                    foreach (var currentProperty in currentGroup.Properties)
                     {
-                        var property = newGroup.GetProperty(newProperty.InvariantName);
+                        var property = newGroup.GetProperty(currentProperty.InvariantName);
                         if (property != null)
                         {
-                            property.DisplayInCAD = newProperty.DisplayInCAD;
+                            property.DisplayInCAD = currentProperty.DisplayInCAD;
                         }
                     }
                 }
