@@ -279,7 +279,7 @@ namespace Autodesk.Factory.DwgUtils
                     // Only attached drawings that are still loaded qualify. Overlays, unloaded
                     // references and references already marked with FACT_3D_LAYOUT_REP xdata are
                     // skipped.
-                    if (!blockTableRecord.IsFromExternalReference || blockTableRecord.IsFromOverlayReference || blockTableRecord.IsUnloaded || blockReference.GetXDataForApplication("FACT_3D_LAYOUT_REP") != null)
+                    if (!blockTableRecord.IsFromExternalReference || blockTableRecord.IsFromOverlayReference || blockTableRecord.IsUnloaded || blockReference.GetXDataForApplication(LayoutUtils.Rep3dAppName) != null)
                     {
                         continue;
                     }

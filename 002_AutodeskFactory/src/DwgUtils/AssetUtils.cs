@@ -2821,19 +2821,19 @@ namespace Autodesk.Factory.DwgUtils
                             // A tag that already has the custom prefix only loses the prefix in
                             // the property name. Other tags with the factory prefix are skipped,
                             // because the name stays empty.
-                            if (attrDef.Tag.StartsWith("ADSKFACTORY:Custom.", StringComparison.OrdinalIgnoreCase))
+                            if (attrDef.Tag.StartsWith(AutoCADFactoryDataModelUtility.FACTORY_ATTRIBUTE_TAG_CUSTOM, StringComparison.OrdinalIgnoreCase))
                             {
                                 // Keep the prefixed tag unchanged, only the property name drops the prefix.
-                                newPropertyName = attrDef.Tag.Remove(0, "ADSKFACTORY:Custom.".Length);
+                                newPropertyName = attrDef.Tag.Remove(0, AutoCADFactoryDataModelUtility.FACTORY_ATTRIBUTE_TAG_CUSTOM.Length);
                             }
-                            else if (!attrDef.Tag.StartsWith("ADSKFACTORY:", StringComparison.OrdinalIgnoreCase))
+                            else if (!attrDef.Tag.StartsWith(AutoCADFactoryDataModelUtility.FACTORY_ATTRIBUTE_TAG_PREFIX, StringComparison.OrdinalIgnoreCase))
                             {
                                 newPropertyName = attrDef.Tag;
                                 // A tag without a prefix is renamed in the definition to carry the
                                 // custom prefix, which is why the definition is upgraded. This
                                 // happens in the open-close transaction that is committed below.
                                 attrDef.UpgradeOpen();
-                                attrDef.Tag = "ADSKFACTORY:Custom." + attrDef.Tag;
+                                attrDef.Tag = AutoCADFactoryDataModelUtility.FACTORY_ATTRIBUTE_TAG_CUSTOM + attrDef.Tag;
                                 attrDef.DowngradeOpen();
                             }
 
