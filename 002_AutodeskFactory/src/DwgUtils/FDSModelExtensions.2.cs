@@ -383,8 +383,7 @@ namespace Autodesk.Factory.DwgUtils
             // BuildDMOperationConnections has to run first. An id not found there gives null, and
             // reading ToOperationId from it throws.
             foreach (DMOperationConnection connection in dmOperation.OutputConnections
-                         .Select(c => processDomain.OperationConnectionList.Find(oc => oc.Id == c))
-                         .Cast<DMOperationConnection>())
+                         .Select(c => processDomain.OperationConnectionList.Find(oc => oc.Id == c)))
             {
                 DMOperation destOperation = processDomain.GetOperationById(connection.ToOperationId);
                 if (destOperation != null)
