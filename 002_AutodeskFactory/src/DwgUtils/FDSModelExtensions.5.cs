@@ -139,9 +139,9 @@ namespace Autodesk.Factory.DwgUtils
 					SetPAOperationBasicProperties(factOp, op, sourceStation);
 					// The refreshed copy goes back at the same index, so the target list keeps its
 					// order; it holds the source operation's data, not the PA object.
-					var id = targetStation.Operations.FindIndex(o => o.HandleOfFactOperation == op.HandleOfFactOperation);
-					targetStation.Operations.RemoveAt(id);
-					targetStation.Operations.Insert(id, new FactoryDataModel.DMOperation(op, false));
+					var index = targetStation.Operations.FindIndex(o => o.HandleOfFactOperation == op.HandleOfFactOperation);
+					targetStation.Operations.RemoveAt(index);
+					targetStation.Operations.Insert(index, new FactoryDataModel.DMOperation(op, false));
 				}
 				foreach (var op in removedOperations)
 				{

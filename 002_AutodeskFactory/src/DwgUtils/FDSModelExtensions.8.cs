@@ -283,8 +283,8 @@ namespace Autodesk.Factory.DwgUtils
 
             // Associated entities are found from the layout's asset instances and are passed to
             // the new resource, and their handles are recorded on the returned station.
-            var associatedHandles = GetMFAStationAssociatedCADEntityIds( database, mfaStation, assetInstances );
-            var args = new DwgResourceEntityArgs( database, associatedHandles, resPosition );
+            var associatedEntityIds = GetMFAStationAssociatedCADEntityIds( database, mfaStation, assetInstances );
+            var args = new DwgResourceEntityArgs( database, associatedEntityIds, resPosition );
 
             var factoryDatabase = new FactoryDatabase( database );
             var resource = factoryDatabase.ResourceService.CreateResourceInstance( args, mfaStation.Name );
@@ -298,7 +298,7 @@ namespace Autodesk.Factory.DwgUtils
             // This handle is the key that UpdateMFAStation and DeleteMFAStation use to find the
             // resource again.
             dmStationInstance.CADEntityHandle = resource.ObjectId.Handle.Value;
-            dmStationInstance.AssociatedCADEntityHandles = associatedHandles.Select( id => id.Handle.Value ).ToList();
+            dmStationInstance.AssociatedCADEntityHandles = associatedEntityIds.Select( id => id.Handle.Value ).ToList();
             dmStationInstance.Position = mfaStation.Position;
             dmStationInstance.OperatationIds = mfaStation.OperatationIds;
             dmStationInstance.Identifier = mfaStation.Identifier;
@@ -332,13 +332,13 @@ namespace Autodesk.Factory.DwgUtils
                 resPosition = new Point3d( sourceMFAStation.Position.Value.X, sourceMFAStation.Position.Value.Y, sourceMFAStation.Position.Value.Z ).DivideBy( scaleFactor );
             }
 
-            var associatedHandles = GetMFAStationAssociatedCADEntityIds( database, sourceMFAStation, assetInstances );
+            var associatedEntityIds = GetMFAStationAssociatedCADEntityIds( database, sourceMFAStation, assetInstances );
             // Geometry and associations are updated inside a transaction committed here. The basic
             // properties are set after the transaction ends.
             using ( var t = database.TransactionManager.StartTransaction() )
             {
-                var dargs = new DwgResourceEntityArgs( database, associatedHandles, resPosition );
-                factoryDatabase.ResourceService.UpdateResourceInstance( dargs, resource, sourceMFAStation.Name );
+                var resourceArgs = new DwgResourceEntityArgs( database, associatedEntityIds, resPosition );
+                factoryDatabase.ResourceService.UpdateResourceInstance( resourceArgs, resource, sourceMFAStation.Name );
 
                 t.Commit();
             }
@@ -349,7 +349,7 @@ namespace Autodesk.Factory.DwgUtils
             dmStationInstance.EntityId = sourceMFAStation.EntityId;
             dmStationInstance.Name = sourceMFAStation.Name;
             dmStationInstance.CADEntityHandle = resource.ObjectId.Handle.Value;
-            dmStationInstance.AssociatedCADEntityHandles = associatedHandles.Select( id => id.Handle.Value ).ToList();
+            dmStationInstance.AssociatedCADEntityHandles = associatedEntityIds.Select( id => id.Handle.Value ).ToList();
 
             dmStationInstance.Position = sourceMFAStation.Position;
             dmStationInstance.OperatationIds = sourceMFAStation.OperatationIds;

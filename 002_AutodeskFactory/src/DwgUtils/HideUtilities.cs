@@ -83,9 +83,9 @@ namespace Autodesk.Factory.DwgUtils
                 TypedValue value = new TypedValue((int)DxfCode.HardPointerId, id);
                 // The existing list is copied and a new buffer assigned, because assigning Data is
                 // what writes the change to the Xrecord.
-                var types = xrec.Data.AsArray();
-                types = new List<TypedValue>(types) { value }.ToArray();
-                xrec.Data = new ResultBuffer(types);
+                var typedValues = xrec.Data.AsArray();
+                typedValues = new List<TypedValue>(typedValues) { value }.ToArray();
+                xrec.Data = new ResultBuffer(typedValues);
             }
         }
 
@@ -100,11 +100,11 @@ namespace Autodesk.Factory.DwgUtils
                 {
                     // Removes the single entry at the index found, so a duplicate id further along
                     // would stay listed. The add path never writes a duplicate.
-                    var types = xrec.Data.AsArray();
-                    var file = new List<TypedValue>(types);
-                    file.RemoveAt(index);
-                    types = file.ToArray();
-                    xrec.Data = new ResultBuffer(types);
+                    var typedValues = xrec.Data.AsArray();
+                    var valueList = new List<TypedValue>(typedValues);
+                    valueList.RemoveAt(index);
+                    typedValues = valueList.ToArray();
+                    xrec.Data = new ResultBuffer(typedValues);
                 }
             }
         }

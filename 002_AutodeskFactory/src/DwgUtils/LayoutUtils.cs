@@ -170,10 +170,10 @@ namespace Autodesk.Factory.DwgUtils
 			using (var transaction = database.TransactionManager.StartTransaction())
 			{
 				// 1 Create the xref block in the table
-				var blockTable = xrefPath.Replace(',', '_');
+				var blockName = xrefPath.Replace(',', '_');
 				// The block name is the relative path with commas replaced by underscores, for
 				// example "..\a,b.dwg" becomes "..\a_b.dwg".
-				var id = database.AttachXref(xrefPath, blockTable);
+				var id = database.AttachXref(xrefPath, blockName);
 
 				// 2 Update the references
 				using (var reference = new BlockReference(Point3d.Origin, id))
