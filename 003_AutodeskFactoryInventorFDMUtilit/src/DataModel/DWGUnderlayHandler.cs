@@ -194,7 +194,7 @@ namespace Autodesk.Factory.InventorFDMUtility.DataModel
                 ImportedDWGComponent dwgUnderlay = (ImportedDWGComponent)currentEntity.NativeObject;
                 if (dwgUnderlay != null)
                 {
-                    UpdateDWGUnderlay((ImportedDWGComponent)currentEntity.NativeObject, updatedEntity);
+                    UpdateDWGUnderlay(dwgUnderlay, updatedEntity);
                     nativeOccurrences.Add(dwgUnderlay);
                 }
                 else
