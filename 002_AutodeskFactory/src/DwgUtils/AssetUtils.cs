@@ -299,11 +299,11 @@ namespace Autodesk.Factory.DwgUtils
             if (null == originalDatabase)
                 throw new ArgumentNullException("originalDatabase");
 
-            foreach (var btrId in blockDefinition)
+            foreach (var entityId in blockDefinition)
             {
-                if (btrId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.BlockReference)))
+                if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.BlockReference)))
                 {
-                    BlockReference currentBlockRef = transaction.GetObject(btrId, OpenMode.ForRead) as BlockReference;
+                    BlockReference currentBlockRef = transaction.GetObject(entityId, OpenMode.ForRead) as BlockReference;
                     if (null == currentBlockRef)
                         continue;
 
@@ -385,11 +385,11 @@ namespace Autodesk.Factory.DwgUtils
             if (null == blockDefinition)
                 throw new ArgumentNullException("blockDefinition");
 
-            foreach (ObjectId btrId in blockDefinition)
+            foreach (ObjectId entityId in blockDefinition)
             {
-                if (btrId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.AttributeDefinition)))
+                if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.AttributeDefinition)))
                 {
-                    AttributeDefinition attributeDefinition = transaction.GetObject(btrId, OpenMode.ForRead) as AttributeDefinition;
+                    AttributeDefinition attributeDefinition = transaction.GetObject(entityId, OpenMode.ForRead) as AttributeDefinition;
                     if (null == attributeDefinition)
                         continue;
 
@@ -402,9 +402,9 @@ namespace Autodesk.Factory.DwgUtils
                     attributeDefinition.UpgradeOpen();
                     attributeDefinition.Erase();
                 }
-                else if (btrId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.BlockReference)))
+                else if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(AutoCad.DatabaseServices.BlockReference)))
                 {
-                    BlockReference blkRef = transaction.GetObject(btrId, OpenMode.ForRead) as BlockReference;
+                    BlockReference blkRef = transaction.GetObject(entityId, OpenMode.ForRead) as BlockReference;
                     if (null == blkRef)
                         continue;
 
@@ -564,9 +564,7 @@ namespace Autodesk.Factory.DwgUtils
         {
             double textHeight = AnnotationSettings.CurrentSettings.AnnotationFontHeightValue;
 
-            textHeight = GetTextHeightInDatabaseInsunits(database, textHeight);
-
-            return textHeight;
+            return GetTextHeightInDatabaseInsunits(database, textHeight);
         }
 
 
@@ -892,7 +890,7 @@ namespace Autodesk.Factory.DwgUtils
                     out assetTagAttrRef, out assetTagExtAttrRef, out descriptorAttrRef, out descriptorExtAttrRef);
 
                 bool assetTagAttrRefInvisible = false;
-                bool assetTagExtAttrRefInvisible = false;
+                bool descriptorAttrRefInvisible = false;
 
                 if (null != assetTagAttrRef)
                 {
@@ -913,7 +911,7 @@ namespace Autodesk.Factory.DwgUtils
                 {
                     // Despite its name, this variable holds the descriptor's original visibility.
                     // It is restored to the descriptor below.
-                    assetTagExtAttrRefInvisible = descriptorAttrRef.Invisible;
+                    descriptorAttrRefInvisible = descriptorAttrRef.Invisible;
                     descriptorAttrRef.Invisible = true;
                 }
 
@@ -977,7 +975,7 @@ namespace Autodesk.Factory.DwgUtils
                                     : new Point3d((xmin + xmax) / 2, (ymin + ymax) / 2 - descriptorAttrRef.Height * 0.75, descriptorAttrRef.Position.Z);
                     }
 
-                    descriptorAttrRef.Invisible = assetTagExtAttrRefInvisible;
+                    descriptorAttrRef.Invisible = descriptorAttrRefInvisible;
 
                     if (descriptorAttrRef.IsMTextAttribute)
                     {
@@ -1206,14 +1204,14 @@ namespace Autodesk.Factory.DwgUtils
                 return;
             }
 
-            foreach (var ss in blockTableRecord)
+            foreach (var entityId in blockTableRecord)
             {
-                if (ss.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(BlockReference)))
+                if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(BlockReference)))
                 {
                     // Nested references are exploded first, depth first. Asset instances found at
                     // any depth stop the recursion, so they survive as single references at the
                     // top of the exploded content.
-                    BlockReference nestedBlockReference = (BlockReference)transaction.GetObject(ss, OpenMode.ForWrite);
+                    BlockReference nestedBlockReference = (BlockReference)transaction.GetObject(entityId, OpenMode.ForWrite);
                     ExplodeNestedAssetBlock(transaction, nestedBlockReference);
                 }
             }
@@ -1234,12 +1232,12 @@ namespace Autodesk.Factory.DwgUtils
             if (blockTableRecord.IsFromExternalReference || blockTableRecord.IsFromOverlayReference)
                 return false;
 
-            foreach (ObjectId btrId in blockTableRecord)
+            foreach (ObjectId entityId in blockTableRecord)
             {
-                if (DwgAssetIdentifier.IsAssetInstance(btrId))
+                if (DwgAssetIdentifier.IsAssetInstance(entityId))
                     return true;
 
-                if (btrId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(BlockReference)) && ContainsAsset((BlockReference)btrId.GetObject(OpenMode.ForRead)))
+                if (entityId.ObjectClass == AutoCad.Runtime.RXObject.GetClass(typeof(BlockReference)) && ContainsAsset((BlockReference)entityId.GetObject(OpenMode.ForRead)))
                     return true;
             }
 
@@ -1508,20 +1506,20 @@ namespace Autodesk.Factory.DwgUtils
             newBlkRef.XData = rb;
 
             //2. replace the old block in the related 2D views of this resource
-            List<ObjectId> representationBlkRefIds1 = resourceInstance.Representation2DData.GetObjectIdsFromRepresentationData().ToList();
-            if (!representationBlkRefIds1.Contains(oldBlkRefId))
+            List<ObjectId> representationBlkRefIds = resourceInstance.Representation2DData.GetObjectIdsFromRepresentationData().ToList();
+            if (!representationBlkRefIds.Contains(oldBlkRefId))
             {
                 return null;
             }
 
             // The old id is replaced by the new one in the representation list. The order is not
             // kept, because the new id is appended.
-            if (representationBlkRefIds1.Remove(oldBlkRefId))
+            if (representationBlkRefIds.Remove(oldBlkRefId))
             {
-                representationBlkRefIds1.Add(newBlkRef.ObjectId);
+                representationBlkRefIds.Add(newBlkRef.ObjectId);
             }
 
-            return representationBlkRefIds1;
+            return representationBlkRefIds;
         }
 
         /// <summary>
@@ -1540,13 +1538,13 @@ namespace Autodesk.Factory.DwgUtils
                 ResourceInstance resourceInstance = DwgResourceUtilities.GetResourceInstanceFromGeometryId(currentFactoryDatabase.ResourceService.FactoryModel.ModelsContainer, oldBlkRefId);
                 BlockReference newBlkRef = newBlkRefId.GetObject(OpenMode.ForWrite) as BlockReference;
 
-                var representationBlkRefIds1 = UpdateAttachedResourceInfo(oldBlkRefId, newBlkRef, resourceInstance);
+                var representationBlkRefIds = UpdateAttachedResourceInfo(oldBlkRefId, newBlkRef, resourceInstance);
 
                 // Update the resource instance when the ObjectId of the representation block reference changed.
-                if (representationBlkRefIds1 != null)
+                if (representationBlkRefIds != null)
                 {
-                    var drwResource1Args = new DwgResourceEntityArgs(database, representationBlkRefIds1, resourceInstance.BasePoint);
-                    currentFactoryDatabase.ResourceService.UpdateResourceInstance(drwResource1Args, resourceInstance, resourceInstance.DisplayName);
+                    var resourceArgs = new DwgResourceEntityArgs(database, representationBlkRefIds, resourceInstance.BasePoint);
+                    currentFactoryDatabase.ResourceService.UpdateResourceInstance(resourceArgs, resourceInstance, resourceInstance.DisplayName);
                 }
 
                 //3. Commit the transaction
@@ -1863,12 +1861,12 @@ namespace Autodesk.Factory.DwgUtils
                 //update display in cad flag to the current model
                 if (preserveDisplayInCAD && currentGroup != null)
                 {
-                    foreach (var newProperty in currentGroup.Properties)
+                    foreach (var currentProperty in currentGroup.Properties)
                     {
-                        var property = newGroup.GetProperty(newProperty.InvariantName);
+                        var property = newGroup.GetProperty(currentProperty.InvariantName);
                         if (property != null)
                         {
-                            property.DisplayInCAD = newProperty.DisplayInCAD;
+                            property.DisplayInCAD = currentProperty.DisplayInCAD;
                         }
                     }
                 }
@@ -2823,19 +2821,19 @@ namespace Autodesk.Factory.DwgUtils
                             // A tag that already has the custom prefix only loses the prefix in
                             // the property name. Other tags with the factory prefix are skipped,
                             // because the name stays empty.
-                            if (attrDef.Tag.StartsWith("ADSKFACTORY:Custom.", StringComparison.OrdinalIgnoreCase))
+                            if (attrDef.Tag.StartsWith(AutoCADFactoryDataModelUtility.FACTORY_ATTRIBUTE_TAG_CUSTOM, StringComparison.OrdinalIgnoreCase))
                             {
                                 // Keep the prefixed tag unchanged, only the property name drops the prefix.
-                                newPropertyName = attrDef.Tag.Remove(0, "ADSKFACTORY:Custom.".Length);
+                                newPropertyName = attrDef.Tag.Remove(0, AutoCADFactoryDataModelUtility.FACTORY_ATTRIBUTE_TAG_CUSTOM.Length);
                             }
-                            else if (!attrDef.Tag.StartsWith("ADSKFACTORY:", StringComparison.OrdinalIgnoreCase))
+                            else if (!attrDef.Tag.StartsWith(AutoCADFactoryDataModelUtility.FACTORY_ATTRIBUTE_TAG_PREFIX, StringComparison.OrdinalIgnoreCase))
                             {
                                 newPropertyName = attrDef.Tag;
                                 // A tag without a prefix is renamed in the definition to carry the
                                 // custom prefix, which is why the definition is upgraded. This
                                 // happens in the open-close transaction that is committed below.
                                 attrDef.UpgradeOpen();
-                                attrDef.Tag = "ADSKFACTORY:Custom." + attrDef.Tag;
+                                attrDef.Tag = AutoCADFactoryDataModelUtility.FACTORY_ATTRIBUTE_TAG_CUSTOM + attrDef.Tag;
                                 attrDef.DowngradeOpen();
                             }
 

@@ -70,8 +70,7 @@ namespace Autodesk.Factory.DwgUtils
                 Database acadDatabase = entity as Database;
                 MigrateDocumentDatabase(acadDatabase, true);
 
-                FactoryModel factoryModel = acadDatabase.BuildFactoryDataModel(domainTypes);
-                return (factoryModel);
+                return acadDatabase.BuildFactoryDataModel(domainTypes);
             }
 
         }
@@ -312,7 +311,7 @@ namespace Autodesk.Factory.DwgUtils
         {
             BlockReference blockReference = nativeCADInstanceEntity as BlockReference;
 
-            if (nativeCADInstanceEntity as BlockReference == null)
+            if (blockReference == null)
             {
                 throw new FactoryDataModelException("Object passed into AutoCADFactoryDataModelUtility.EnsureAssetInstanceDataModelSchemaIsUpToDate() routine is not an AutoCAD BlockReference.");
             }
@@ -664,18 +663,18 @@ namespace Autodesk.Factory.DwgUtils
 			{
 				bool result = false;
 
-				FactoryAssetInstancePropertyModel assetInstanceModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
-				if (assetInstanceModel != null)
+				FactoryAssetInstancePropertyModel instancePropertiesModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
+				if (instancePropertiesModel != null)
 				{
 					// Groups and properties are matched on their invariant names. A missing group
 					// is created and made editable.
-					PropertyGroup propGroup = assetInstanceModel.InstancePropertyGroups.Find((PropertyGroup n) => n.InvariantName == groupName);
+					PropertyGroup propGroup = instancePropertiesModel.InstancePropertyGroups.Find((PropertyGroup n) => n.InvariantName == groupName);
 					if (propGroup == null)
 					{
 						propGroup = new PropertyGroup();
 						propGroup.InvariantName = groupName;
 						propGroup.PropertySetEditable = true;
-						assetInstanceModel.InstancePropertyGroups.Add(propGroup);
+						instancePropertiesModel.InstancePropertyGroups.Add(propGroup);
 					}
 
 					// An existing property of that name is left unchanged and the method returns
@@ -683,7 +682,7 @@ namespace Autodesk.Factory.DwgUtils
 					if (!propGroup.Properties.Any((Property n) => n.InvariantName == property.InvariantName))
 					{
 						propGroup.AddProperty(property);
-						result = GetInstanceObjectId(InstanceHandle).UpdateAssetInstancePropertyModel(assetInstanceModel);
+						result = GetInstanceObjectId(InstanceHandle).UpdateAssetInstancePropertyModel(instancePropertiesModel);
 					}
 				}
 
@@ -986,8 +985,7 @@ namespace Autodesk.Factory.DwgUtils
             // The point is rotated about the insertion point by the block rotation alone. Scale is
             // removed so that offsets measured in drawing units keep their length.
             Vector3d v = (point - blockRef.Position).TransformBy(bt) + blockRef.Position.GetAsVector();
-            Point3d result = new Point3d(v.X, v.Y, v.Z);
-            return result;
+            return new Point3d(v.X, v.Y, v.Z);
         }
 
         private static Point3d TransformFromBlock(BlockReference blockRef, Point3d point)
@@ -996,8 +994,7 @@ namespace Autodesk.Factory.DwgUtils
             // This is the inverse of TransformToBlock. It rotates a point back into the unrotated
             // frame about the insertion point.
             Vector3d v = (point - blockRef.Position).TransformBy(bt.Inverse()) + blockRef.Position.GetAsVector();
-            Point3d result = new Point3d(v.X, v.Y, v.Z);
-            return result;
+            return new Point3d(v.X, v.Y, v.Z);
         }
 
         /// <summary>
@@ -1163,15 +1160,15 @@ namespace Autodesk.Factory.DwgUtils
                     bool result = false;
 
                     // Assumption, the model exists.
-                    FactoryAssetInstancePropertyModel assetInstanceModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
+                    FactoryAssetInstancePropertyModel instancePropertiesModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
 
-                    if (assetInstanceModel != null)
+                    if (instancePropertiesModel != null)
                     {
                         foreach (var groupName in groupsAndProperties.Keys)
                         {
                             // Groups or properties that do not exist are skipped without error.
                             // Update never adds new ones.
-                            var propGroup = assetInstanceModel.GetGroup(groupName);
+                            var propGroup = instancePropertiesModel.GetGroup(groupName);
                             if (propGroup != null)
                             {
                                 foreach (Property property in groupsAndProperties[groupName])
@@ -1198,7 +1195,7 @@ namespace Autodesk.Factory.DwgUtils
 
                         // The model is written back even when nothing matched. Display is
                         // refreshed only on success.
-                        result = instanceId.UpdateAssetInstancePropertyModel(assetInstanceModel);
+                        result = instanceId.UpdateAssetInstancePropertyModel(instancePropertiesModel);
                     }
 
                     if (result)
@@ -1233,10 +1230,10 @@ namespace Autodesk.Factory.DwgUtils
 			{
 				bool result = false;
 
-				FactoryAssetInstancePropertyModel assetInstanceModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
-				if (assetInstanceModel != null)
+				FactoryAssetInstancePropertyModel instancePropertiesModel = GetAssetInstanceModel(InstanceHandle).InstanceProperties;
+				if (instancePropertiesModel != null)
 				{
-					PropertyGroup propGroup = assetInstanceModel.InstancePropertyGroups.Find((PropertyGroup n) => n.InvariantName == groupName);
+					PropertyGroup propGroup = instancePropertiesModel.InstancePropertyGroups.Find((PropertyGroup n) => n.InvariantName == groupName);
 					if (propGroup != null)
 					{
 						Property prop = propGroup.Properties.FirstOrDefault((Property n) => n.InvariantName == propertyName);
@@ -1245,7 +1242,7 @@ namespace Autodesk.Factory.DwgUtils
 							// The property is removed from the in-memory group first, and the
 							// whole model is then written back to the block.
 							propGroup.Properties.Remove(prop);
-							result = GetInstanceObjectId(InstanceHandle).UpdateAssetInstancePropertyModel(assetInstanceModel);
+							result = GetInstanceObjectId(InstanceHandle).UpdateAssetInstancePropertyModel(instancePropertiesModel);
 
 							if (result)
 							{

@@ -135,16 +135,16 @@ namespace Autodesk.Factory.DwgUtils
                 OperationActionType = paOperationId.Use(o => o.Action),
                 FlowItemShape = (int)paOperationId.Use(o => o.FlowItemShape),
                 FlowItemColor = Color.FromArgb(
-                    (byte)paOperationId.Use(o => o.FlowItemColor.Alpha),
-                    (byte)paOperationId.Use(o => o.FlowItemColor.Red),
-                    (byte)paOperationId.Use(o => o.FlowItemColor.Green),
-                    (byte)paOperationId.Use(o => o.FlowItemColor.Blue)),
+                    paOperationId.Use(o => o.FlowItemColor.Alpha),
+                    paOperationId.Use(o => o.FlowItemColor.Red),
+                    paOperationId.Use(o => o.FlowItemColor.Green),
+                    paOperationId.Use(o => o.FlowItemColor.Blue)),
                 ProductionRateTimeUnit = ToFactoryCoreTimeUnit(paOperationId.Use(o => o.ProductionRateTimeUnit)),
                 InputConnections = new List<string>(),
                 OutputConnections = new List<string>(),
                 InputConnectionQuantities = new List<int>(paOperationId.Use(o => o.InputConnectionQuantities).Select(n => (int)n)),
                 OutputConnectionQuantities = new List<int>(paOperationId.Use(o => o.OutputConnectionQuantities).Select(n => (int)n)),
-                TargetQuantity = (int)paOperationId.Use(o => o.Quantity),
+                TargetQuantity = paOperationId.Use(o => o.Quantity),
             };
 
             // Every variability percentage is clamped to the range 0 to 100. For example, -5

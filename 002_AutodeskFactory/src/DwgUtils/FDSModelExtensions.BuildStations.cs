@@ -98,7 +98,7 @@ namespace Autodesk.Factory.DwgUtils
                 return;
             }
 
-            using (Transaction tr2 = database.TransactionManager.StartTransaction())
+            using (Transaction tr = database.TransactionManager.StartTransaction())
             {
                 // The path line is created before any vertex is added, and the resource constraint
                 // is attached only after all the vertices are in place.
@@ -127,7 +127,7 @@ namespace Autodesk.Factory.DwgUtils
                     ExplicitPathUtil.AddResourcePathConstraints(operationConnection.ObjectId, polylineId);
 
                 }
-                tr2.Commit();
+                tr.Commit();
             }
         }
 
@@ -383,8 +383,7 @@ namespace Autodesk.Factory.DwgUtils
             // BuildDMOperationConnections has to run first. An id not found there gives null, and
             // reading ToOperationId from it throws.
             foreach (DMOperationConnection connection in dmOperation.OutputConnections
-                         .Select(c => processDomain.OperationConnectionList.Find(oc => oc.Id == c))
-                         .Cast<DMOperationConnection>())
+                         .Select(c => processDomain.OperationConnectionList.Find(oc => oc.Id == c)))
             {
                 DMOperation destOperation = processDomain.GetOperationById(connection.ToOperationId);
                 if (destOperation != null)

@@ -45,9 +45,9 @@ namespace Autodesk.Factory.DwgUtils
 
             // Each settings string is deserialized into its own preferences type and then copied
             // into the drawing's stored preferences.
-            var stationPreferance = FactoryPreferences.DeserializeFromString<ResourcePreferences>( settings.StationPreferences ) as ResourcePreferences;
-            var operationReferance = FactoryPreferences.DeserializeFromString<OperationPreferences>( settings.OperatationPreferences ) as OperationPreferences;
-            var meterReferance = FactoryPreferences.DeserializeFromString<MeterPreferences>( settings.MeterPreferences ) as MeterPreferences;
+            var sourceStationPreferences = FactoryPreferences.DeserializeFromString<ResourcePreferences>( settings.StationPreferences ) as ResourcePreferences;
+            var sourceOperationPreferences = FactoryPreferences.DeserializeFromString<OperationPreferences>( settings.OperatationPreferences ) as OperationPreferences;
+            var sourceMeterPreferences = FactoryPreferences.DeserializeFromString<MeterPreferences>( settings.MeterPreferences ) as MeterPreferences;
             var meterUnitDefaults = FactoryPreferences.DeserializeFromString<MeterUnitDefaults>( settings.MeterUnitDefaults ) as MeterUnitDefaults;
 
             // stations settings
@@ -55,15 +55,15 @@ namespace Autodesk.Factory.DwgUtils
             // Station and operation preferences are edited in place on the model container, while
             // meter preferences are created per database. Each one must be saved, or the copied
             // values are not persisted.
-            stationPreferences.CopyData( stationPreferance );
+            stationPreferences.CopyData( sourceStationPreferences );
             stationPreferences.Save();
             //operatation settings
             var operatationPreferences = modelContainer.OperationPreferences;
-            operatationPreferences.CopyData( operationReferance );
+            operatationPreferences.CopyData( sourceOperationPreferences );
             operatationPreferences.Save();
             //meter settings
             var meterPreferences = FactoryPreferences.CreateInstance<MeterPreferences>( database );
-            meterPreferences.CopyData( meterReferance );
+            meterPreferences.CopyData( sourceMeterPreferences );
             meterPreferences.Save();
             //meter defaults settings
             var meterDefaultsPreferences = FactoryPreferences.CreateInstance<MeterUnitDefaults>( database );
@@ -283,8 +283,8 @@ namespace Autodesk.Factory.DwgUtils
 
             // Associated entities are found from the layout's asset instances and are passed to
             // the new resource, and their handles are recorded on the returned station.
-            var associatedHandles = GetMFAStationAssociatedCADEntityIds( database, mfaStation, assetInstances );
-            var args = new DwgResourceEntityArgs( database, associatedHandles, resPosition );
+            var associatedEntityIds = GetMFAStationAssociatedCADEntityIds( database, mfaStation, assetInstances );
+            var args = new DwgResourceEntityArgs( database, associatedEntityIds, resPosition );
 
             var factoryDatabase = new FactoryDatabase( database );
             var resource = factoryDatabase.ResourceService.CreateResourceInstance( args, mfaStation.Name );
@@ -298,7 +298,7 @@ namespace Autodesk.Factory.DwgUtils
             // This handle is the key that UpdateMFAStation and DeleteMFAStation use to find the
             // resource again.
             dmStationInstance.CADEntityHandle = resource.ObjectId.Handle.Value;
-            dmStationInstance.AssociatedCADEntityHandles = associatedHandles.Select( id => id.Handle.Value ).ToList();
+            dmStationInstance.AssociatedCADEntityHandles = associatedEntityIds.Select( id => id.Handle.Value ).ToList();
             dmStationInstance.Position = mfaStation.Position;
             dmStationInstance.OperatationIds = mfaStation.OperatationIds;
             dmStationInstance.Identifier = mfaStation.Identifier;
@@ -332,13 +332,13 @@ namespace Autodesk.Factory.DwgUtils
                 resPosition = new Point3d( sourceMFAStation.Position.Value.X, sourceMFAStation.Position.Value.Y, sourceMFAStation.Position.Value.Z ).DivideBy( scaleFactor );
             }
 
-            var associatedHandles = GetMFAStationAssociatedCADEntityIds( database, sourceMFAStation, assetInstances );
+            var associatedEntityIds = GetMFAStationAssociatedCADEntityIds( database, sourceMFAStation, assetInstances );
             // Geometry and associations are updated inside a transaction committed here. The basic
             // properties are set after the transaction ends.
             using ( var t = database.TransactionManager.StartTransaction() )
             {
-                var dargs = new DwgResourceEntityArgs( database, associatedHandles, resPosition );
-                factoryDatabase.ResourceService.UpdateResourceInstance( dargs, resource, sourceMFAStation.Name );
+                var resourceArgs = new DwgResourceEntityArgs( database, associatedEntityIds, resPosition );
+                factoryDatabase.ResourceService.UpdateResourceInstance( resourceArgs, resource, sourceMFAStation.Name );
 
                 t.Commit();
             }
@@ -349,7 +349,7 @@ namespace Autodesk.Factory.DwgUtils
             dmStationInstance.EntityId = sourceMFAStation.EntityId;
             dmStationInstance.Name = sourceMFAStation.Name;
             dmStationInstance.CADEntityHandle = resource.ObjectId.Handle.Value;
-            dmStationInstance.AssociatedCADEntityHandles = associatedHandles.Select( id => id.Handle.Value ).ToList();
+            dmStationInstance.AssociatedCADEntityHandles = associatedEntityIds.Select( id => id.Handle.Value ).ToList();
 
             dmStationInstance.Position = sourceMFAStation.Position;
             dmStationInstance.OperatationIds = sourceMFAStation.OperatationIds;

@@ -98,21 +98,21 @@ namespace Autodesk.Factory.DwgUtils
 				var modelSpace = (BlockTableRecord)transaction.GetObject(table[BlockTableRecord.ModelSpace], OpenMode.ForRead);
 				foreach (var objectId in modelSpace)
 				{
-					var r = transaction.GetObject(objectId, OpenMode.ForRead) as BlockReference;
-					if (r == null)
+					var blockReference = transaction.GetObject(objectId, OpenMode.ForRead) as BlockReference;
+					if (blockReference == null)
 					{
 						continue;
 					}
 
 					// References without the Rep3dAppName xdata are skipped, so xrefs placed by
 					// other means are never matched or erased here.
-					if (r.GetXDataForApplication(Rep3dAppName) == null)
+					if (blockReference.GetXDataForApplication(Rep3dAppName) == null)
 					{
 						continue;
 					}
 
 					// Make sure we got the one we want
-					var btrId = r.BlockTableRecord;
+					var btrId = blockReference.BlockTableRecord;
 					if (btrId.IsNull)
 					{
 						continue;
@@ -129,8 +129,8 @@ namespace Autodesk.Factory.DwgUtils
 						// Only the first tagged reference is checked. If its path differs, it is
 						// erased as stale and the loop stops. Returning Null then makes the caller
 						// attach a fresh one.
-						r.UpgradeOpen();
-						r.Erase();
+						blockReference.UpgradeOpen();
+						blockReference.Erase();
 						break;
 					}
 				}
@@ -170,10 +170,10 @@ namespace Autodesk.Factory.DwgUtils
 			using (var transaction = database.TransactionManager.StartTransaction())
 			{
 				// 1 Create the xref block in the table
-				var blockTable = xrefPath.Replace(',', '_');
+				var blockName = xrefPath.Replace(',', '_');
 				// The block name is the relative path with commas replaced by underscores, for
 				// example "..\a,b.dwg" becomes "..\a_b.dwg".
-				var id = database.AttachXref(xrefPath, blockTable);
+				var id = database.AttachXref(xrefPath, blockName);
 
 				// 2 Update the references
 				using (var reference = new BlockReference(Point3d.Origin, id))

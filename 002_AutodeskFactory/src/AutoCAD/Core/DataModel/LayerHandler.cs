@@ -53,7 +53,7 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                         };
 
                         layerTable.Add(layerTableRecord);
-                        transaction.AddNewlyCreatedDBObject((DBObject)layerTableRecord, true);
+                        transaction.AddNewlyCreatedDBObject(layerTableRecord, true);
 
                         // The model is rebuilt from the record so the returned colour and on state
                         // reflect what was actually stored.
@@ -302,11 +302,11 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                 return false;
             }
 
-            var blockRef = (BlockTableRecord)transaction.GetObject(blockReference.BlockTableRecord, OpenMode.ForRead);
+            var blockDefinition = (BlockTableRecord)transaction.GetObject(blockReference.BlockTableRecord, OpenMode.ForRead);
 
             // Only attached, loaded and resolved external references count as sub-layouts;
             // overlays are excluded.
-            return blockRef.IsFromExternalReference && !blockRef.IsFromOverlayReference && !blockRef.IsUnloaded && blockRef.XrefStatus == Autodesk.AutoCAD.DatabaseServices.XrefStatus.Resolved;
+            return blockDefinition.IsFromExternalReference && !blockDefinition.IsFromOverlayReference && !blockDefinition.IsUnloaded && blockDefinition.XrefStatus == Autodesk.AutoCAD.DatabaseServices.XrefStatus.Resolved;
         }
     }
 }

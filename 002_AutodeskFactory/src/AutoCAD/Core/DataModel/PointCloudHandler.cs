@@ -51,8 +51,8 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
             using (Transaction t = doc.TransactionManager.StartTransaction())
             {
                 // Enumerate all objects in model space.
-                ObjectId sapceId = doc.BlockTableId;
-                BlockTable bt = sapceId.GetObject(OpenMode.ForRead) as BlockTable;
+                ObjectId blockTableId = doc.BlockTableId;
+                BlockTable bt = blockTableId.GetObject(OpenMode.ForRead) as BlockTable;
                 ObjectId msId = bt[BlockTableRecord.ModelSpace];
                 BlockTableRecord ms = msId.GetObject(OpenMode.ForRead) as BlockTableRecord;
 
@@ -397,10 +397,10 @@ namespace Autodesk.Factory.AutoCAD.Core.DataModel
                     // go through the GUID conversion that is the reverse of the one used when
                     // reading.
                     var guid = (kvp.Key == InventorUnassignedRegionGuid) ? ACADUnassignedRegionGuid : FDMSyncUtils.ConvertInventorGuidToAutoCAD(kvp.Key);
-                    var it = data.Find(p => String.Compare(p.Guid, guid, StringComparison.OrdinalIgnoreCase) == 0);
-                    if (it != null)
+                    var item = data.Find(p => String.Compare(p.Guid, guid, StringComparison.OrdinalIgnoreCase) == 0);
+                    if (item != null)
                     {
-                        it.Visibility = kvp.Value;
+                        item.Visibility = kvp.Value;
                     }
                 }
             }
