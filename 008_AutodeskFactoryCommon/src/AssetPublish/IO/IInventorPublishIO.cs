@@ -637,7 +637,7 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
             #region Publish DATA
             context.UpdateProgressStepLabel(Resource.PublishProgress_PublishMessage);
 
-            // Bug#223062 & #219804 - publish progress wheel should not be interrupted,otherwise it may cause data collision.
+            // Publish progress wheel should not be interrupted,otherwise it may cause data collision.
             context.EnablePublishCancel(false);
             try
             {
@@ -660,7 +660,7 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
                 throw new AssetPublishException(Resource.PublishAsset_PublishError, ex) { MessageID = "PublishAsset_PublishError"};
             }
 
-            // Bug#210902 - Concurrency issues may cause some files in the dwg folder can't be deleted when publishing, 
+            // Concurrency issues may cause some files in the dwg folder can't be deleted when publishing, 
             // we try to delete them here again.
             DeleteUnwantedFilesFromPublishDirectory(context.PublishOutput.FamilyDirectory);
 
