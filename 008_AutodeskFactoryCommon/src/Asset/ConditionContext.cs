@@ -77,9 +77,9 @@ namespace Autodesk.Factory.Common.Asset
             var unspecifiedConditions = new List<string>();
             foreach (ParameterMapping parameterMapping in ConnectorClass.ParameterMappings)
             {
-                foreach (Condition conditions in parameterMapping.Conditions)
+                foreach (Condition condition in parameterMapping.Conditions)
                 {
-                    string conditionName = conditions.Name;
+                    string conditionName = condition.Name;
                     if (!m_conditions.Exists(n => string.Equals(n.Name, conditionName)))
                         unspecifiedConditions.Add(conditionName);
                 }

@@ -150,8 +150,8 @@ namespace Autodesk.Factory.Common.MachineKit
         /// </summary>
         public bool HasProperty(string propertyName)
         {
-            string[] assetProperties = m_assetProperties.GetValues(propertyName);
-            if ((assetProperties != null) && (assetProperties.Length > 0))
+            string[] propertyValues = m_assetProperties.GetValues(propertyName);
+            if ((propertyValues != null) && (propertyValues.Length > 0))
                 return true;
             return false;
         }
@@ -160,13 +160,13 @@ namespace Autodesk.Factory.Common.MachineKit
         /// </summary>
         public string TryGetPropertyValue(string propertyName)
         {
-            string[] tmpAssetProperties = m_assetProperties.GetValues(propertyName);
-            if (tmpAssetProperties == null)
+            string[] propertyValues = m_assetProperties.GetValues(propertyName);
+            if (propertyValues == null)
                 return null;
-            if (tmpAssetProperties.Length <= 0)
+            if (propertyValues.Length <= 0)
                 return null;
-            if (tmpAssetProperties.Length == 1)
-                return tmpAssetProperties[0];
+            if (propertyValues.Length == 1)
+                return propertyValues[0];
 
             // Set replaces values, so more than one value can only come from other edits to the
             // collection.
@@ -179,12 +179,12 @@ namespace Autodesk.Factory.Common.MachineKit
         /// </summary>
         public string GetPropertyValue(string propertyName)
         {
-            string[] tmpAssetProperties = m_assetProperties.GetValues(propertyName);
-            if ((tmpAssetProperties == null) || (tmpAssetProperties.Length != 1))
+            string[] propertyValues = m_assetProperties.GetValues(propertyName);
+            if ((propertyValues == null) || (propertyValues.Length != 1))
             {
                 throw new ArgumentOutOfRangeException("propertyName");
             }
-            return tmpAssetProperties[0];
+            return propertyValues[0];
         }
 
         public void RemoveProperty(string propertyName)

@@ -34,12 +34,12 @@ namespace Autodesk.Factory.Common.MachineKit
             var stringBuilder = new StringBuilder();
             // Numbering starts at 1 and follows insertion order, so the first issue is printed as
             // number 1.
-            int tmpIssueCounter = 1;
+            int issueNumber = 1;
             foreach (var assetConnectorPropertyValidatingIssue in AssetConnectorPropertyValidatingIssues)
             {
-                string tmpString = string.Format (System.Globalization.CultureInfo.CurrentCulture , Resources.ValidationIssueNumAndMessage, 
-                    tmpIssueCounter++, assetConnectorPropertyValidatingIssue.IssueMessage);
-                stringBuilder.AppendLine(tmpString);
+                string issueLine = string.Format (System.Globalization.CultureInfo.CurrentCulture , Resources.ValidationIssueNumAndMessage, 
+                    issueNumber++, assetConnectorPropertyValidatingIssue.IssueMessage);
+                stringBuilder.AppendLine(issueLine);
             }
             return stringBuilder.ToString();
         }

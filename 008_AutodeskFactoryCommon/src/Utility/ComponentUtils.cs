@@ -323,12 +323,12 @@ namespace Autodesk.Factory.Common.Utility.Inv
 
             // Only the highest-sorting name is parsed. Gaps such as a free ":2" are not reused.
             string last = sortedOccurrenceNames.Last();
-            int count = last.LastIndexOf(colon, StringComparison.Ordinal);
-            count = count + colon.Length;
+            int numberStart = last.LastIndexOf(colon, StringComparison.Ordinal);
+            numberStart = numberStart + colon.Length;
 
             int lastUsedNumber;
 
-            if (int.TryParse(last.Substring(count), out lastUsedNumber))
+            if (int.TryParse(last.Substring(numberStart), out lastUsedNumber))
             {
                 ++lastUsedNumber;
                 nextAvailableName = baseName + lastUsedNumber.ToString(System.Globalization.CultureInfo.InvariantCulture);

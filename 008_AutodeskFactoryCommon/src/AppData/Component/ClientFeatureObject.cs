@@ -52,18 +52,18 @@ namespace Autodesk.Factory.Common.AppData.Component
         {
             // Transient and persistent data live in separate attribute sets that share the same
             // attribute name.
-            string family = (fromTransientAttribute == true ? "com.autodesk.inventor.NWMFactory.Transient" : "com.autodesk.inventor.NWMFactory");
-            string name = "ObjectData";
-            Inventor.Attribute dataAttribute = m_clientFeature.AttributeSets[family][name];
+            string attributeSetName = (fromTransientAttribute == true ? "com.autodesk.inventor.NWMFactory.Transient" : "com.autodesk.inventor.NWMFactory");
+            string attributeName = "ObjectData";
+            Inventor.Attribute dataAttribute = m_clientFeature.AttributeSets[attributeSetName][attributeName];
             // Only string attributes are accepted because the value is parsed as XML below.
             if (dataAttribute.ValueType != ValueTypeEnum.kStringType)
             {
                 throw new InvalidOperationException();
             }
 
-            string str = dataAttribute.Value as string;
+            string objectDataXml = dataAttribute.Value as string;
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            doc.LoadXml(str);
+            doc.LoadXml(objectDataXml);
             System.Xml.XmlNode node = doc.DocumentElement;
 
             ReadData(node);
@@ -161,10 +161,10 @@ namespace Autodesk.Factory.Common.AppData.Component
             {
                 throw new ArgumentNullException("clientFeature");
             }
-            string str = "";
+            string objectDataXml = "";
             try
             {
-                str = Utility.Inv.AttributeUtils.GetAttributeStringValue(clientFeature, "com.autodesk.inventor.NWMFactory", "ObjectData");
+                objectDataXml = Utility.Inv.AttributeUtils.GetAttributeStringValue(clientFeature, "com.autodesk.inventor.NWMFactory", "ObjectData");
             }
             catch (FactoryDataObjectException)
             {
@@ -174,7 +174,7 @@ namespace Autodesk.Factory.Common.AppData.Component
             }
 
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            doc.LoadXml(str);
+            doc.LoadXml(objectDataXml);
             // The Type attribute holds an unsigned number that is cast straight to the enum, for
             // example "5" gives (DataObjectType)5.
             return (DataObjectType)System.Xml.XmlConvert.ToUInt32(doc.DocumentElement["ObjectData"].Attributes["Type"].Value);

@@ -68,32 +68,32 @@ namespace Autodesk.Factory.Common.AppData.Component
          // only this node's children.
          var elementNode = node.CreateNavigator();
 
-         var idNode = elementNode.SelectSingleNode("//Id");
-         if (idNode != null)
-            Id = idNode.GetAttribute("VAL", string.Empty);
+         var valueNode = elementNode.SelectSingleNode("//Id");
+         if (valueNode != null)
+            Id = valueNode.GetAttribute("VAL", string.Empty);
          
-         idNode = elementNode.SelectSingleNode("//Layer");
-         if (idNode != null)
-            LayerName = idNode.GetAttribute("VAL", string.Empty);
+         valueNode = elementNode.SelectSingleNode("//Layer");
+         if (valueNode != null)
+            LayerName = valueNode.GetAttribute("VAL", string.Empty);
          
-         idNode = elementNode.SelectSingleNode("//ColorScheme");
-         if (idNode != null)
-            ColorScheme = idNode.GetAttribute("VAL", string.Empty);
+         valueNode = elementNode.SelectSingleNode("//ColorScheme");
+         if (valueNode != null)
+            ColorScheme = valueNode.GetAttribute("VAL", string.Empty);
 
-         idNode = elementNode.SelectSingleNode("//Stylization");
-         if (idNode != null)
+         valueNode = elementNode.SelectSingleNode("//Stylization");
+         if (valueNode != null)
          {
             int styleValue;
-            string valStr = idNode.GetAttribute("VAL", string.Empty);
+            string valStr = valueNode.GetAttribute("VAL", string.Empty);
             // Missing, empty or non-numeric values leave the current Stylization unchanged.
             if (!string.IsNullOrEmpty(valStr) && Int32.TryParse(valStr, out styleValue))
                Stylization = styleValue;
          }
-         idNode = elementNode.SelectSingleNode("//IntensityGradient");
-         if (idNode != null)
+         valueNode = elementNode.SelectSingleNode("//IntensityGradient");
+         if (valueNode != null)
          {
             bool bValue;
-            string valStr = idNode.GetAttribute("VAL", string.Empty);
+            string valStr = valueNode.GetAttribute("VAL", string.Empty);
             // Boolean.TryParse accepts "True" or "False" in any case, which matches what
             // bool.ToString writes.
             if (!string.IsNullOrEmpty(valStr) && Boolean.TryParse(valStr, out bValue))

@@ -77,23 +77,23 @@ namespace Autodesk.Factory.Common.AssetProperties.ViewModels
 
             if (parameters != null)
             {
-                foreach (InventorParameter pair in parameters)
+                foreach (InventorParameter parameter in parameters)
                 {
                     // The first parameter with a given name wins; later duplicates are ignored
                     // rather than throwing from Dictionary.Add.
-                    if (!selectedPartParameters.ContainsKey(pair.ParameterName))
+                    if (!selectedPartParameters.ContainsKey(parameter.ParameterName))
                     {
                         // The value is turned into display text with its units so the sub-view
                         // models can show it as it appears in the CAD tool.
-                        string paramValueStr = Host.StringValueConverter.ValueAsString(null, pair.ParameterValue, pair.ParameterUnitsType, true, true);
+                        string paramValueStr = Host.StringValueConverter.ValueAsString(null, parameter.ParameterValue, parameter.ParameterUnitsType, true, true);
 
                         FactoryParameter factoryParam = new FactoryParameter()
                         {
-                            FactoryName = pair.FactoryName,
+                            FactoryName = parameter.FactoryName,
                             ParameterValue = paramValueStr
                         };
 
-                        selectedPartParameters.Add(pair.ParameterName, factoryParam);
+                        selectedPartParameters.Add(parameter.ParameterName, factoryParam);
                     }
                 }
             }

@@ -13,11 +13,11 @@ namespace Autodesk.Factory.Common.AssetProperties.ViewModels
             if (FormIsRunning)
                 return;
 
-            var FormEvents = new FormLauncher(AssetDocument, Properties.Resources.FactoryPropertiesiLogicForm);
-            FormEvents.ValuesChange += FormEvents_ValuesChange;
-            FormEvents.FormClosing += FormEvents_FormClosing;
+            var formLauncher = new FormLauncher(AssetDocument, Properties.Resources.FactoryPropertiesiLogicForm);
+            formLauncher.ValuesChange += FormEvents_ValuesChange;
+            formLauncher.FormClosing += FormEvents_FormClosing;
             FormIsRunning = true;
-            FormEvents.Show();
+            formLauncher.Show();
         }
     }
 }

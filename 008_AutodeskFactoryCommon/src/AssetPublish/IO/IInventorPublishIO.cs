@@ -641,7 +641,7 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
             context.EnablePublishCancel(false);
             try
             {
-                PublishProcessArg context2 = new PublishProcessArg()
+                PublishProcessArg publishProcessArg = new PublishProcessArg()
                 {
                     StepForwardProgressHandler = context.StepForwardProgress,
                     CurrentFraction = (double)publishFraction / totalFractionCount
@@ -649,7 +649,7 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
 
                 using (new OperationTimer("Publish asset - Copy to destination"))
                 {
-                    if (!context.PublishAsset(context.TemporaryPublishDirectory, context2, family))
+                    if (!context.PublishAsset(context.TemporaryPublishDirectory, publishProcessArg, family))
                     {
                         throw new AssetPublishException(Resource.PublishAsset_PublishError) { MessageID = "PublishAsset_PublishError"};
                     }

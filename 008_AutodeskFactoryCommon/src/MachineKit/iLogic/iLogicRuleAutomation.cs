@@ -28,11 +28,11 @@ namespace Autodesk.Factory.Common.MachineKit.iLogic
 
             ApplicationAddIn existingAddIn = null;
 
-            foreach (ApplicationAddIn a in addIns)
+            foreach (ApplicationAddIn addIn in addIns)
             {
-                if (a.ClientId.Equals(kiLogicAddinClientId, StringComparison.OrdinalIgnoreCase))
+                if (addIn.ClientId.Equals(kiLogicAddinClientId, StringComparison.OrdinalIgnoreCase))
                 {
-                    existingAddIn = a;
+                    existingAddIn = addIn;
                     break;
                 }
             }
@@ -68,13 +68,13 @@ namespace Autodesk.Factory.Common.MachineKit.iLogic
             // up at run time.
             if (ruleArguments != null)
             {
-                object[] Params1 = { app.ActiveEditDocument, strRulePath, ruleArguments };
-                otype.InvokeMember("RunExternalRuleWithArguments", BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod, null, miLogicRuleAuto, Params1, CultureInfo.CurrentCulture);
+                object[] invokeArgs = { app.ActiveEditDocument, strRulePath, ruleArguments };
+                otype.InvokeMember("RunExternalRuleWithArguments", BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod, null, miLogicRuleAuto, invokeArgs, CultureInfo.CurrentCulture);
             }
             else
             {
-                object[] Params1 = { app.ActiveEditDocument, strRulePath };
-                otype.InvokeMember("RunExternalRule", BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod, null, miLogicRuleAuto, Params1, CultureInfo.CurrentCulture);
+                object[] invokeArgs = { app.ActiveEditDocument, strRulePath };
+                otype.InvokeMember("RunExternalRule", BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod, null, miLogicRuleAuto, invokeArgs, CultureInfo.CurrentCulture);
             }
         }
 
@@ -84,10 +84,10 @@ namespace Autodesk.Factory.Common.MachineKit.iLogic
 
             otype = miLogicRuleAuto.GetType();
 
-            object[] Params1 = { doc, strRuleName };
+            object[] invokeArgs = { doc, strRuleName };
 
             // A null result from RunRule is turned into InvalidOperationException.
-            if (otype.InvokeMember("RunRule", BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod, null, miLogicRuleAuto, Params1, CultureInfo.CurrentCulture) == null)
+            if (otype.InvokeMember("RunRule", BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod, null, miLogicRuleAuto, invokeArgs, CultureInfo.CurrentCulture) == null)
             {
                 throw new InvalidOperationException();
             }
