@@ -193,7 +193,7 @@ namespace Autodesk.Factory.Common.Dwg
             // The input array is copied, so the caller's transform data is never changed by the
             // unit scaling.
             double[] scaledTransform = new double[16];
-            Array.Copy((Array)transformData, scaledTransform, transformData.Length);
+            Array.Copy(transformData, scaledTransform, transformData.Length);
             double scale = DatabaseUtilities.GetUnitsConversionFactor(database);
 
             // Scale the translation component (top 3x4-matrix)

@@ -644,7 +644,7 @@ namespace Autodesk.Factory.Common.AssetPublish.IO
                 PublishProcessArg publishProcessArg = new PublishProcessArg()
                 {
                     StepForwardProgressHandler = context.StepForwardProgress,
-                    CurrentFraction = (double)publishFraction / totalFractionCount
+                    CurrentFraction = publishFraction / totalFractionCount
                 };
 
                 using (new OperationTimer("Publish asset - Copy to destination"))
