@@ -80,8 +80,7 @@ namespace Autodesk.Factory.Common
 				{
 					return null;
 				}
-				IiLogicAutomation pIiLogicAutomation = iLogicInstance.ExternalApi;
-				return pIiLogicAutomation;
+				return iLogicInstance.ExternalApi;
 			}
 		}
 

@@ -102,8 +102,7 @@ namespace Autodesk.Factory.Common.Utility
 		internal static ObjectId AttachPointCloudToModelSpace(Database database, string pointCloudFilePath,
 			Point3d position, double rotationAroundZ = 0, double dScale = 1)
 		{
-			ObjectId pointCloudObjId = PointCloudEx.AttachPointCloud(pointCloudFilePath, position, dScale, rotationAroundZ, database);
-			return pointCloudObjId;
+			return PointCloudEx.AttachPointCloud(pointCloudFilePath, position, dScale, rotationAroundZ, database);
 		}
 
 		// Move a PointCloud entity from model space to a Point Cloud Block.
@@ -130,9 +129,8 @@ namespace Autodesk.Factory.Common.Utility
 			if (invPc == null)
 				throw new ArgumentNullException(nameof(invPc));
 			string ext = Path.GetExtension(invPc.SourceFullFileName);
-			bool bRet = string.Equals(ext, ".RCP", StringComparison.OrdinalIgnoreCase) ||
+			return string.Equals(ext, ".RCP", StringComparison.OrdinalIgnoreCase) ||
 				string.Equals(ext, ".RCS", StringComparison.OrdinalIgnoreCase);
-			return bRet;
 		}
 
 		// Collect all external pointclouds outside from this document. This function

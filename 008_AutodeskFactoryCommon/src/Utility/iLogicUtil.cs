@@ -289,8 +289,7 @@ namespace Autodesk.Factory.Common.Utility.Inv
 
             // A new list is built on every call, so it reflects the document's rules at that
             // moment.
-            DocumentRuleList rules = new DocumentRuleList(doc);
-            return rules;
+            return new DocumentRuleList(doc);
         }
 
         /// <summary>
