@@ -53,11 +53,11 @@ namespace Autodesk.Factory.Common.Asset
             get
             {
                 Condition connectorName;
-                return TryGetCondition("connector_name", out connectorName)
+                return TryGetCondition(ParameterMapping.ConnectorPropertyName, out connectorName)
                                             ? connectorName.Value
                                             : string.Empty;
             }
-            set { SetCondition("connector_name", value); }
+            set { SetCondition(ParameterMapping.ConnectorPropertyName, value); }
         }
 
         public bool HasConnectorClassRecord()

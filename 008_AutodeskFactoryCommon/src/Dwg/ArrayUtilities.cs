@@ -112,7 +112,7 @@ namespace Autodesk.Factory.Common.Dwg
         foreach (TypedValue datum in xData.AsArray())
         {
           // Handle code = "1000"
-          if (datum.TypeCode == 1000)
+          if (datum.TypeCode == (short)DxfCode.ExtendedDataAsciiString)
           {
             // Only the first ASCII string entry is returned, so any later strings stored under
             // this application are ignored.

@@ -165,7 +165,7 @@ namespace Autodesk.Factory.Common.UI
             {
                 // Only a class node carries a ConnectorClassInfo tag; with a library node or no
                 // selection this returns an empty ConnectorClassInfo, never null.
-                if (TreeView.SelectedNode != null && TreeView.SelectedNode.Level == 1)
+                if (TreeView.SelectedNode != null && TreeView.SelectedNode.Level == ConnectorClassNodeIndex)
                     return (ConnectorClassInfo)TreeView.SelectedNode.Tag;
 
                 return new ConnectorClassInfo();

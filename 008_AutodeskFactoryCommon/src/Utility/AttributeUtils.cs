@@ -116,8 +116,8 @@ namespace Autodesk.Factory.Common.Utility.Inv
         internal static bool IsFactoryDataObject(object InventorObject, bool fromTransientAttribute)
         {
             // Only the attribute's presence is checked; its value is not read.
-            string attribSetName = (fromTransientAttribute) ? "com.autodesk.inventor.NWMFactory.Transient" : "com.autodesk.inventor.NWMFactory";
-            string attribName = "ObjectData";
+            string attribSetName = (fromTransientAttribute) ? AppData.Constants.FACTORY_ATTRIBUTE_SET_TRANSIENT_NAME : AppData.Constants.FACTORY_ATTRIBUTE_SET_NAME;
+            string attribName = AppData.Constants.FACTORY_XML_NODE_OBJECTDATA;
 
             Inventor.Attribute attribute;
 
@@ -130,10 +130,10 @@ namespace Autodesk.Factory.Common.Utility.Inv
 
         internal static AppData.DataObjectType GetObjectType(object InventorObject)
         {
-            const string attribSetName = "com.autodesk.inventor.NWMFactory";
-            const string attribName = "ObjectData";
-            const string nodeName = "ObjectData";
-            const string attribTypeName = "Type";
+            const string attribSetName = AppData.Constants.FACTORY_ATTRIBUTE_SET_NAME;
+            const string attribName = AppData.Constants.FACTORY_XML_NODE_OBJECTDATA;
+            const string nodeName = AppData.Constants.FACTORY_XML_NODE_OBJECTDATA;
+            const string attribTypeName = AppData.Constants.FACTORY_OBJECT_TYPE;
 
             Inventor.Attribute attribute;
 

@@ -52,8 +52,8 @@ namespace Autodesk.Factory.Common.AppData.Component
         {
             // Transient and persistent data live in separate attribute sets that share the same
             // attribute name.
-            string attributeSetName = (fromTransientAttribute == true ? "com.autodesk.inventor.NWMFactory.Transient" : "com.autodesk.inventor.NWMFactory");
-            string attributeName = "ObjectData";
+            string attributeSetName = (fromTransientAttribute == true ? Constants.FACTORY_ATTRIBUTE_SET_TRANSIENT_NAME : Constants.FACTORY_ATTRIBUTE_SET_NAME);
+            string attributeName = Constants.FACTORY_XML_NODE_OBJECTDATA;
             Inventor.Attribute dataAttribute = m_clientFeature.AttributeSets[attributeSetName][attributeName];
             // Only string attributes are accepted because the value is parsed as XML below.
             if (dataAttribute.ValueType != ValueTypeEnum.kStringType)
@@ -164,7 +164,7 @@ namespace Autodesk.Factory.Common.AppData.Component
             string objectDataXml = "";
             try
             {
-                objectDataXml = Utility.Inv.AttributeUtils.GetAttributeStringValue(clientFeature, "com.autodesk.inventor.NWMFactory", "ObjectData");
+                objectDataXml = Utility.Inv.AttributeUtils.GetAttributeStringValue(clientFeature, Constants.FACTORY_ATTRIBUTE_SET_NAME, Constants.FACTORY_XML_NODE_OBJECTDATA);
             }
             catch (FactoryDataObjectException)
             {
@@ -177,7 +177,7 @@ namespace Autodesk.Factory.Common.AppData.Component
             doc.LoadXml(objectDataXml);
             // The Type attribute holds an unsigned number that is cast straight to the enum, for
             // example "5" gives (DataObjectType)5.
-            return (DataObjectType)System.Xml.XmlConvert.ToUInt32(doc.DocumentElement["ObjectData"].Attributes["Type"].Value);
+            return (DataObjectType)System.Xml.XmlConvert.ToUInt32(doc.DocumentElement[Constants.FACTORY_XML_NODE_OBJECTDATA].Attributes[Constants.FACTORY_OBJECT_TYPE].Value);
         }
     }
 }

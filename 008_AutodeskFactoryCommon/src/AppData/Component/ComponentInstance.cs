@@ -135,7 +135,7 @@ namespace Autodesk.Factory.Common.AppData.Component
             string val;
             short instanceType;
 
-            val = elementNode.GetAttribute("VAL", string.Empty);
+            val = elementNode.GetAttribute(Constants.XML_PROPERTY_VALUE, string.Empty);
             if (!string.IsNullOrWhiteSpace(val))
             {
                 instanceType = System.Convert.ToInt16(val,CultureInfo.InvariantCulture);
@@ -152,7 +152,7 @@ namespace Autodesk.Factory.Common.AppData.Component
             elementNode = nav.SelectSingleNode(@"//ComponentType");
             short componentType;
 
-            val = elementNode.GetAttribute("VAL", string.Empty);
+            val = elementNode.GetAttribute(Constants.XML_PROPERTY_VALUE, string.Empty);
             if (!string.IsNullOrWhiteSpace(val))
             {
                 componentType = System.Convert.ToInt16(val, CultureInfo.InvariantCulture);
@@ -165,19 +165,19 @@ namespace Autodesk.Factory.Common.AppData.Component
             ComponentType = (ComponentTypeEnum)componentType;
 
             elementNode = nav.SelectSingleNode(@"//FamilyId");
-            val = elementNode.GetAttribute("VAL", string.Empty);
+            val = elementNode.GetAttribute(Constants.XML_PROPERTY_VALUE, string.Empty);
             FamilyId = string.IsNullOrWhiteSpace(val) ? Guid.Empty : new Guid(val);
 
             elementNode = nav.SelectSingleNode(@"//FamilyVersion");
             if (elementNode != null)
             {
-                FamilyVersion = elementNode.GetAttribute("VAL", string.Empty);
+                FamilyVersion = elementNode.GetAttribute(Constants.XML_PROPERTY_VALUE, string.Empty);
             }
 
             elementNode = nav.SelectSingleNode(@"//VariantID");
             if (elementNode != null)
             {
-                val = elementNode.GetAttribute("VAL", string.Empty);
+                val = elementNode.GetAttribute(Constants.XML_PROPERTY_VALUE, string.Empty);
                 VariantId = string.IsNullOrWhiteSpace(val) ? Guid.Empty : new Guid(val);
             }
 
@@ -186,7 +186,7 @@ namespace Autodesk.Factory.Common.AppData.Component
             elementNode = nav.SelectSingleNode(@"//CusstomAssetKeyParametersAndProperties");
             if (elementNode != null)
             {
-                CustomAssetKeyParametersAndProperties = elementNode.GetAttribute("VAL", string.Empty);
+                CustomAssetKeyParametersAndProperties = elementNode.GetAttribute(Constants.XML_PROPERTY_VALUE, string.Empty);
             }
         }
 

@@ -70,21 +70,21 @@ namespace Autodesk.Factory.Common.AppData.Component
 
          var valueNode = elementNode.SelectSingleNode("//Id");
          if (valueNode != null)
-            Id = valueNode.GetAttribute("VAL", string.Empty);
+            Id = valueNode.GetAttribute(Common.AppData.Constants.XML_PROPERTY_VALUE, string.Empty);
          
          valueNode = elementNode.SelectSingleNode("//Layer");
          if (valueNode != null)
-            LayerName = valueNode.GetAttribute("VAL", string.Empty);
+            LayerName = valueNode.GetAttribute(Common.AppData.Constants.XML_PROPERTY_VALUE, string.Empty);
          
          valueNode = elementNode.SelectSingleNode("//ColorScheme");
          if (valueNode != null)
-            ColorScheme = valueNode.GetAttribute("VAL", string.Empty);
+            ColorScheme = valueNode.GetAttribute(Common.AppData.Constants.XML_PROPERTY_VALUE, string.Empty);
 
          valueNode = elementNode.SelectSingleNode("//Stylization");
          if (valueNode != null)
          {
             int styleValue;
-            string valStr = valueNode.GetAttribute("VAL", string.Empty);
+            string valStr = valueNode.GetAttribute(Common.AppData.Constants.XML_PROPERTY_VALUE, string.Empty);
             // Missing, empty or non-numeric values leave the current Stylization unchanged.
             if (!string.IsNullOrEmpty(valStr) && Int32.TryParse(valStr, out styleValue))
                Stylization = styleValue;
@@ -93,7 +93,7 @@ namespace Autodesk.Factory.Common.AppData.Component
          if (valueNode != null)
          {
             bool bValue;
-            string valStr = valueNode.GetAttribute("VAL", string.Empty);
+            string valStr = valueNode.GetAttribute(Common.AppData.Constants.XML_PROPERTY_VALUE, string.Empty);
             // Boolean.TryParse accepts "True" or "False" in any case, which matches what
             // bool.ToString writes.
             if (!string.IsNullOrEmpty(valStr) && Boolean.TryParse(valStr, out bValue))

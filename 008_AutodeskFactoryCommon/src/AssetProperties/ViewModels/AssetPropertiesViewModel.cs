@@ -194,7 +194,7 @@ namespace Autodesk.Factory.Common.AssetProperties.ViewModels
                 {
                     // These names must match the ones in the references assigned at the end of
                     // this method.
-                    string[] paramNames = { "Factory_Descriptor", "Factory_Descriptor_Ext" };
+                    string[] paramNames = { DescriptorUtils.DescriptorParamName, DescriptorUtils.DescriptorExtParamName };
                     string[] exps = { descriptorText, descriptorExtText };
                     iLogicUtil.AddRuleToSetParameters(RuleName, paramNames, exps);
                 }

@@ -31,12 +31,10 @@ namespace Autodesk.Factory.Common.Utility.Inv
         public static string SetupDescriptorParameter(Document document, string startingValue)
         {
             // It needs to detect whether best starting value needs to be retrieved
-            const string partShortDescPropName = "Factory_Descriptor";
-
             // A starting value of "=<Factory_Descriptor>" means keep what the document already
             // has: the current value is returned and nothing is written. If the parameter is
             // missing, an empty value is stored instead.
-            if (startingValue == "=<" + partShortDescPropName + ">")
+            if (startingValue == "=<" + DescriptorParamName + ">")
             {
                 ModelParameter parameter = GetDescriptorParameter(document);
 
@@ -45,7 +43,7 @@ namespace Autodesk.Factory.Common.Utility.Inv
                 else
                     startingValue = string.Empty;
             }
-            SetParameterValue(ModelParameters(document), partShortDescPropName, startingValue);
+            SetParameterValue(ModelParameters(document), DescriptorParamName, startingValue);
             return startingValue;
         }
 
@@ -56,9 +54,7 @@ namespace Autodesk.Factory.Common.Utility.Inv
         /// </summary>
         public static string SetupDescriptorExtParameter(Document document, string startingValue)
         {
-            const string partMediumDescPropName = "Factory_Descriptor_Ext";
-
-            if (startingValue == "=<" + partMediumDescPropName + ">")
+            if (startingValue == "=<" + DescriptorExtParamName + ">")
             {
                 ModelParameter parameter = GetDescriptorExtParameter(document);
 
@@ -67,7 +63,7 @@ namespace Autodesk.Factory.Common.Utility.Inv
                 else
                     startingValue = string.Empty;
             }
-            SetParameterValue(ModelParameters(document), partMediumDescPropName, startingValue);
+            SetParameterValue(ModelParameters(document), DescriptorExtParamName, startingValue);
             return startingValue;
         }
 
