@@ -152,7 +152,7 @@ namespace Autodesk.Factory.Design.AssetInstance
                 //Remove sketch entities
                 foreach (SketchEntity sketchEntity in sketchEntities)
                 {
-                    bool keep = true;
+                    bool canDelete = true;
                     //Only we remove the entities which don't have reference component.
                     if (!sketchEntity.HasReferenceComponent)
                     {
@@ -164,34 +164,34 @@ namespace Autodesk.Factory.Design.AssetInstance
                         foreach (var sketchCurve in sketchEntity.Parent.SketchControlPointSplines)
                         {
                             SketchControlPointSpline ctrlPntSpline = sketchCurve as SketchControlPointSpline;
-                            int count1 = ctrlPntSpline.ControlPointCount;
+                            int controlPointCount = ctrlPntSpline.ControlPointCount;
                             // Compares the entity against the spline's control polygon sides.
-                            for (int i = 1; i < count1; i++)
+                            for (int i = 1; i < controlPointCount; i++)
                             {
                                 if (ctrlPntSpline.get_ControlPolygonSide(i) == sketchEntity)
                                 {
                                     //Keep
-                                    keep = false;
+                                    canDelete = false;
                                     break;
                                 }
                             }
                         }
 
                         //Condition 2
-                        if (keep)
+                        if (canDelete)
                         {
                             foreach (var constraint in sketchEntity.Constraints)
                             {
                                 if (constraint is PatternConstraint)
                                 {
                                     //Keep
-                                    keep = false;
+                                    canDelete = false;
                                     break;
                                 }
                             }
                         }
 
-                        if (keep)
+                        if (canDelete)
                         {
                             // Sketch entities that have no reference component and are not kept
                             // are deleted.

@@ -63,12 +63,12 @@ namespace Autodesk.Factory.Design.AssetOperator
 
                 try
                 {
-                    Autodesk.Factory.Common.MachineKit.AssetConnectorInformation asset = new Autodesk.Factory.Common.MachineKit.AssetConnectorInformation((Inventor.Document)doc);
-                    asset.Read();
+                    Autodesk.Factory.Common.MachineKit.AssetConnectorInformation connectorInformation = new Autodesk.Factory.Common.MachineKit.AssetConnectorInformation((Inventor.Document)doc);
+                    connectorInformation.Read();
                     // Only a non-empty class name is mapped to a file path.
-                    if (!string.IsNullOrEmpty(asset.ConnectorClassName))
+                    if (!string.IsNullOrEmpty(connectorInformation.ConnectorClassName))
                     {
-                        connectorFilePath = Autodesk.Factory.Core.AssetService.Objects.AssetDataService.GetConnectorClassFilePath(asset.ConnectorClassName);
+                        connectorFilePath = Autodesk.Factory.Core.AssetService.Objects.AssetDataService.GetConnectorClassFilePath(connectorInformation.ConnectorClassName);
                     }
                 }
                 catch (System.Exception)

@@ -77,11 +77,11 @@ namespace Autodesk.Factory.Design.Commands
                     // When Excel is missing, the failure is reported with the file name.
                     if (!ExcelHelper.ExcelInstalled)
                     {
-                        string filename = string.Format(
+                        string message = string.Format(
                         CultureInfo.CurrentCulture,
                         "Export Layout Failed: {0}",
                         Path.GetFileName(FileName));
-                        ErrorReporter.ReportError("Export Layout Failed", filename);
+                        ErrorReporter.ReportError("Export Layout Failed", message);
                         return;
                     }
                     SaveInterfaceModelToXLS(m_Document, FileName);
@@ -323,12 +323,12 @@ namespace Autodesk.Factory.Design.Commands
                     // still run against the same workbook.
                     if (ex is ArgumentException || ex is ArgumentNullException)
                     {
-                        string filename = string.Format(
+                        string message = string.Format(
                         CultureInfo.CurrentCulture,
                         "Import Layout: {0}",
                         Path.GetFileName(FileName));
 
-                        ErrorReporter.ReportError("Export Layout Failed", filename);
+                        ErrorReporter.ReportError("Export Layout Failed", message);
                         return;
                     }
                     else
@@ -357,12 +357,12 @@ namespace Autodesk.Factory.Design.Commands
                 {
                     if (ex is ArgumentException || ex is ArgumentNullException)
                     {
-                        string filename = string.Format(
+                        string message = string.Format(
                         CultureInfo.CurrentCulture,
                         "Importing Key Parameters Failed: {0}",
                         Path.GetFileName(FileName));
 
-                        ErrorReporter.ReportError("Export Layout Failed", filename);
+                        ErrorReporter.ReportError("Export Layout Failed", message);
                         return;
                     }
                     else
@@ -392,12 +392,12 @@ namespace Autodesk.Factory.Design.Commands
                 {
                     if (ex is ArgumentException || ex is ArgumentNullException)
                     {
-                        string filename = string.Format(
+                        string message = string.Format(
                         CultureInfo.CurrentCulture,
                         "Exporting Instance Properties Failed: {0}",
                         Path.GetFileName(FileName));
 
-                        ErrorReporter.ReportError("Export Layout Failed", filename);
+                        ErrorReporter.ReportError("Export Layout Failed", message);
                         return;
                     }
                     else

@@ -108,8 +108,8 @@ namespace Autodesk.Factory.Design.Commands
         {
             // An XML file is deserialized straight into the layout type that UpdateLayout takes.
             // The file path is stamped on it so the update knows where the layout came from.
-            FDSLayout readFile = SerializableUtil.Load<FDSLayout>(fileName);
-            readFile.LayoutFilePath = fileName;
+            FDSLayout layout = SerializableUtil.Load<FDSLayout>(fileName);
+            layout.LayoutFilePath = fileName;
 
             // When the public API instance does not implement IFactoryFDSAPI, the import does
             // nothing and reports nothing.
@@ -120,7 +120,7 @@ namespace Autodesk.Factory.Design.Commands
                 // XML above propagates to the caller.
                 try
                 {
-                    fdsapi.UpdateLayout(readFile, m_Document);
+                    fdsapi.UpdateLayout(layout, m_Document);
                 }
                 catch (Exception ex)
                 {
@@ -177,12 +177,12 @@ namespace Autodesk.Factory.Design.Commands
                     // Each instance scans the whole parameter list. For example, 3 instances with
                     // 2 rows each out of 6 rows gives each instance 2 parameters after 6
                     // comparisons. A row whose InstanceID matches no instance is dropped.
-                    foreach (ExcelAssetKeyParameter x in m_keyparameters.KeyParameterList.Where(k => k.InstanceID == assetInst.InstanceID))
+                    foreach (ExcelAssetKeyParameter keyParameter in m_keyparameters.KeyParameterList.Where(k => k.InstanceID == assetInst.InstanceID))
                     {
                         FDSAssetParameter parameter = new FDSAssetParameter
                         {
-                            Name = x.Name,
-                            Value = x.Value
+                            Name = keyParameter.Name,
+                            Value = keyParameter.Value
                         };
                         _assetParametersList.Add(parameter);
                     }
@@ -193,18 +193,18 @@ namespace Autodesk.Factory.Design.Commands
                 // A missing model yields an empty array.
                 if (m_instanceProperties != null)
                 {
-                    foreach (ExcelProperty x in m_instanceProperties.InstancePropertyList.Where(k => k.InstanceID == assetInst.InstanceID))
+                    foreach (ExcelProperty property in m_instanceProperties.InstancePropertyList.Where(k => k.InstanceID == assetInst.InstanceID))
                     {
-                        FDSAssetInstanceProperty instance = new FDSAssetInstanceProperty()
+                        FDSAssetInstanceProperty instanceProperty = new FDSAssetInstanceProperty()
                         {
-                            Name = x.Name,
-                            Value = x.Value,
-                            DataType=x.DataType,
-                            Category=x.Category,
-                            EditableByUser=x.EditableByUser
+                            Name = property.Name,
+                            Value = property.Value,
+                            DataType=property.DataType,
+                            Category=property.Category,
+                            EditableByUser=property.EditableByUser
                             
                         };
-                        _instancePropertyList.Add(instance);
+                        _instancePropertyList.Add(instanceProperty);
                     }
                 }
 
@@ -275,9 +275,9 @@ namespace Autodesk.Factory.Design.Commands
                     // Argument exceptions are reported with the file name in the message.
                     if (ex is ArgumentException || ex is ArgumentNullException)
                     {
-                        string filename = string.Format(CultureInfo.CurrentCulture,
+                        string message = string.Format(CultureInfo.CurrentCulture,
                             "Loading Instances Failed: {0}",Path.GetFileName(fileName));
-                        ErrorReporter.ReportError("Loading Instances Failed", filename);
+                        ErrorReporter.ReportError("Loading Instances Failed", message);
                         return false;
                     }
                     else if (ex is System.Runtime.InteropServices.COMException)
@@ -318,12 +318,12 @@ namespace Autodesk.Factory.Design.Commands
             {
                 if (ex is ArgumentException || ex is ArgumentNullException)
                 {
-                        string filename = string.Format(
+                        string message = string.Format(
                         CultureInfo.CurrentCulture,
                         "Loading Instances Failed: {0}",
                         Path.GetFileName(fileName));
 
-                    ErrorReporter.ReportError("Loading Instances Failed", filename);
+                    ErrorReporter.ReportError("Loading Instances Failed", message);
                     return false;
                 }
                 else if(ex is System.Runtime.InteropServices.COMException)
@@ -373,12 +373,12 @@ namespace Autodesk.Factory.Design.Commands
                 {
                     if (ex is ArgumentException || ex is ArgumentNullException)
                     {
-                        string filename = string.Format(
+                        string message = string.Format(
                         CultureInfo.CurrentCulture,
                         "Loading key parameters Failed: {0}",
                         Path.GetFileName(fileName));
 
-                        ErrorReporter.ReportError("Loading key parameters Failed", filename);
+                        ErrorReporter.ReportError("Loading key parameters Failed", message);
                         return;
                     }
                     else if (ex is System.Runtime.InteropServices.COMException)
@@ -412,12 +412,12 @@ namespace Autodesk.Factory.Design.Commands
             {
                 if (ex is ArgumentException || ex is ArgumentNullException)
                 {
-                    string filename = string.Format(
+                    string message = string.Format(
                     CultureInfo.CurrentCulture,
                     "Loading key parameters Failed: {0}",
                     Path.GetFileName(fileName));
 
-                    ErrorReporter.ReportError("Loading key parameters Failed", filename);
+                    ErrorReporter.ReportError("Loading key parameters Failed", message);
                     return;
                 }
                 else if (ex is System.Runtime.InteropServices.COMException)
@@ -467,12 +467,12 @@ namespace Autodesk.Factory.Design.Commands
                 {
                     if (ex is ArgumentException || ex is ArgumentNullException)
                     {
-                        string filename = string.Format(
+                        string message = string.Format(
                         CultureInfo.CurrentCulture,
                         "Loading instance properties Failed: {0}",
                         Path.GetFileName(fileName));
 
-                        ErrorReporter.ReportError("Loading instance properties Failed", filename);
+                        ErrorReporter.ReportError("Loading instance properties Failed", message);
                         return;
                     }
                     else if (ex is System.Runtime.InteropServices.COMException)
@@ -500,12 +500,12 @@ namespace Autodesk.Factory.Design.Commands
             {
                 if (ex is ArgumentException || ex is ArgumentNullException)
                 {
-                    string filename = string.Format(
+                    string message = string.Format(
                     CultureInfo.CurrentCulture,
                     "Loading instance properties Failed: {0}",
                     Path.GetFileName(fileName));
 
-                    ErrorReporter.ReportError("Loading instance properties Failed", filename);
+                    ErrorReporter.ReportError("Loading instance properties Failed", message);
                     return;
                 }
                 else if (ex is System.InvalidOperationException)

@@ -72,8 +72,8 @@ namespace Autodesk.Factory.Design.Commands
         {
             // The open layout is always included; owning sublayout documents are added only when
             // sublayouts are included in the refresh.
-            Collection<Document> ilogicList = new Collection<Document>();
-            ilogicList.Add(doc);
+            Collection<Document> documentsToMakeEditable = new Collection<Document>();
+            documentsToMakeEditable.Add(doc);
             if (RefreshAssetsViewModel.IncludeSublayouts)
             {
                 foreach (RefreshAssetsFamilyViewModel fam in RefreshAssetsViewModel.AssetFamilies.Where(x => x.ToUpdate))
@@ -90,15 +90,15 @@ namespace Autodesk.Factory.Design.Commands
                             continue;
                         // Several instances can share one sublayout, so each owner document is
                         // listed once.
-                        if (!ilogicList.Contains(ownerDoc))
-                            ilogicList.Add(ownerDoc);
+                        if (!documentsToMakeEditable.Contains(ownerDoc))
+                            documentsToMakeEditable.Add(ownerDoc);
 
                     }
                 }
             }
             // A single call covers every collected file, so the result tells whether the whole set
             // became editable.
-            return Autodesk.Factory.FileManagementSystem.Common.FactoryFileManagementSystem.MakeFilesEditable(ilogicList.Select(x => x.FullFileName).ToArray(), false);
+            return Autodesk.Factory.FileManagementSystem.Common.FactoryFileManagementSystem.MakeFilesEditable(documentsToMakeEditable.Select(x => x.FullFileName).ToArray(), false);
         }
 
         /// <summary>
@@ -128,22 +128,22 @@ namespace Autodesk.Factory.Design.Commands
             // is null.
             ComponentOccurrence activeOcc = invAssemblyDoc.ComponentDefinition.ActiveOccurrence;
             m_highlightSet = invAssemblyDoc.CreateHighlightSet();
-            Color c = FactoryCommonUtility.InvFileUtils.GetHighlightColor();
-            if (!(c is null))
-                m_highlightSet.Color = c;
+            Color highlightColor = FactoryCommonUtility.InvFileUtils.GetHighlightColor();
+            if (!(highlightColor is null))
+                m_highlightSet.Color = highlightColor;
 
-            foreach (List<object> occurrence in objects)
+            foreach (List<object> occurrencePath in objects)
             {
                 // Each list is an occurrence path with the leaf occurrence last and its outermost
                 // parent first.
-                ComponentOccurrence compOcc = occurrence[occurrence.Count - 1] as ComponentOccurrence;
-                if (occurrence.Count > 1)
+                ComponentOccurrence compOcc = occurrencePath[occurrencePath.Count - 1] as ComponentOccurrence;
+                if (occurrencePath.Count > 1)
                 {
                     // Walking from the leaf's parent outward wraps the leaf in one proxy per
                     // level, ending with a proxy in the top assembly's context.
-                    for (int i = occurrence.Count - 2; i >= 0; i--)
+                    for (int i = occurrencePath.Count - 2; i >= 0; i--)
                     {
-                        ((ComponentOccurrence)occurrence[i]).CreateGeometryProxy(compOcc, out object proxy);
+                        ((ComponentOccurrence)occurrencePath[i]).CreateGeometryProxy(compOcc, out object proxy);
                         compOcc = proxy as ComponentOccurrence;
                     }
 

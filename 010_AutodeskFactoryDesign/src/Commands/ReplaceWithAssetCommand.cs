@@ -207,29 +207,29 @@ namespace Autodesk.Factory.Design.Commands
             Inventor.Matrix pivotTransform = FDM_InventorAPI.FactoryData.GetPivotTransform(compOcc);
             if (pivotTransform != null)
                 transform.PostMultiplyBy(pivotTransform);
-            double[] mdata1 = new double[16];
-            transform.GetMatrixData(ref mdata1);
+            double[] matrixData = new double[16];
+            transform.GetMatrixData(ref matrixData);
             // The Inventor array is read column by column into the row-major Matrix3D, so index 4
             // becomes M12 and index 3 becomes OffsetX.
-            matrix.M11 = FDMUtils.GetFDMRoundedValue(mdata1[0]);
-            matrix.M12 = FDMUtils.GetFDMRoundedValue(mdata1[4]);
-            matrix.M13 = FDMUtils.GetFDMRoundedValue(mdata1[8]);
-            matrix.M14 = FDMUtils.GetFDMRoundedValue(mdata1[12]);
+            matrix.M11 = FDMUtils.GetFDMRoundedValue(matrixData[0]);
+            matrix.M12 = FDMUtils.GetFDMRoundedValue(matrixData[4]);
+            matrix.M13 = FDMUtils.GetFDMRoundedValue(matrixData[8]);
+            matrix.M14 = FDMUtils.GetFDMRoundedValue(matrixData[12]);
 
-            matrix.M21 = FDMUtils.GetFDMRoundedValue(mdata1[1]);
-            matrix.M22 = FDMUtils.GetFDMRoundedValue(mdata1[5]);
-            matrix.M23 = FDMUtils.GetFDMRoundedValue(mdata1[9]);
-            matrix.M24 = FDMUtils.GetFDMRoundedValue(mdata1[13]);
+            matrix.M21 = FDMUtils.GetFDMRoundedValue(matrixData[1]);
+            matrix.M22 = FDMUtils.GetFDMRoundedValue(matrixData[5]);
+            matrix.M23 = FDMUtils.GetFDMRoundedValue(matrixData[9]);
+            matrix.M24 = FDMUtils.GetFDMRoundedValue(matrixData[13]);
 
-            matrix.M31 = FDMUtils.GetFDMRoundedValue(mdata1[2]);
-            matrix.M32 = FDMUtils.GetFDMRoundedValue(mdata1[6]);
-            matrix.M33 = FDMUtils.GetFDMRoundedValue(mdata1[10]);
-            matrix.M34 = FDMUtils.GetFDMRoundedValue(mdata1[14]);
+            matrix.M31 = FDMUtils.GetFDMRoundedValue(matrixData[2]);
+            matrix.M32 = FDMUtils.GetFDMRoundedValue(matrixData[6]);
+            matrix.M33 = FDMUtils.GetFDMRoundedValue(matrixData[10]);
+            matrix.M34 = FDMUtils.GetFDMRoundedValue(matrixData[14]);
 
-            matrix.OffsetX = FDMUtils.GetFDMRoundedValue(mdata1[3]);
-            matrix.OffsetY = FDMUtils.GetFDMRoundedValue(mdata1[7]);
-            matrix.OffsetZ = FDMUtils.GetFDMRoundedValue(mdata1[11]);
-            matrix.M44 = FDMUtils.GetFDMRoundedValue(mdata1[15]);
+            matrix.OffsetX = FDMUtils.GetFDMRoundedValue(matrixData[3]);
+            matrix.OffsetY = FDMUtils.GetFDMRoundedValue(matrixData[7]);
+            matrix.OffsetZ = FDMUtils.GetFDMRoundedValue(matrixData[11]);
+            matrix.M44 = FDMUtils.GetFDMRoundedValue(matrixData[15]);
             return matrix;
         }
 
@@ -258,9 +258,9 @@ namespace Autodesk.Factory.Design.Commands
                     {
                         // For families with variants, the first variant's value overrides the
                         // family default when it defines the parameter.
-                        KeyValuePair<string, VariantParameterInfo> t = family.GetVariantWithName(family.Variants[0].VariantName).Parameters.FirstOrDefault(p => p.Key == paramName);
-                        if (t.Value != null)
-                            paramValue = t.Value.Value;
+                        KeyValuePair<string, VariantParameterInfo> variantParameter = family.GetVariantWithName(family.Variants[0].VariantName).Parameters.FirstOrDefault(p => p.Key == paramName);
+                        if (variantParameter.Value != null)
+                            paramValue = variantParameter.Value.Value;
                     }
 
 

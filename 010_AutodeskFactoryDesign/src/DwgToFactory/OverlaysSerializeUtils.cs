@@ -179,7 +179,7 @@ namespace Autodesk.Factory.Design.DwgToFactory
                 {
                     // The dictionary is opened through the id inside the transaction started
                     // above, so the write is committed with it.
-                    DBDictionary list = (DBDictionary)overlayDictId.GetObject(OpenMode.ForWrite);
+                    DBDictionary overlayDictionary = (DBDictionary)overlayDictId.GetObject(OpenMode.ForWrite);
 
                     var data = new Xrecord()
                     {
@@ -188,7 +188,7 @@ namespace Autodesk.Factory.Design.DwgToFactory
 
                     // SetAt replaces any existing entry under the same key, so saving the same
                     // overlay twice keeps one record.
-                    list.SetAt(key, data);
+                    overlayDictionary.SetAt(key, data);
                     // The new Xrecord must be registered with the transaction after SetAt gives it
                     // an owner, otherwise it is not committed.
                     trans.AddNewlyCreatedDBObject(data, true);

@@ -507,7 +507,7 @@ namespace Autodesk.Factory.Design.ViewModels
       int size = selectSet.Count;
       // Holds the file paths of selected convertible occurrences. Each path is added at most once.
       // A row whose source file is in this list starts out checked for conversion.
-      List<string> listBlackList = new List<string>();
+      List<string> selectedFilePaths = new List<string>();
       // Inventor's SelectSet is 1-based, so the loop runs from 1 to Count inclusive.
       for (int i = 1; i <= size; i++)
       {
@@ -519,8 +519,8 @@ namespace Autodesk.Factory.Design.ViewModels
         {
           Document doc = selectedCompOcc.Definition.Document as Document;
           string fileFullPath = doc.FullFileName;
-          if (listBlackList.Find(p => p == fileFullPath) == null)
-            listBlackList.Add(fileFullPath);
+          if (selectedFilePaths.Find(p => p == fileFullPath) == null)
+            selectedFilePaths.Add(fileFullPath);
         }
       }
 
@@ -535,18 +535,18 @@ namespace Autodesk.Factory.Design.ViewModels
         {
           Document doc = occ.Definition.Document as Document;
           string fileFullPath = doc.FullFileName;
-          ComponentNodeViewModel invalidatedNode = m_children.Find(
+          ComponentNodeViewModel existingNode = m_children.Find(
             p => { return p.SourceComponentFileFullPath == fileFullPath; });
-          if (invalidatedNode != null)
+          if (existingNode != null)
           {
-            invalidatedNode.Occurrences.Add(occ);
+            existingNode.Occurrences.Add(occ);
           }
           else
           {
             ComponentNodeViewModel node = new ComponentNodeViewModel(this, PublishContext, fileFullPath);
             // A row is checked only if at least one occurrence of its file was in the selection
             // when the dialog opened. With an empty selection every row starts unchecked.
-            node.Convert = listBlackList.Find(p => p == fileFullPath) != null;
+            node.Convert = selectedFilePaths.Find(p => p == fileFullPath) != null;
             node.Occurrences.Add(occ);
             m_children.Add(node);
           }
@@ -711,11 +711,11 @@ namespace Autodesk.Factory.Design.ViewModels
         Vector translation = occurrence.Transformation.Translation;
         // The stored normal points opposite the chosen floor direction. For example, "XY +Z" with
         // a positive normal gives the normal (0, 0, -1).
-        int nIsNormalPositive = FloorPlaneNormalPositive?1: -1;
+        int normalSign = FloorPlaneNormalPositive?1: -1;
         if (SelectedFloorPlane == Properties.Resources.ConvertFactory_XY_PosZ ||
           SelectedFloorPlane == Properties.Resources.ConvertFactory_XY_NegZ)
         {
-          landingSurfaceNormal = transientGeometry.CreateUnitVector(0.0f, 0.0f, -1 * nIsNormalPositive);
+          landingSurfaceNormal = transientGeometry.CreateUnitVector(0.0f, 0.0f, -1 * normalSign);
           // Only the offset along the floor normal is kept. For example, an occurrence at (5, 3,
           // 2) with an XY floor keeps (0, 0, 2). After the inverse transform it becomes the
           // negated landing point.
@@ -725,14 +725,14 @@ namespace Autodesk.Factory.Design.ViewModels
         else if (SelectedFloorPlane == Properties.Resources.ConvertFactory_XZ_PosY ||
           SelectedFloorPlane == Properties.Resources.ConvertFactory_XZ_NegY)
         {
-          landingSurfaceNormal = transientGeometry.CreateUnitVector(0.0f, -1 * nIsNormalPositive, 0.0f);
+          landingSurfaceNormal = transientGeometry.CreateUnitVector(0.0f, -1 * normalSign, 0.0f);
           translation.X = 0.0f;
           translation.Z = 0.0f;
         }
         else if (SelectedFloorPlane == Properties.Resources.ConvertFactory_YZ_PosX ||
           SelectedFloorPlane == Properties.Resources.ConvertFactory_YZ_NegX)
         {
-          landingSurfaceNormal = transientGeometry.CreateUnitVector(-1 * nIsNormalPositive, 0.0f, 0.0f);
+          landingSurfaceNormal = transientGeometry.CreateUnitVector(-1 * normalSign, 0.0f, 0.0f);
           translation.Y = 0.0f;
           translation.Z = 0.0f;
         }
@@ -865,15 +865,15 @@ namespace Autodesk.Factory.Design.ViewModels
 
     internal List<string> GetNeedtoSaveDocuments()
     {
-      List<string> listSavedNeedDocuments = new List<string>();
+      List<string> needToSaveDocuments = new List<string>();
       foreach (ComponentNodeViewModel node in m_children)
       {
         if (node.Convert && node.NeedToSaveSource)
         {
-          listSavedNeedDocuments.Add(node.SourceComponentFileFullPath);
+          needToSaveDocuments.Add(node.SourceComponentFileFullPath);
         }
       }
-      return listSavedNeedDocuments;
+      return needToSaveDocuments;
     }
 
     private void DeleteTempPublishDirectory()
