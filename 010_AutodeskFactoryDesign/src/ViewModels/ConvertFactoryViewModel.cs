@@ -562,12 +562,12 @@ namespace Autodesk.Factory.Design.ViewModels
     /// </summary>
     public static bool CanConvertOccurrence(ComponentOccurrence compOcc, ComponentOccurrence editTargetOcc, bool bInFactoryDesignDocument)
     {
-      if ((int)compOcc.DefinitionDocumentType != (int)DocumentTypeEnum.kAssemblyDocumentObject &&
-        (int)compOcc.DefinitionDocumentType != (int)DocumentTypeEnum.kPartDocumentObject)
+      if (compOcc.DefinitionDocumentType != DocumentTypeEnum.kAssemblyDocumentObject &&
+        compOcc.DefinitionDocumentType != DocumentTypeEnum.kPartDocumentObject)
         return false;
 
 
-      if ((int)compOcc.DefinitionDocumentType == (int)DocumentTypeEnum.kAssemblyDocumentObject)
+      if (compOcc.DefinitionDocumentType == DocumentTypeEnum.kAssemblyDocumentObject)
       {
         ObjectTypeEnum type = compOcc.Definition.Type;
         if (type == ObjectTypeEnum.kSubstituteComponentDefinitionObject ||
