@@ -138,7 +138,7 @@ namespace Autodesk.Factory.Design.DwgToFactory
                         // are ignored.
                         for (int i = 0; i < typedValues.Length; i++)
                         {
-                            if (typedValues[i].TypeCode == 330)
+                            if (typedValues[i].TypeCode == (short)DxfCode.SoftPointerId)
                             {
                                 xrefId = (ObjectId)typedValues[i].Value;
                                 break;
@@ -173,7 +173,7 @@ namespace Autodesk.Factory.Design.DwgToFactory
             // GetOverlaysBlockTableRecord.
             using (var rb = new ResultBuffer())
             {
-                rb.Add(new TypedValue(330, xrefId));
+                rb.Add(new TypedValue((int)DxfCode.SoftPointerId, xrefId));
 
                 using (var trans = overlayDictId.Database.TransactionManager.StartTransaction())
                 {
