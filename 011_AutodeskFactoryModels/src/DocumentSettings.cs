@@ -84,9 +84,9 @@ namespace Autodesk.Factory.Models
             return distribution != null ? distribution.IsUnitDistribution : true;
         }
 
-        public DistributionSetting GetDistributionByGUID(Guid strGuid)
+        public DistributionSetting GetDistributionByGUID(Guid distributionId)
         {
-            return DistributionSettings.FirstOrDefault(c => c.InternalName == strGuid);
+            return DistributionSettings.FirstOrDefault(c => c.InternalName == distributionId);
         }
 
         public static DocumentSettings LoadFromString(string xmlString)

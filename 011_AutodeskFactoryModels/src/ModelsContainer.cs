@@ -333,10 +333,10 @@ namespace Autodesk.Factory.Models
 
             var currentOpInstance = operationInstance;
             var listOfOperations = new List<OperationInstance> { currentOpInstance };
-            var parent = currentOpInstance.RootOperationInstance;
-            if (parent != null)
+            var rootOperation = currentOpInstance.RootOperationInstance;
+            if (rootOperation != null)
             {
-                currentOpInstance = parent;
+                currentOpInstance = rootOperation;
                 listOfOperations.Add(currentOpInstance);
                 // Ends only when an operation has no next link; a chain that loops back on itself
                 // would keep this running.

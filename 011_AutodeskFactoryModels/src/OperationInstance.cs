@@ -451,14 +451,14 @@ namespace Autodesk.Factory.Models
                 if (rootInstance != null)
                 {
                     list.Add(rootInstance);
-                    var nextInstance = rootInstance.NextOperation;
-                    while (nextInstance != null)
+                    var nextConnection = rootInstance.NextOperation;
+                    while (nextConnection != null)
                     {
                         // Each link is followed through its connection's end operation; the walk
                         // stops only when an operation has no next connection. A cycle in the
                         // stored chain would make this loop never end.
-                        list.Add(nextInstance.EndOperationInstance);
-                        nextInstance = nextInstance.EndOperationInstance.NextOperation;
+                        list.Add(nextConnection.EndOperationInstance);
+                        nextConnection = nextConnection.EndOperationInstance.NextOperation;
                     }
                 }
 
@@ -720,12 +720,12 @@ namespace Autodesk.Factory.Models
                             "operation instance is not in the operation chain");
                     }
 
-                    var opnd = connection.EndOperationInstance;
-                    if (opnd.Equals(this))
+                    var endOperation = connection.EndOperationInstance;
+                    if (endOperation.Equals(this))
                     {
                         return connection;
                     }
-                    op = opnd;
+                    op = endOperation;
                 }
             }
         }
@@ -874,8 +874,8 @@ namespace Autodesk.Factory.Models
             }
             else
             {
-                var oldRootOperationInstance = GetNextOperationInstance(oldRootOperation);
-                ConnectOperations(newRootOperation, oldRootOperationInstance);
+                var oldRootNextOperation = GetNextOperationInstance(oldRootOperation);
+                ConnectOperations(newRootOperation, oldRootNextOperation);
                 oldRootOperation.ObjectId.UseForWrite(o => o.Erase());
             }
             ObjectId.UseForWrite(o => o.SetRootOperation(newRootOperation.ObjectId));

@@ -414,10 +414,10 @@ namespace Autodesk.Factory.Models
                 // parent.
                 if (m_parentInstance == null)
                 {
-                    var ParentiD = ObjectId.Use(r => r.Parent);
-                    if (ParentiD.IsNull)
+                    var parentId = ObjectId.Use(r => r.Parent);
+                    if (parentId.IsNull)
                         return null;
-                    m_parentInstance = new ResourceInstance(ParentContainer, ParentiD);
+                    m_parentInstance = new ResourceInstance(ParentContainer, parentId);
                 }
                 return m_parentInstance;
             }

@@ -148,10 +148,10 @@ namespace Autodesk.Factory.Models.DwgGraphics
                 while ( m_blockEntityStack.Count != 0 && !found )
                 {
                     AcDb.Entity entity = m_blockEntityStack.Pop();
-                    AcDb.LineWeight lwt2 = entity.LineWeight;
-                    if (lwt2 != AcDb.LineWeight.ByBlock)
+                    AcDb.LineWeight blockLineWeight = entity.LineWeight;
+                    if (blockLineWeight != AcDb.LineWeight.ByBlock)
                     {
-                        lineWeight = GetClientLineWeight( lwt2, entity.LayerId );
+                        lineWeight = GetClientLineWeight( blockLineWeight, entity.LayerId );
                         found = true;
                     }
                 }

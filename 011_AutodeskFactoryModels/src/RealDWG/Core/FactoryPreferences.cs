@@ -220,15 +220,15 @@ namespace Autodesk.Factory.Models.RealDWG.Core
             System.Reflection.Assembly assembly = executingAssembly == null ?
                 System.Reflection.Assembly.GetExecutingAssembly() : executingAssembly;
 
-            T operationPref;
+            T preferences;
             using (Stream stream = assembly.GetManifestResourceStream(typeof(T), defaultResourceName))
             {
                 XmlSerializer ser =
                     new XmlSerializer(typeof(T));
-                operationPref = (T)ser.Deserialize(stream);
+                preferences = (T)ser.Deserialize(stream);
             }
-            operationPref.m_db = database;
-            return operationPref;
+            preferences.m_db = database;
+            return preferences;
         }
 
         public static T GetDefaults<T>(Acdbmgd.Database database, Assembly executingAssembly = null)

@@ -221,11 +221,11 @@ namespace Autodesk.Factory.AutoCAD.Runtime
             if (!lineSeg.IsOn(tangentPoint) || !arc.IsOn(tangentPoint))
                 return false;
 
-            var lineSegDirection = arc.GetTangent(tangentPoint).Direction.GetNormal();
-            var arcDirection = lineSeg.Direction.GetNormal();
+            var arcDirection = arc.GetTangent(tangentPoint).Direction.GetNormal();
+            var lineSegDirection = lineSeg.Direction.GetNormal();
 
             // Parallel in either direction counts as tangent.
-            if (lineSegDirection == arcDirection || lineSegDirection == -arcDirection)
+            if (arcDirection == lineSegDirection || arcDirection == -lineSegDirection)
                 return true;
             return false;
         }
