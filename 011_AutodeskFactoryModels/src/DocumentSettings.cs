@@ -94,9 +94,7 @@ namespace Autodesk.Factory.Models
             // Encoding.UTF8 keeps non-ASCII characters intact before parsing.
             var byteArr = Encoding.UTF8.GetBytes(xmlString);
             var ms = new System.IO.MemoryStream(byteArr);
-            var settings = SerializableUtil.Load<DocumentSettings>(ms);
-
-            return settings;
+            return SerializableUtil.Load<DocumentSettings>(ms);
         }
 
         /// <summary>

@@ -140,8 +140,7 @@ namespace Autodesk.Factory.Models
                 Core.Utilities.PropertyUnitConverter.Convert(ops.CurrentOperation.OperationProps.ProcessingTime,
                     Core.Utilities.TimeUnit.Days, hoursPerDay);
 
-            double desiredProdRate = ops.DesiredProductionRate.Value;
-            createdDWGOperation.DesiredProductionRateUnitPerDay = desiredProdRate;
+            createdDWGOperation.DesiredProductionRateUnitPerDay = ops.DesiredProductionRate.Value;
             double desiredProdRatePerMin = Core.Utilities.PropertyUnitConverter.Convert(
                 ops.DesiredProductionRate, Core.Utilities.CostRateUnit.PerMin, hoursPerDay);
             createdDWGOperation.DesiredProductionRateUnitPerMin = desiredProdRatePerMin;

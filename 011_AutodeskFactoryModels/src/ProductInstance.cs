@@ -134,8 +134,7 @@ namespace Autodesk.Factory.Models
         {
             get
             {
-                IEnumerable<ProductInstance> instances = this.Children.Select(childId => new ProductInstance(ParentContainer, childId));
-                return instances;
+                return this.Children.Select(childId => new ProductInstance(ParentContainer, childId));
             }
         }
 

@@ -375,8 +375,7 @@ namespace Autodesk.Factory.Models
             {
                 // This is lazily evaluated. Each enumeration builds new wrapper objects, so the
                 // instances are not cached or shared between calls.
-                var childInstances = Children.Select(childId => new ResourceInstance(ParentContainer, childId));
-                return childInstances;
+                return Children.Select(childId => new ResourceInstance(ParentContainer, childId));
             }
         }
 
@@ -388,15 +387,14 @@ namespace Autodesk.Factory.Models
         public bool RemoveChild(ResourceInstance child)
         {
             if (child == null) throw new ArgumentNullException("child");
-            var childInstance = child;
             // The child is only detached and its Parent cleared. Its own children and the child
             // object itself are not erased here. The deletion event fires only when the removal
             // succeeds.
-            var removeSuccessful = ObjectId.UseForWrite(r => r.RemoveChild(childInstance.ObjectId));
+            var removeSuccessful = ObjectId.UseForWrite(r => r.RemoveChild(child.ObjectId));
             if (removeSuccessful)
             {
-                childInstance.ResetParentInstance();
-                ParentContainer.FireResourceDeleted(childInstance);
+                child.ResetParentInstance();
+                ParentContainer.FireResourceDeleted(child);
             }
 
             return removeSuccessful;
@@ -522,11 +520,9 @@ namespace Autodesk.Factory.Models
 
                 // The format is width x depth x height, taken from the extents along X, Y and Z.
                 // For example, 2.5 by 1 by 0 gives 2.50x1.00x0.00.
-                var size = width.ToString("0.00", CultureInfo.InvariantCulture) + "x" 
+                return width.ToString("0.00", CultureInfo.InvariantCulture) + "x" 
                     + depth.ToString("0.00", CultureInfo.InvariantCulture) + "x" 
                     + height.ToString("0.00", CultureInfo.InvariantCulture);
-
-                return size;
             }
             //Needed to de-serialize properly
             set { }

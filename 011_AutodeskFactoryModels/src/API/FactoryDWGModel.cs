@@ -75,13 +75,12 @@ namespace Autodesk.Factory.Models.API
             if (File.Exists(fileName))
                 File.Delete(fileName);
 
-            string xmlFileName = fileName;
             XmlWriterSettings xmlSettings = new XmlWriterSettings();
             xmlSettings.Indent = true;
             xmlSettings.IndentChars = "\t";
             // Tab-indented XML; the whole ModelsContainer graph is written by
             // DataContractSerializer, so only its data-contract members appear in the file.
-            using (var writer = XmlWriter.Create(xmlFileName, xmlSettings))
+            using (var writer = XmlWriter.Create(fileName, xmlSettings))
             {
                 DataContractSerializer oDataContractSerializer = new DataContractSerializer(typeof(ModelsContainer));
                 oDataContractSerializer.WriteObject(writer, ModelsContainer);

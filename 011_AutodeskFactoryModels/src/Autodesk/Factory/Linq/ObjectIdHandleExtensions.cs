@@ -10,15 +10,13 @@ namespace Autodesk.Factory.Linq
             // The value is parsed as hexadecimal, and a "0x" prefix is accepted. Non-hex text
             // throws FormatException.
             var handleValue = Convert.ToInt64(value, 16);
-            var handle = new Handle(handleValue);
-            return handle;
+            return new Handle(handleValue);
         }
 
         public static ObjectId HandleToObjectId(Database database, Handle handle)
         {
             // false: an unknown handle does not get a newly created id.
-            var objectId = database.GetObjectId(false, handle, 0);
-            return objectId;
+            return database.GetObjectId(false, handle, 0);
         }
 
         public static ObjectId ObjectIdFromString(Database database, string value)

@@ -284,8 +284,7 @@ namespace Autodesk.Factory.AutoCAD.Runtime
                 return lineSeg.EndPoint;
 
             // The result lies exactly minimumLength from the start, along the segment's direction.
-            var pointToReturn = lineSeg.StartPoint + lineSeg.Direction.GetNormal()*minimumLength;
-            return pointToReturn;
+            return lineSeg.StartPoint + lineSeg.Direction.GetNormal()*minimumLength;
         }
     }
 }
