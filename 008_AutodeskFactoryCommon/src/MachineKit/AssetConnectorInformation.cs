@@ -108,9 +108,9 @@ namespace Autodesk.Factory.Common.MachineKit
 
             for (int i = 0; i < PropertyCount; ++i)
             {
-                string tmpPropertyName = GetPropertyName(i);
-                string tmpPropertyValue = GetPropertyValue(i);
-                PropertyUtils.SetPropertyValue(factoryPropertySet, tmpPropertyName, tmpPropertyValue);
+                string propertyName = GetPropertyName(i);
+                string propertyValue = GetPropertyValue(i);
+                PropertyUtils.SetPropertyValue(factoryPropertySet, propertyName, propertyValue);
             }
         }
 
