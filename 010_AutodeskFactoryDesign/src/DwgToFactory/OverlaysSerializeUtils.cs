@@ -138,7 +138,7 @@ namespace Autodesk.Factory.Design.DwgToFactory
                         // are ignored.
                         for (int i = 0; i < typedValues.Length; i++)
                         {
-                            if (typedValues[i].TypeCode == 330)
+                            if (typedValues[i].TypeCode == (short)DxfCode.SoftPointerId)
                             {
                                 xrefId = (ObjectId)typedValues[i].Value;
                                 break;
@@ -173,13 +173,13 @@ namespace Autodesk.Factory.Design.DwgToFactory
             // GetOverlaysBlockTableRecord.
             using (var rb = new ResultBuffer())
             {
-                rb.Add(new TypedValue(330, xrefId));
+                rb.Add(new TypedValue((int)DxfCode.SoftPointerId, xrefId));
 
                 using (var trans = overlayDictId.Database.TransactionManager.StartTransaction())
                 {
                     // The dictionary is opened through the id inside the transaction started
                     // above, so the write is committed with it.
-                    DBDictionary list = (DBDictionary)overlayDictId.GetObject(OpenMode.ForWrite);
+                    DBDictionary overlayDictionary = (DBDictionary)overlayDictId.GetObject(OpenMode.ForWrite);
 
                     var data = new Xrecord()
                     {
@@ -188,7 +188,7 @@ namespace Autodesk.Factory.Design.DwgToFactory
 
                     // SetAt replaces any existing entry under the same key, so saving the same
                     // overlay twice keeps one record.
-                    list.SetAt(key, data);
+                    overlayDictionary.SetAt(key, data);
                     // The new Xrecord must be registered with the transaction after SetAt gives it
                     // an owner, otherwise it is not committed.
                     trans.AddNewlyCreatedDBObject(data, true);
