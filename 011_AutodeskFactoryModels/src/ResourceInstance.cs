@@ -288,12 +288,12 @@ namespace Autodesk.Factory.Models
 
         private static void SetResourceDefaults(ResourceClass Class, Resource createdDWGResource)
         {
-            // Despite its name, this value is hours per shift times the number of shifts. For
-            // example, 8 hours by 250 shifts gives 2000. The converter uses it to turn the
-            // preference rates into internal values. Energy is converted without it.
-            double hoursPerYear = Class.Preferences.HoursPerShift * Class.Preferences.NumberOfShifts;
-            createdDWGResource.SetupCostRate = PropertyUnitConverter.ConvertToInternalValue(Class.Preferences.SetupCostRate, hoursPerYear);
-            createdDWGResource.ProcessingCostRate = PropertyUnitConverter.ConvertToInternalValue(Class.Preferences.ProcessingCostRate, hoursPerYear);
+            // Hours per shift times the number of shifts gives the working hours in a day, as for
+            // a new operation. The converter uses it to turn the preference rates into internal
+            // values. Energy is converted without it.
+            double hoursPerDay = Class.Preferences.HoursPerShift * Class.Preferences.NumberOfShifts;
+            createdDWGResource.SetupCostRate = PropertyUnitConverter.ConvertToInternalValue(Class.Preferences.SetupCostRate, hoursPerDay);
+            createdDWGResource.ProcessingCostRate = PropertyUnitConverter.ConvertToInternalValue(Class.Preferences.ProcessingCostRate, hoursPerDay);
             createdDWGResource.PercentUptime = Class.Preferences.PercentUptime;
             createdDWGResource.EnergyConsumptionRate = PropertyUnitConverter.ConvertToInternalValue(Class.Preferences.EnergyConsumptionCostRate);
         }
