@@ -38,10 +38,10 @@ namespace InvAssetInstanceNWCCreator
         {
             try
             {
-                Program exportIPFInventorModelProgram = new Program(args);
-                if (exportIPFInventorModelProgram.ProcessAgrs(args) == false)
+                Program program = new Program(args);
+                if (program.ProcessAgrs(args) == false)
                 {
-                    exportIPFInventorModelProgram.PrintUsage();
+                    program.PrintUsage();
                     // Bad arguments return 5, and so does a run that finishes normally.
                     return 5;    // use 5 to be compatible with old style
                 }
@@ -51,7 +51,7 @@ namespace InvAssetInstanceNWCCreator
                     // 
                     // Generate NWC file
                     //
-                    exportIPFInventorModelProgram.GenerateNWC();
+                    program.GenerateNWC();
                 }
                 catch (Exception ex1)
                 {
@@ -103,12 +103,12 @@ namespace InvAssetInstanceNWCCreator
             string strFilePath = args[1];
             // The force flag is only read from the third argument; any other value, or none, means
             // no force.
-            string bForceGeneration = ((args.GetLength(0) > 2) ? args[2] : null);
+            string strForceOption = ((args.GetLength(0) > 2) ? args[2] : null);
 
             if (String.IsNullOrEmpty(strCommandLine) || String.IsNullOrEmpty(strFilePath))
                 return false;
 
-            bool bForceNwcGeneration = EqualString(bForceGeneration, ForceMode);
+            bool bForceNwcGeneration = EqualString(strForceOption, ForceMode);
 
             // Mode names are compared without regard to case, so -FILE also selects single file
             // mode.
