@@ -323,7 +323,7 @@ namespace FactoryAssetInstanceCreator
 
                     // resFiles is passed by ref and is not reset between items, so a generator
                     // call that leaves it alone would reuse the previous item's list.
-                    result = utility.GenerateAssetInstance(io, (Inventor.InventorServerObject)m_serverApp, ref resFiles);
+                    result = utility.GenerateAssetInstance(io, m_serverApp, ref resFiles);
 
                     if (bNeedGenerateNWCLater)
                     {
@@ -332,7 +332,7 @@ namespace FactoryAssetInstanceCreator
                 }
                 else
                 {
-                    result = utility.GenerateAssetInstance(io, (Inventor.InventorServerObject)m_serverApp, ref resFiles);
+                    result = utility.GenerateAssetInstance(io, m_serverApp, ref resFiles);
                 }
 
                 string print = string.Format("{0}", result);
