@@ -369,8 +369,7 @@ namespace FactoryAssetInstanceCreator
                 }
             }
 
-            int listactions = allinventorfilesNeedNWC.Count;
-            if (listactions != 0)  // have something to do
+            if (allinventorfilesNeedNWC.Count != 0)  // have something to do
             {
                 BatchGenerateNwc(allinventorfilesNeedNWC);
             }
