@@ -224,10 +224,10 @@ namespace FactoryAssetInstanceCreator
                     {
                         LogMessage("*** {0} read from Inventor.ini file is: {1}", DEFAULT_LANGUAGE_TOKEN, lang.ToString());
 
-                        string cultureInfo = InventorLanguages[lang.ToString()];
-                        LogMessage("*** Setting the CurrentUICulture to: {0}", cultureInfo);
+                        string cultureName = InventorLanguages[lang.ToString()];
+                        LogMessage("*** Setting the CurrentUICulture to: {0}", cultureName);
 
-                        Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(cultureInfo);
+                        Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(cultureName);
                         bInitialized = true;
                     }
                     else
