@@ -141,7 +141,7 @@ namespace Autodesk.Factory.InvAssetCreator
 				String acadAddInPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 				string templatePath = Path.Combine(acadAddInPath, @"Inventor Server\Templates\Standard.dwg");
 
-				Inventor.Document document = (Inventor.Document)InventorServer.Documents.Add(Inventor.DocumentTypeEnum.kDrawingDocumentObject, templatePath, false);
+				Inventor.Document document = InventorServer.Documents.Add(Inventor.DocumentTypeEnum.kDrawingDocumentObject, templatePath, false);
 				document.Close(false);
 			}
 			catch (Exception e)

@@ -33,10 +33,10 @@ namespace Autodesk.Factory.InvAssetCreator
 			m_context = new PublishContext();
 			m_context.PublishSettings.UsingCreateNWCModelEXE = false;
 			InventorPublishIO publishIO = new InventorPublishIO();
-			((IInventorPublishIO)publishIO).Document = document;
-			((IInventorPublishIO)publishIO).PublishFromACAD = true;
+			publishIO.Document = document;
+			publishIO.PublishFromACAD = true;
 			m_PublishIO = publishIO;
-			((IPublishIO)m_PublishIO).Read(m_context);
+			m_PublishIO.Read(m_context);
 
 			m_context.PublishSettings.ExtrusionHeight = publishInformation.ExtrusionHeight;
 			m_context.PublishSettings.ExtrusionUnit = publishInformation.ExtrusionUnit;
@@ -80,7 +80,7 @@ namespace Autodesk.Factory.InvAssetCreator
 			dataSource.Initialize();
 			m_context.PublishInput.TargetDataSource = dataSource;
 
-			((IPublishIO)m_PublishIO).Write(m_context);
+			m_PublishIO.Write(m_context);
 		}
 		#endregion
 	}

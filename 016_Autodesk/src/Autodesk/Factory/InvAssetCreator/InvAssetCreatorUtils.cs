@@ -345,8 +345,8 @@ namespace Autodesk.Factory.InvAssetCreator
         {
             // Both calls tag the part with the same fixed identifier, which must stay the same for
             // the two of them.
-            FactoryCommonDataObject.Component.MakeFactoryAssetDocument((Inventor.InventorServerObject)invServer, partDoc, "{031C8B05-13C0-4C6C-B8FD-5A19DACCB64F}");
-            FactoryCommonDataObject.Component.AddLandingSurfaceToDocument((Inventor.InventorServerObject)invServer, partDoc, "{031C8B05-13C0-4C6C-B8FD-5A19DACCB64F}");
+            FactoryCommonDataObject.Component.MakeFactoryAssetDocument(invServer, partDoc, "{031C8B05-13C0-4C6C-B8FD-5A19DACCB64F}");
+            FactoryCommonDataObject.Component.AddLandingSurfaceToDocument(invServer, partDoc, "{031C8B05-13C0-4C6C-B8FD-5A19DACCB64F}");
             DescriptorUtils.SetDescriptorData(partDoc, descriptor, extendedDescriptor);
         }
 
