@@ -336,7 +336,7 @@ namespace Autodesk.Factory.InvAssetCreator
             {
                 // Overwrites an existing file; the save and close come before the caller copies
                 // files.
-                partDoc.SaveAs(invFilePath, true); // Close Inventor part doc, so GMD can be copied. (CI#1160)
+                partDoc.SaveAs(invFilePath, true); // Close Inventor part doc, so GMD can be copied.
                 partDoc.Close(true);
             }
         }
