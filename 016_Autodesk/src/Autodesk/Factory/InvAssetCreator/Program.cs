@@ -27,7 +27,7 @@ namespace Autodesk.Factory.InvAssetCreator
         /// Starts at ErrorExitCode (0), so any path that never assigns it still records failure in
         /// the exit status file.
         /// </summary>
-        private static int exitCode = 0;
+        private static int exitCode = ErrorExitCode;
         /// <summary>
         /// Failure is 0 and success is 5, so callers must test for 5 or 7 rather than treat 0 as
         /// success.
