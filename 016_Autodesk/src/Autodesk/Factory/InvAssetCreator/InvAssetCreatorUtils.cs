@@ -252,10 +252,10 @@ namespace Autodesk.Factory.InvAssetCreator
                 // Switched off before the import so that the IGES geometry is brought into the
                 // part directly.
                 invServer.PartOptions.EnableConstructionEnvironment = false;
-                object obj = null;
+                object importedDocument = null;
                 // Translate the IGES file into an invServer part component.
-                translationAddIn.Open(dataMedium, translationContext, nameValueMap, out obj);
-                partDoc = (Inventor.PartDocument)obj;
+                translationAddIn.Open(dataMedium, translationContext, nameValueMap, out importedDocument);
+                partDoc = (Inventor.PartDocument)importedDocument;
                 Inventor.UnitsTypeEnum unitsType = ConvertToInventorUnitsType(documentUnits);
                 partDoc.UnitsOfMeasure.LengthUnits = unitsType;
 
