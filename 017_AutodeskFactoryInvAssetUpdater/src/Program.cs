@@ -197,7 +197,7 @@ namespace Autodesk.Factory.InvAssetUpdater
 		private void UpdateOLELinks()
 		{
 			InvAssetOLELinksUtility oleUtility = new InvAssetOLELinksUtility();
-			oleUtility.UpdateOLELinks((Inventor.InventorServerObject)m_serverApp, m_componentFilePath, m_oldAssetName);
+			oleUtility.UpdateOLELinks(m_serverApp, m_componentFilePath, m_oldAssetName);
 		}
 
 		private string GetConnectorClassName()
@@ -209,7 +209,7 @@ namespace Autodesk.Factory.InvAssetUpdater
 			}
 
 			// The document is opened invisibly (false) and is always closed in the finally block.
-			NativeObject invDocument = m_serverApp.Documents.Open(this.m_componentFilePath, false) as NativeObject;
+			NativeObject invDocument = m_serverApp.Documents.Open(this.m_componentFilePath, false);
 
 			try
 			{
