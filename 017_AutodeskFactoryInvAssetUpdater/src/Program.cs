@@ -202,7 +202,6 @@ namespace Autodesk.Factory.InvAssetUpdater
 
 		private string GetConnectorClassName()
 		{
-			string connectorClassName = string.Empty;
 			if (!File.Exists(this.m_componentFilePath))
 			{
 				return string.Empty;
@@ -226,7 +225,7 @@ namespace Autodesk.Factory.InvAssetUpdater
 				invDocument.Close(true);
 			}
 
-			return connectorClassName;
+			return string.Empty;
 		}
 
 		//====================================
