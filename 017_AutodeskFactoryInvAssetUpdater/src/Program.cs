@@ -261,11 +261,11 @@ namespace Autodesk.Factory.InvAssetUpdater
 
 						// An unknown code throws KeyNotFoundException here. It is caught below,
 						// and the method returns false.
-						string iLogicUICulture = InventorLanguages[iniLanguageVal.ToString()];
-						LogMessage("Setting the CurrentUICulture to: {0}", iLogicUICulture);
+						string uiCultureName = InventorLanguages[iniLanguageVal.ToString()];
+						LogMessage("Setting the CurrentUICulture to: {0}", uiCultureName);
 						// This must happen before any Inventor API call so that localized enums
 						// and numeric parsing follow the server's language.
-						Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(iLogicUICulture);
+						Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(uiCultureName);
 
 						success = true;
 					}
