@@ -197,19 +197,18 @@ namespace Autodesk.Factory.InvAssetUpdater
 		private void UpdateOLELinks()
 		{
 			InvAssetOLELinksUtility oleUtility = new InvAssetOLELinksUtility();
-			oleUtility.UpdateOLELinks((Inventor.InventorServerObject)m_serverApp, m_componentFilePath, m_oldAssetName);
+			oleUtility.UpdateOLELinks(m_serverApp, m_componentFilePath, m_oldAssetName);
 		}
 
 		private string GetConnectorClassName()
 		{
-			string connectorClassName = string.Empty;
 			if (!File.Exists(this.m_componentFilePath))
 			{
 				return string.Empty;
 			}
 
 			// The document is opened invisibly (false) and is always closed in the finally block.
-			NativeObject invDocument = m_serverApp.Documents.Open(this.m_componentFilePath, false) as NativeObject;
+			NativeObject invDocument = m_serverApp.Documents.Open(this.m_componentFilePath, false);
 
 			try
 			{
@@ -226,7 +225,7 @@ namespace Autodesk.Factory.InvAssetUpdater
 				invDocument.Close(true);
 			}
 
-			return connectorClassName;
+			return string.Empty;
 		}
 
 		//====================================
@@ -262,11 +261,11 @@ namespace Autodesk.Factory.InvAssetUpdater
 
 						// An unknown code throws KeyNotFoundException here. It is caught below,
 						// and the method returns false.
-						string iLogicUICulture = InventorLanguages[iniLanguageVal.ToString()];
-						LogMessage("Setting the CurrentUICulture to: {0}", iLogicUICulture);
+						string uiCultureName = InventorLanguages[iniLanguageVal.ToString()];
+						LogMessage("Setting the CurrentUICulture to: {0}", uiCultureName);
 						// This must happen before any Inventor API call so that localized enums
 						// and numeric parsing follow the server's language.
-						Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(iLogicUICulture);
+						Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(uiCultureName);
 
 						success = true;
 					}

@@ -224,10 +224,10 @@ namespace FactoryAssetInstanceCreator
                     {
                         LogMessage("*** {0} read from Inventor.ini file is: {1}", DEFAULT_LANGUAGE_TOKEN, lang.ToString());
 
-                        string cultureInfo = InventorLanguages[lang.ToString()];
-                        LogMessage("*** Setting the CurrentUICulture to: {0}", cultureInfo);
+                        string cultureName = InventorLanguages[lang.ToString()];
+                        LogMessage("*** Setting the CurrentUICulture to: {0}", cultureName);
 
-                        Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(cultureInfo);
+                        Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(cultureName);
                         bInitialized = true;
                     }
                     else
@@ -323,7 +323,7 @@ namespace FactoryAssetInstanceCreator
 
                     // resFiles is passed by ref and is not reset between items, so a generator
                     // call that leaves it alone would reuse the previous item's list.
-                    result = utility.GenerateAssetInstance(io, (Inventor.InventorServerObject)m_serverApp, ref resFiles);
+                    result = utility.GenerateAssetInstance(io, m_serverApp, ref resFiles);
 
                     if (bNeedGenerateNWCLater)
                     {
@@ -332,7 +332,7 @@ namespace FactoryAssetInstanceCreator
                 }
                 else
                 {
-                    result = utility.GenerateAssetInstance(io, (Inventor.InventorServerObject)m_serverApp, ref resFiles);
+                    result = utility.GenerateAssetInstance(io, m_serverApp, ref resFiles);
                 }
 
                 string print = string.Format("{0}", result);
@@ -369,8 +369,7 @@ namespace FactoryAssetInstanceCreator
                 }
             }
 
-            int listactions = allinventorfilesNeedNWC.Count;
-            if (listactions != 0)  // have something to do
+            if (allinventorfilesNeedNWC.Count != 0)  // have something to do
             {
                 BatchGenerateNwc(allinventorfilesNeedNWC);
             }

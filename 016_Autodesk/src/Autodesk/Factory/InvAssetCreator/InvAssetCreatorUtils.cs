@@ -252,10 +252,10 @@ namespace Autodesk.Factory.InvAssetCreator
                 // Switched off before the import so that the IGES geometry is brought into the
                 // part directly.
                 invServer.PartOptions.EnableConstructionEnvironment = false;
-                object obj = null;
+                object importedDocument = null;
                 // Translate the IGES file into an invServer part component.
-                translationAddIn.Open(dataMedium, translationContext, nameValueMap, out obj);
-                partDoc = (Inventor.PartDocument)obj;
+                translationAddIn.Open(dataMedium, translationContext, nameValueMap, out importedDocument);
+                partDoc = (Inventor.PartDocument)importedDocument;
                 Inventor.UnitsTypeEnum unitsType = ConvertToInventorUnitsType(documentUnits);
                 partDoc.UnitsOfMeasure.LengthUnits = unitsType;
 
@@ -336,7 +336,7 @@ namespace Autodesk.Factory.InvAssetCreator
             {
                 // Overwrites an existing file; the save and close come before the caller copies
                 // files.
-                partDoc.SaveAs(invFilePath, true); // Close Inventor part doc, so GMD can be copied. (CI#1160)
+                partDoc.SaveAs(invFilePath, true); // Close Inventor part doc, so GMD can be copied.
                 partDoc.Close(true);
             }
         }
@@ -345,8 +345,8 @@ namespace Autodesk.Factory.InvAssetCreator
         {
             // Both calls tag the part with the same fixed identifier, which must stay the same for
             // the two of them.
-            FactoryCommonDataObject.Component.MakeFactoryAssetDocument((Inventor.InventorServerObject)invServer, partDoc, "{031C8B05-13C0-4C6C-B8FD-5A19DACCB64F}");
-            FactoryCommonDataObject.Component.AddLandingSurfaceToDocument((Inventor.InventorServerObject)invServer, partDoc, "{031C8B05-13C0-4C6C-B8FD-5A19DACCB64F}");
+            FactoryCommonDataObject.Component.MakeFactoryAssetDocument(invServer, partDoc, "{031C8B05-13C0-4C6C-B8FD-5A19DACCB64F}");
+            FactoryCommonDataObject.Component.AddLandingSurfaceToDocument(invServer, partDoc, "{031C8B05-13C0-4C6C-B8FD-5A19DACCB64F}");
             DescriptorUtils.SetDescriptorData(partDoc, descriptor, extendedDescriptor);
         }
 
