@@ -17,6 +17,21 @@ namespace Factory.Tests.Programs
             return program;
         }
 
+        /// <summary>The caller reads the result from the exit code (5 on success, 0 after an error).</summary>
+        [Fact]
+        public void Main_EndsWithItsOwnExitCode()
+        {
+            var start = new System.Diagnostics.ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Autodesk.Factory.InvAssetUpdater.exe"))
+            { UseShellExecute = false, WorkingDirectory = m_dir, RedirectStandardError = true, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                string errors = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.Contains("Invalid number of arguments", errors);
+                Assert.Equal(0, process.ExitCode);
+            }
+        }
+
         // Reading the connector class itself (008's AssetConnectorInformation.Read) names WPF's
         // MessageBoxButton/MessageBoxImage, which Mono cannot load: that part is followed through the
         // code (README), only the paths before it run here.
