@@ -141,16 +141,16 @@ namespace Autodesk.Factory.Models
                     Core.Utilities.TimeUnit.Days, hoursPerDay);
 
             createdDWGOperation.DesiredProductionRateUnitPerDay = ops.DesiredProductionRate.Value;
-            double desiredProdRatePerMin = Core.Utilities.PropertyUnitConverter.Convert(
+            createdDWGOperation.DesiredProductionRateUnitPerMin = Core.Utilities.PropertyUnitConverter.Convert(
                 ops.DesiredProductionRate, Core.Utilities.CostRateUnit.PerMin, hoursPerDay);
-            createdDWGOperation.DesiredProductionRateUnitPerMin = desiredProdRatePerMin;
 
             // The per-minute field is always converted from the preference. The per-day field
-            // keeps the preference value when it is already per day, and is otherwise derived
-            // from the per-minute rate over the working day.
+            // keeps the preference value when it is already per day, and is otherwise converted
+            // over the working day.
             if (ops.DesiredProductionRate.Unit.ToDisplayString() != Utils.Properties.Resources.Units_CostRate_PerDay_Long)
             {
-                createdDWGOperation.DesiredProductionRateUnitPerDay = desiredProdRatePerMin * 60.0 * hoursPerDay;
+                createdDWGOperation.DesiredProductionRateUnitPerDay = Core.Utilities.PropertyUnitConverter.Convert(
+                    ops.DesiredProductionRate, Core.Utilities.CostRateUnit.PerDay, hoursPerDay);
             }
 
             createdDWGOperation.OperationType = ops.CurrentOperation.OperationID;
