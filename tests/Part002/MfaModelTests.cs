@@ -53,6 +53,17 @@ namespace Factory.Tests.Part002
         }
 
         [Fact]
+        public void AModelWithNoOperationsClearsTheDrawingsRoutings()
+        {
+            var container = Drawing.NewModel(out var db).ModelsContainer;
+            Drawing.Routing(container, out _, out _);
+
+            db.UpdateMFAOperations(new FactoryMFAModel(), new FactoryMFAModel());
+
+            Assert.Empty(new FactoryDatabase(db).ResourceService.FactoryModel.ModelsContainer.RootOperationInstances);
+        }
+
+        [Fact]
         public void AnOperationAssignedToAStationIsListedByIt()
         {
             var container = Drawing.NewModel(out _).ModelsContainer;

@@ -190,11 +190,6 @@ namespace Autodesk.Factory.DwgUtils
             // rebuilt here.
             var rootOperations = sourceMFADomain.OperatationList.FindAll( o => o.IsRootOperation );
 
-            // With no root operations the method returns before touching the drawing, so the
-            // existing root operations in the drawing are kept rather than cleared.
-            if ( !rootOperations.Any() )
-                return;
-
             var factoryDatabase = new FactoryDatabase( database );
             var modelsContainer = factoryDatabase.ResourceService.FactoryModel.ModelsContainer;
 
