@@ -217,8 +217,6 @@ namespace Autodesk.Factory.DwgUtils
 
             using (new UnlockDatabaseLayersUtility(instanceId.Database))
             {
-                // As in GetAssetInstanceModel, only a transaction started here is committed here.
-                bool hasActiveTransactionInThread = (instanceId.Database.TransactionManager.TopTransaction != null);
                 using (Transaction transaction = DatabaseUtilities.GetOrStartTransaction(instanceId))
                 {
                     BlockReference blockReference = (BlockReference)transaction.GetObject((ObjectId)instance.NativeObject, OpenMode.ForWrite);
@@ -227,10 +225,9 @@ namespace Autodesk.Factory.DwgUtils
                         blockReference.Layer = instance.LayerName;
                     }
 
-                    if (!hasActiveTransactionInThread)
-                    {
-                        transaction.Commit();
-                    }
+                    // As in GetAssetInstanceModel: inside a caller's transaction the change passes
+                    // to it, and the caller commits or aborts it.
+                    transaction.Commit();
                 }
             }
 
@@ -246,8 +243,6 @@ namespace Autodesk.Factory.DwgUtils
 
 			using (new ContextSwapper(GetContextSwappingConfiguration()))
 			{
-				/// Check whether there is a IN PROGRESS transaction.
-				bool hasActiveTransactionInThread = (nativeCADInstanceEntity.GetDatabase().TransactionManager.TopTransaction != null);
 				using (Transaction transaction = DatabaseUtilities.GetOrStartTransaction(nativeCADInstanceEntity))
 				{
 					BlockReference blockReference = nativeCADInstanceEntity.Cast<BlockReference>(OpenMode.ForRead);
@@ -266,11 +261,9 @@ namespace Autodesk.Factory.DwgUtils
 					// reference, with no outer reference transform.
 					FactoryAssetInstanceModel instance = blockReference.BuildAssetInstanceModel(refTransform, transaction);
 
-					/// If there is NO neested transaction and we have started one, commit it. 
-					if (!hasActiveTransactionInThread)
-					{
-						transaction.Commit();
-					}
+					/// The transaction is nested in the caller's one, if any: committing it hands the
+					/// migrated data to that transaction instead of rolling it back.
+					transaction.Commit();
 
 					return instance;
 				}
@@ -300,6 +293,8 @@ namespace Autodesk.Factory.DwgUtils
 					{
 						assetInstanceModels.Add(GetAssetInstanceModel(nativeObject));
 					}
+
+					transaction.Commit();
 				}
 
 				return assetInstanceModels;
