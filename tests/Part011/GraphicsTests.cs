@@ -81,6 +81,21 @@ namespace Factory.Tests.Part011
             Assert.Equal(new[] { "line (0,0,0) (200,0,0)", "line (200,0,0) (200,100,0)", "line (200,100,0) (0,100,0)", "arc (0,50,0) 50 3.142" }, rec.Calls);
         }
 
+        /// <summary>An entity that draws itself through the polygon primitive, as a filled face does.</summary>
+        sealed class Triangle : Entity
+        {
+            public override bool WorldDraw(WorldDraw wd) =>
+                wd.Geometry.Polygon(new Point3dCollection(new[] { new Point3d(0, 0, 0), new Point3d(1, 0, 0), new Point3d(0, 1, 0) }));
+        }
+
+        [Fact]
+        public void WorldDraw_PolygonIsDrawnClosed()
+        {
+            Drawing.NewModel(out var db);
+            var rec = Draw(db, Drawing.AddToModelSpace(db, new Triangle()));
+            Assert.Equal(new[] { "polyline (0,0,0) (100,0,0) (0,100,0) (0,0,0)" }, rec.Calls);
+        }
+
         [Fact]
         public void WorldDraw_SkipsOffLayers_AndResolvesByLayerColour()
         {

@@ -335,7 +335,11 @@ namespace Autodesk.Factory.Models.DwgGraphics
 
         public override bool Polygon(Point3dCollection points)
         {
-            return this.Polyline(points, new Vector3d(), IntPtr.Zero);
+            // The outline is drawn closed: the first point is repeated at the end.
+            Point3dCollection closedPoints = new Point3dCollection(points.Cast<Point3d>().ToArray());
+            if (points.Count > 0)
+                closedPoints.Add(points[0]);
+            return this.Polyline(closedPoints, new Vector3d(), IntPtr.Zero);
         }
 
         public override bool PolyPolygon(
