@@ -34,6 +34,7 @@ namespace Autodesk.Factory.ContentBuilder.Publish
         private PublishProgressDialog m_progressDialog;
         private CancellationTokenSource m_cancellationTokenSource;
         private ManualResetEventSlim m_dialogReadyEvent;
+        private bool m_progressDialogStarted;
         private int m_InventorHandle;
         private int numPublishStepsProcessed;
         private int numVariantStepsProcessed;
@@ -213,7 +214,7 @@ namespace Autodesk.Factory.ContentBuilder.Publish
             // thread.
             thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
             thread.Start();
-
+            m_progressDialogStarted = true;
         }
         private void ShowProgressDialog()
         {
@@ -340,6 +341,10 @@ namespace Autodesk.Factory.ContentBuilder.Publish
 
         private void CloseProgressDialog()
         {
+            // A failure before the progress thread started leaves no dialog to wait for.
+            if (!m_progressDialogStarted)
+                return;
+            m_progressDialogStarted = false;
             InvokeToProgressDialog(() =>
             {
                 m_progressDialog.Close();
