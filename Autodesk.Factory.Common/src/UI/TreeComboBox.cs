@@ -141,8 +141,9 @@ namespace Autodesk.Factory.Common.UI
         {
             if (this.IsDroppedDown)
             {
-                this.m_popupDropDown.Hide();
+                // Marked hidden first: Hide raises Closed at once, and its handler calls back in here.
                 this.m_bDroppedDown = false;
+                this.m_popupDropDown.Hide();
 
                 if (this.m_timerAutoFocus != null && this.m_timerAutoFocus.Enabled)
                     this.m_timerAutoFocus.Enabled = false;
