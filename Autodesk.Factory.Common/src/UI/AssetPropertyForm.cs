@@ -151,9 +151,12 @@ namespace Autodesk.Factory.Common.UI
 
 				m_assetConnectorInformation.Save();
 			}
-			catch (System.Exception)
+			catch (System.Exception ex)
 			{
-				//Just close the dialog even if we throw an exception
+				// A failed save is reported and keeps the dialog open, as in AssetPropertiesDialog.
+				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.DialogResult = DialogResult.None;
+				return;
 			}
 
 			this.DialogResult = DialogResult.OK;
