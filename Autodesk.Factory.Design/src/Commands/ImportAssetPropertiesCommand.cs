@@ -39,10 +39,10 @@ namespace Autodesk.Factory.Design.Commands
                     var app = excelHelper.ExcelApplication;
                     string ext = excelHelper.GetDefaultExcelFileExtension();
                     string oldExt = Path.GetExtension(this.FileName);
-                    if (string.Compare(ext, oldExt, StringComparison.InvariantCultureIgnoreCase) != 0)
+                    if (oldExt.Length == 0)
                     {
-                        // Same extension rewrite as export: only the suffix of the file name is
-                        // changed, and a name without an extension gets the default one appended.
+                        // Only a name without an extension gets the default one appended; a chosen
+                        // spreadsheet of either extension is read as it is.
                         this.FileName = Path.ChangeExtension(this.FileName, ext);
                     }
                 }
@@ -62,8 +62,8 @@ namespace Autodesk.Factory.Design.Commands
                         return;
                     }
 
-                    // Properties are read from the extension-corrected name, which may point at a
-                    // different file than the one the user named.
+                    // Properties are read from the chosen file, or from the name with the default
+                    // extension when none was given.
                     ImportAssetPropertiesUtil.Import(factoryLayout, this.FileName);
                 }
             }
