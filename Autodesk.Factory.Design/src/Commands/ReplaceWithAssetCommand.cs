@@ -270,11 +270,10 @@ namespace Autodesk.Factory.Design.Commands
                         AssetKeyParameter copyParam = instanceToCopyParametersFrom.KeyParameterList.FirstOrDefault(kp => string.Compare(kp.Name, inventorParam.ParameterName, true) == 0);
                         if (copyParam != null)
                         {
-                            // In the scenario that the parameter of the new family is a fixed list containing the parameter value of the instance to copy from then use that parameter value of list fix values
-                            if (inventorParam.ParameterValueList != null && inventorParam.ParameterValueList.Any() && !inventorParam.AllowCustomValue && !inventorParam.ParameterValueList.Contains(copyParam.Value))
-                                continue;
-
-                            paramValue = copyParam.Value;
+                            // In the scenario that the parameter of the new family is a fixed list containing the parameter value of the instance to copy from then use that parameter value of list fix values;
+                            // a value the fixed list lacks leaves the family's value in place
+                            if (!(inventorParam.ParameterValueList != null && inventorParam.ParameterValueList.Any() && !inventorParam.AllowCustomValue && !inventorParam.ParameterValueList.Contains(copyParam.Value)))
+                                paramValue = copyParam.Value;
                         }
                     }
 
