@@ -337,7 +337,7 @@ namespace Autodesk.Factory.Models.DwgGraphics
         {
             // The outline is drawn closed: the first point is repeated at the end.
             Point3dCollection closedPoints = new Point3dCollection(points.Cast<Point3d>().ToArray());
-            if (points.Count > 0)
+            if (points.Count > 1)
                 closedPoints.Add(points[0]);
             return this.Polyline(closedPoints, new Vector3d(), IntPtr.Zero);
         }
